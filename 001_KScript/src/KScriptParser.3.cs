@@ -3,19 +3,15 @@ using Antlr.Runtime.Tree;
 using Antlr.Runtime.Debug;
 using IList 		= System.Collections.IList;
 using ArrayList 	= System.Collections.ArrayList;
-using Stack 		= Antlr.Runtime.Collections.StackList;
 
 using IDictionary	= System.Collections.IDictionary;
 using Hashtable 	= System.Collections.Hashtable;
 
 using Antlr.Runtime;
-using Tools;
 using System;
 
 namespace  KScript 
 {
-[System.CodeDom.Compiler.GeneratedCode("ANTLR", "3.3.1.7705")]
-[System.CLSCompliant(false)]
 public partial 	class KScriptParser : Parser 
 {
 		#region Follow sets
