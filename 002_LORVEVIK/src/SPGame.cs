@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
 using System.Runtime.InteropServices;
 using LORVEVIK.Manager;
-using LORVEVIK.Base;
 using Microsoft.Xna.Framework.Graphics;
 using LORVEVIK.Screen;
 using LORVEVIK.Helper;
@@ -155,7 +154,7 @@ namespace LORVEVIK
 
             Window.Title = "颤抖吧 废怯少女！试玩版 v1.10";
 
-            handle = Window.Handle.ToInt32();
+            handle = unchecked((int)Window.Handle.ToInt64());
             input = new InputManager(this);
             screen = new ScreenManager(this);
             time = new TimeHelper(this);

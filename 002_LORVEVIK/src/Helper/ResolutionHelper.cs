@@ -1,7 +1,6 @@
 using LORVEVIK.Manager;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework;
-using LORVEVIK.Interfaces;
 
 namespace LORVEVIK.Helper
 {

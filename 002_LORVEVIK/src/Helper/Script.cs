@@ -1,6 +1,4 @@
-using Microsoft.Xna.Framework.Storage;
 using KScript;
-using KScript.ScriptObject;
 using System.IO;
 
 namespace LORVEVIK.Helper

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework;
 using LORVEVIK.Helper;
 using KScript;
 using LORVEVIK.MainGame.ScriptManager;
-using LORVEVIK.Character;
 
 namespace LORVEVIK.MainGame
 {

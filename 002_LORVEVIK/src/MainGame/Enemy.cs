@@ -7,8 +7,6 @@ using Microsoft.Xna.Framework.Input;
 
 using LORVEVIK.MainGame;
 using LORVEVIK.MainGame.Bullet;
-using LORVEVIK.EffectHelper;
-using LORVEVIK.Sprite;
 using LORVEVIK.Graphics;
 using LORVEVIK.Component;
 using LORVEVIK.Helper;

@@ -1,21 +1,14 @@
 using System;
 using System.Collections.Generic;
 using LORVEVIK.Graphics;
-using LORVEVIK.MainGame.Enemy;
 using LORVEVIK.Helper;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using LORVEVIK.Manager;
 using LORVEVIK.MainGame.Bullet;
-using LORVEVIK.MainGame.Scene;
 
 namespace LORVEVIK.MainGame
 {
-    public enum PlayerState
-    {
-        Living, Starting, Dead
-    }
-
     /// <summary>
     /// Player
     /// </summary>

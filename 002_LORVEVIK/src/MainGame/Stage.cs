@@ -286,8 +286,8 @@ namespace LORVEVIK.MainGame
             tp.Add(bossHP.ToString());
             tp.Add(bossMaxHP.ToString());
             tp.Add("1");
-            // The barrage path is the difficulty name, a backslash, then the barrage name.
-            tp.Add(difficuly.ToString()+"\\" +barrageName);
+            // The barrage path is the difficulty name, a slash, then the barrage name.
+            tp.Add(difficuly.ToString()+"/" +barrageName);
             boss = new Boss(this, tp);
             for (int i = 0; i < bossCompanions.Count; i++)
             {
@@ -298,7 +298,7 @@ namespace LORVEVIK.MainGame
                 // Companions are numbered from 1 in list order.
                 tp.Add((i + 1).ToString());
                 tp.Add("1");
-                tp.Add(difficuly.ToString()+"\\Enemy" + bossCompanions[i]);
+                tp.Add(difficuly.ToString()+"/Enemy" + bossCompanions[i]);
                 enemies.Add(new Enemy(this, tp, bossCompanions[i]));
             }
             // Set last so Update only starts once the boss and enemies exist.

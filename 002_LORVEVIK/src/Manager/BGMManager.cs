@@ -14,7 +14,9 @@ namespace LORVEVIK.Manager
             Blank,
             LORVEVIK01_01,
             LORVEVIK01_02,
-            LORVEVIK01_03
+            LORVEVIK01_03,
+            RALROTOR_01,
+            RALROTOR_02
         }
         #endregion
 

@@ -23,7 +23,7 @@ namespace LORVEVIK.Manager
         {
             // If any file fails to load, the static constructor throws, and every later use of
             // this type throws TypeInitializationException.
-            audioEngine = new AudioEngine("Content\\Music\\Music.xgs");
+            audioEngine = new AudioEngine("Content\\Music\\music.xgs");
             waveBank=new WaveBank(audioEngine,"Content\\Music\\Wave Bank.xwb");
             soundBank = new SoundBank(audioEngine, "Content\\Music\\Sound Bank.xsb");
         }

@@ -6,7 +6,6 @@ using LORVEVIK.Manager;
 using Microsoft.Xna.Framework.Input;
 using LORVEVIK.Graphics;
 using LORVEVIK.Helper;
-using LORVEVIK.Audio;
 
 namespace LORVEVIK.Screen
 {

@@ -6,7 +6,6 @@ using LORVEVIK.Graphics;
 using LORVEVIK.Manager;
 using LORVEVIK.MainGame;
 using LORVEVIK.MainGame.Ending;
-using LORVEVIK.MainGame.Stage;
 
 namespace LORVEVIK.Screen
 {

@@ -5,7 +5,6 @@ using LORVEVIK.Graphics;
 using LORVEVIK.Manager;
 using System.IO;
 using LORVEVIK.Helper;
-using LORVEVIK.MainGame.Stage;
 using LORVEVIK.MainGame;
 
 namespace LORVEVIK.Screen
@@ -39,7 +38,7 @@ namespace LORVEVIK.Screen
 
             // With no interrupt save, "continue" is disabled and the cursor starts on "start game"
             // instead.
-            if (!File.Exists("Content\\Data\\interrupt.sav"))
+            if (!File.Exists(SLGScreen.SaveFilename))
             {
                 continueGameMenuEntry.Disabled = true;
                 selectedEntry++;
@@ -69,8 +68,8 @@ namespace LORVEVIK.Screen
 
         protected void ContinueGameMenuEntrySelected(object sender, System.EventArgs e)
         {
-            // Continuing always resumes in Easy. It does not use the difficulty the interrupted
-            // game was played on.
+            // The difficulty given here is not used: the saved stage keeps the one it was played
+            // on.
             ScreenManager.AddScreen(new SLGScreen(true,Difficulty.Easy));
         }
 
@@ -118,7 +117,7 @@ namespace LORVEVIK.Screen
         {
             // The save file is checked every frame, so the continue entry updates when a save is
             // created or deleted while the menu is open.
-            if (!File.Exists("Content\\Data\\interrupt.sav"))
+            if (!File.Exists(SLGScreen.SaveFilename))
             {
                 MenuEntries[0].Disabled = true;
             }

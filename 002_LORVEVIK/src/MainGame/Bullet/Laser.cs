@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using LORVEVIK.Graphics;
-using LORVEVIK.Shapes;
 using LORVEVIK.Helper;
 using LORVEVIK.Manager;
 

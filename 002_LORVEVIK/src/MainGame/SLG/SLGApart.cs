@@ -1,16 +1,11 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using LORVEVIK.MainGame.Bullet;
-using LORVEVIK.Sprite;
 using LORVEVIK.Component;
 using LORVEVIK.Graphics;
 using LORVEVIK.MainGame.SLG.UI;
-using LORVEVIK.EffectHelper;
 using LORVEVIK.Helper;
-using LORVEVIK.MainGame.SLG.Animations;
 using LORVEVIK.MainGame.ScriptManager;
-using LORVEVIK.MainGame.SLG.Characters;
-using LORVEVIK.MainGame.SLG.Items;
 
 namespace LORVEVIK.MainGame.SLG
 {
@@ -43,7 +38,9 @@ namespace LORVEVIK.MainGame.SLG
         MpNotEnough,
         OutOfRange,
         RestrictType,
-        Locked
+        Locked,
+        NotUse = Usable,
+        NoSelect = Usable
     }
 
     //武器类型

@@ -5,7 +5,6 @@ using LORVEVIK.Graphics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -959,7 +958,7 @@ namespace LORVEVIK.MainGame.SLG
             {
                 if (position != desPos)
                 {
-                    moveDistance += moveSpeed * TimeHelper.ElapsedGameTimeMs;
+                    moveDistance += moveSpeed * (float)TimeHelper.ElapsedGameTimeMs;
 
                     // Once past one cell's worth of progress, the unit snaps onto the cell so that
                     // rounding never builds up along the path.
@@ -977,8 +976,8 @@ namespace LORVEVIK.MainGame.SLG
                     }
                     else
                     {
-                        position.X += direction.X * moveSpeed * TimeHelper.ElapsedGameTimeMs;
-                        position.Y += direction.Y * moveSpeed * TimeHelper.ElapsedGameTimeMs;
+                        position.X += direction.X * moveSpeed * (float)TimeHelper.ElapsedGameTimeMs;
+                        position.Y += direction.Y * moveSpeed * (float)TimeHelper.ElapsedGameTimeMs;
                         ResetAbsolutePosition();
                     }
                 }
@@ -1007,9 +1006,9 @@ namespace LORVEVIK.MainGame.SLG
             }
             else if (state == ActState.backOff)
             {
-                backOffDistance -= backOffSpeed * TimeHelper.ElapsedGameTimeMs;
-                position.X += -direction.X * backOffSpeed * TimeHelper.ElapsedGameTimeMs;
-                position.Y += -direction.Y * backOffSpeed * TimeHelper.ElapsedGameTimeMs;
+                backOffDistance -= backOffSpeed * (float)TimeHelper.ElapsedGameTimeMs;
+                position.X += -direction.X * backOffSpeed * (float)TimeHelper.ElapsedGameTimeMs;
+                position.Y += -direction.Y * backOffSpeed * (float)TimeHelper.ElapsedGameTimeMs;
 
                 // backOffDistance began as the whole-cell count and falls at the same rate the
                 // position moves, so reaching 0 means the target cell has been reached; snapping

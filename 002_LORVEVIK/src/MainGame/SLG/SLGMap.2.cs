@@ -9,7 +9,7 @@ using LORVEVIK.Manager;
 namespace LORVEVIK.MainGame.SLG
 {
 	[Serializable]
-	public class SLGMap
+	public partial class SLGMap
 	{
         #region Static Definitions
 

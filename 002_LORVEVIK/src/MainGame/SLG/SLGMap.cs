@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using LORVEVIK.Interfaces;
 
 namespace LORVEVIK.MainGame.SLG
 {
@@ -10,9 +9,8 @@ namespace LORVEVIK.MainGame.SLG
     /// a)所有地图横向纵向单元格大小等同
     /// b)所有地图构成基本图为菱形
     /// </summary>
-    public class SLGMap
+    public partial class SLGMap
     {
-        private Vector2 origin;
         Vector2 templatePos;
         Vector2 templatePos_WholeOffset;
         Vector2 templatePos_MovingOffset;
@@ -20,7 +18,6 @@ namespace LORVEVIK.MainGame.SLG
         Vector2 posOffsetLefUp;  //菱形左上顶点的位置
         Vector2 posOffsetRighUp;  //菱形右上顶点的位置;
         Vector2 gridSize;
-        Vector2 posOffset;
         int numOfRow;
         int numOfColumn;
         /// <summary>
@@ -46,60 +43,15 @@ namespace LORVEVIK.MainGame.SLG
         {
             posOffset = offset;
         }
-        /// <summary>
-        /// 基坐标到绝对坐标(指定左上角为原点)。
-        /// 适用于指定游戏基坐标处，放置角色或单位，来获得放置游戏基坐标处的绝对坐标。
-        /// 这里指的是绝对坐标，绝对坐标上处理无需进一步处理，不然还要考虑在屏幕上的位置，这是不必考虑的
-        /// 计算结果与整个地图的原点位置无关，可以直接根据基坐标计算而得
-        /// </summary>
-        /// <returns></returns>
-        public Vector2 GetAbsolutePostion(Vector2 gamePos)
-        {
-            Vector2 absltPos;
-
-            if (gamePos.X < 0 || gamePos.X >= numOfRow || gamePos.Y < 0 || gamePos.Y >= numOfColumn)
-            {
-                //超出范围的，取边界上的值                                                            
-                absltPos = new Vector2(templatePos.X + posOffset.X, templatePos.Y + posOffset.Y);
-            }
-            else
-            {
-                // A step along X moves half a cell right and a quarter cell down. A step along Y
-                // moves half a cell right and a quarter cell up, which produces the diamond
-                // layout.
-                absltPos = new Vector2(templatePos.X + (origin.X + posOffset.X + (gamePos.X - numOfRow) * gridSize.X / 2 + (gamePos.Y - numOfColumn) * gridSize.Y / 2),
-                    templatePos.Y + (origin.Y + posOffset.Y + (gamePos.X + numOfColumn) * gridSize.X / 4 - (numOfRow - gamePos.Y) * gridSize.Y / 4));
-            }
-            return absltPos;
-        }
         public void ResetOffset()
         {
             posOffset = new Vector2(0, 0);
         }
 
-        public Vector2 PosOffset
-        {
-            get { return posOffset; }
-            set { posOffset = value; }
-        }
         public Vector2 GridSize
         {
             get { return gridSize; }
             set { gridSize = value; }
-        }
-        public int NumberOfRow
-        {
-            get
-            {
-                return numOfRow;
-            }
-        }
-        public int NumberOfColumn
-        {
-            get
-            {
-                return numOfColumn;
-            }
         }
         /// <summary>
         /// 绝对位子绝对不能使用这种重载方式获取

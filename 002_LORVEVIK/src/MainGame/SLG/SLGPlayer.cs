@@ -197,7 +197,7 @@ namespace LORVEVIK.MainGame.SLG
 
             // 未行动
             // 重新设置为灰色
-            if (state == ActState.standby && stage.Phase == BattlePhase.playerPhase)
+            if (state == ActState.standby && stage.Phase == StagePhase.PlayerPhase)
             {
                 color = Color.Gray;
             }

@@ -6,7 +6,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -155,9 +154,11 @@ namespace LORVEVIK.MainGame.SLG
         public Hashtable variables;
 
         // コマンドキューのデリゲート
+        [NonSerialized]
         protected KScript.Extend orders;
 
         // コマンドキュー(フォアグラウンド)のデリゲート
+        [NonSerialized]
         protected KScript.Extend foreOrders;
 
         // 再度スクリプト解釈を続けるかどうか
@@ -466,9 +467,9 @@ namespace LORVEVIK.MainGame.SLG
         // 背景LOADINGスレッドSTAGE用のLoadContent
         public void BackgroundLoadContent()
         {
-            // The script path is the difficulty name, a backslash, then SLGStage_ plus the stage
-            // number. For example, difficulty Normal and stage 3 give Normal\SLGStage_3.
-            script = new LORVEVIK.MainGame.ScriptManager.SLGStageScriptManager(this, difficulty.ToString() + "\\" + "SLGStage_" + stageNum.ToString());
+            // The script path is the difficulty name, a slash, then SLGStage_ plus the stage
+            // number. For example, difficulty Normal and stage 3 give Normal/SLGStage_3.
+            script = new LORVEVIK.MainGame.ScriptManager.SLGStageScriptManager(this, difficulty.ToString() + "/" + "SLGStage_" + stageNum.ToString());
 
             // SLGStage内から参照するTextureのリスト
             variables.Add("greendamcg1", new TextureSP(SPGame.GlobalSprite, "smallRin1"));
@@ -521,7 +522,7 @@ namespace LORVEVIK.MainGame.SLG
         // 背景LOADINGスレッドSTAGE用のReLoadContent
         public void BackgroundReloadContent()
         {
-            script = new LORVEVIK.MainGame.ScriptManager.SLGStageScriptManager(this, difficulty.ToString() + "\\" + "SLGStage_" + stageNum.ToString());
+            script = new LORVEVIK.MainGame.ScriptManager.SLGStageScriptManager(this, difficulty.ToString() + "/" + "SLGStage_" + stageNum.ToString());
 
             // SLGStage内から参照するTextureのリスト
             variables.Add("greendamcg1", new TextureSP(SPGame.GlobalSprite, "smallRin1"));
@@ -1789,7 +1790,7 @@ namespace LORVEVIK.MainGame.SLG
 
                             // AIタイプ分岐
                             // 突撃
-                            if (selectedEnemy.Type == AIType.Attacker)
+                            if (selectedEnemy.Type == AIType.attack)
                             {
                                 // 最大射程で最大攻撃力を持つ武器を呼び出す
                                 selectedEnemy.ResetBestWeapon();

@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using Zenmenia.Input;
 using LORVEVIK.Graphics;
 using LORVEVIK.Helper;
 

@@ -369,17 +369,17 @@ namespace LORVEVIK.MainGame.ScriptManager
                     if (args[1].ToLower() == "player1")
                     {
                         this.currentStage.DialogBox.LeftRoleName = args[2];
-                        this.currentStage.DialogBox.CurrentSpeaker = UI.Speaker.Player1;
+                        this.currentStage.DialogBox.CurrentSpeaker = SLG.UI.Speaker.Player1;
                     }
                     else if (args[1].ToLower() == "player2")
                     {
                         this.currentStage.DialogBox.LeftRoleName = args[2];
-                        this.currentStage.DialogBox.CurrentSpeaker = UI.Speaker.Player2;
+                        this.currentStage.DialogBox.CurrentSpeaker = SLG.UI.Speaker.Player2;
                     }
                     else if (args[1].ToLower() == "boss")
                     {
                         this.currentStage.DialogBox.RightRoleName = args[2];
-                        this.currentStage.DialogBox.CurrentSpeaker = UI.Speaker.Boss;
+                        this.currentStage.DialogBox.CurrentSpeaker = SLG.UI.Speaker.Boss;
                     }
                 }
                 // With no role name, the text still has to sit at index 3.

@@ -3,7 +3,6 @@ using LORVEVIK;
 using LORVEVIK.Graphics;
 using LORVEVIK.Helper;
 using LORVEVIK.MainGame.SLG;
-using LORVEVIK.MainGame.SLG.Characters;
 using LORVEVIK.Manager;
 
 namespace LORVEVIK.MainGame.SLG.UI

@@ -4,8 +4,6 @@ using LORVEVIK.Graphics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using System.Collections.Generic;
-using LORVEVIK.InputHelper;
-using LORVEVIK.UI.MenuSystem;
 using LORVEVIK.Helper;
 
 #endregion

@@ -5,8 +5,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using System;
 using System.Collections.Generic;
-using LORVEVIK.InputHelper;
-using LORVEVIK.UI.MenuSystem;
 using LORVEVIK.Helper;
 
 #endregion

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
-using LORVEVIK.Interfaces;
 using LORVEVIK.Manager;
 using Microsoft.Xna.Framework.Input;
 using LORVEVIK.Graphics;
@@ -62,7 +61,7 @@ namespace LORVEVIK.MainGame.SLG.UI
                 return;
             }
             // Other phases draw nothing apart from the base menu.
-            if (stage.Phase == StagePhase.MyPhase)
+            if (stage.Phase == StagePhase.PlayerPhase)
             {
                 menuBackground.RenderOnScreen(0, 0, ColorHelper.AlphaColor(Color.LightBlue, alpha), 0.499999f);
                 // Each label is drawn twice, 2 pixels apart. The white copy sits at a slightly

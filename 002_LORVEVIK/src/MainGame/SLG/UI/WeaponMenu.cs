@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
-using LORVEVIK.Interfaces;
 using LORVEVIK.Manager;
 using Microsoft.Xna.Framework.Input;  
 using LORVEVIK.Graphics;
@@ -115,7 +114,7 @@ namespace LORVEVIK.MainGame.SLG.UI
                 // available or not.
                 if (currentIndex == i)
                 {
-                    if (weaponList[i].state == SLGWeapon.State.available)
+                    if (weaponList[i].state == WeaponState.Usable)
                     {
                         selectedContentBackground.RenderOnScreen(
                             (int)exactPosition.X,
@@ -133,7 +132,7 @@ namespace LORVEVIK.MainGame.SLG.UI
                 }
                 else
                 {
-                    if(weaponList[i].state == SLGWeapon.State.available)
+                    if(weaponList[i].state == WeaponState.Usable)
                     {
                         menuContentBackground.RenderOnScreen(
                             (int)exactPosition.X,
@@ -153,7 +152,7 @@ namespace LORVEVIK.MainGame.SLG.UI
                 Color tempColor = new Color();
                 // Available weapons use per-field colours. Unavailable ones draw every field in a
                 // grey tone, except the cold marker.
-                if (weaponList[i].state == SLGWeapon.State.available) //如果该武器可用
+                if (weaponList[i].state == WeaponState.Usable) //如果该武器可用
                 {
                     if (currentIndex == i)
                     {
