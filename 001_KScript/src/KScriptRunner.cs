@@ -38,6 +38,14 @@ namespace KScript
             grammarTree = (CommonTree)parser.program().Tree;
 
             sr.Close();
+
+            // The parser recovers from a syntax error without a word, dropping or mangling
+            // statements, so a script that has one is refused rather than run in part.
+            if (parser.NumberOfSyntaxErrors > 0)
+                throw new InvalidDataException(parser.NumberOfSyntaxErrors + " syntax error(s) in the script");
+
+            // A script loaded in place of another starts without the old one's variables.
+            variables.Clear();
         }
 
         public void Run()
@@ -53,8 +61,8 @@ namespace KScript
 
         protected string Analyze(CommonTree tree)
         {
-            // Commands queued by COMMAND nodes run only when the next node is analyzed, so a
-            // command that is the last node of the script is queued but never handed to a handler.
+            // Commands queued by COMMAND nodes run when the next node is analyzed. The EOF node
+            // that ends every program hands over the last one.
             while(extentedCommands.Count > 0)
             {
                 // Peek then Dequeue means a handler that throws leaves its command at the head of
@@ -69,9 +77,6 @@ namespace KScript
             if (tree.Type == (int)KScriptLexer.KS_TYPE.STRING)
                 return tree.Text.Substring(1, tree.Text.Length - 2);
 
-            // A bare identifier is rewritten as FLOAT on first visit. Later passes over the same
-            // node never come back here, so a reused node is handled by the numeric branches as a
-            // plain number.
             if (tree.Type == (int)KScriptLexer.KS_TYPE.STANDALONE)
             {
                 if (variables.ContainsKey(tree.Text))
@@ -144,7 +149,7 @@ namespace KScript
                 }
 				
                 // Only a literal INT on the right gives an int. An expression such as 2+3 is
-                // stored as the double 5, even though the ADD node has been retyped to INT.
+                // stored as the double 5.
                 if (tree.GetChild(1).Type == (int)KScriptLexer.KS_TYPE.INT)
                 {
                     int value = int.Parse(Analyze((CommonTree)tree.GetChild(1)));
@@ -174,21 +179,19 @@ namespace KScript
                 }
             }
 
-            // Compound operators pick int or double arithmetic from the literal type of the right
-            // operand. Unboxing must match the stored type, so x += 1 on a double variable, or x
-            // += 1.5 on an int one, throws InvalidCastException.
+            // Compound operators use int arithmetic when the right operand is an INT literal and
+            // the variable holds an int. Otherwise the stored value is read as a double.
             if (tree.Type == (int)KScriptLexer.KS_TYPE.IADD)
             {
                 string id = tree.GetChild(0).Text;
 
-                // A missing variable is created as the int 0. A following float operand therefore
-                // fails the double cast just like a type mismatch.
+                // A missing variable is created as the int 0.
                 if (!variables.ContainsKey(id))
                 {
                     variables.Add(id, 0);
                 }
 
-                if (tree.GetChild(1).Type == (int)KScriptLexer.KS_TYPE.INT)
+                if (tree.GetChild(1).Type == (int)KScriptLexer.KS_TYPE.INT && variables[id] is int)
                 {
                     int value = int.Parse(Analyze((CommonTree)tree.GetChild(1)));
                     tree.Type = (int)KScriptLexer.KS_TYPE.INT;
@@ -199,7 +202,7 @@ namespace KScript
                 {
                     double value = double.Parse(Analyze((CommonTree)tree.GetChild(1)));
                     tree.Type = (int)KScriptLexer.KS_TYPE.FLOAT;
-                    variables[id] = (double)variables[id] + value;
+                    variables[id] = double.Parse(variables[id].ToString()) + value;
                     return variables[id].ToString();
                 }
             }
@@ -213,7 +216,7 @@ namespace KScript
                     variables.Add(id, 0);
                 }
 
-                if (tree.GetChild(1).Type == (int)KScriptLexer.KS_TYPE.INT)
+                if (tree.GetChild(1).Type == (int)KScriptLexer.KS_TYPE.INT && variables[id] is int)
                 {
                     int value = int.Parse(Analyze((CommonTree)tree.GetChild(1)));
                     tree.Type = (int)KScriptLexer.KS_TYPE.INT;
@@ -224,7 +227,7 @@ namespace KScript
                 {
                     double value = double.Parse(Analyze((CommonTree)tree.GetChild(1)));
                     tree.Type = (int)KScriptLexer.KS_TYPE.FLOAT;
-                    variables[id] = (double)variables[id] - value;
+                    variables[id] = double.Parse(variables[id].ToString()) - value;
                     return variables[id].ToString();
                 }
             }
@@ -238,7 +241,7 @@ namespace KScript
                     variables.Add(id, 0);
                 }
 
-                if (tree.GetChild(1).Type == (int)KScriptLexer.KS_TYPE.INT)
+                if (tree.GetChild(1).Type == (int)KScriptLexer.KS_TYPE.INT && variables[id] is int)
                 {
                     int value = int.Parse(Analyze((CommonTree)tree.GetChild(1)));
                     tree.Type = (int)KScriptLexer.KS_TYPE.INT;
@@ -249,7 +252,7 @@ namespace KScript
                 {
                     double value = double.Parse(Analyze((CommonTree)tree.GetChild(1)));
                     tree.Type = (int)KScriptLexer.KS_TYPE.FLOAT;
-                    variables[id] = (double)variables[id] * value;
+                    variables[id] = double.Parse(variables[id].ToString()) * value;
                     return variables[id].ToString();
                 }
             }
@@ -263,7 +266,7 @@ namespace KScript
                     variables.Add(id, 0);
                 }
 
-                if (tree.GetChild(1).Type == (int)KScriptLexer.KS_TYPE.INT)
+                if (tree.GetChild(1).Type == (int)KScriptLexer.KS_TYPE.INT && variables[id] is int)
                 {
                     int value = int.Parse(Analyze((CommonTree)tree.GetChild(1)));
                     tree.Type = (int)KScriptLexer.KS_TYPE.INT;
@@ -276,7 +279,7 @@ namespace KScript
                 {
                     double value = double.Parse(Analyze((CommonTree)tree.GetChild(1)));
                     tree.Type = (int)KScriptLexer.KS_TYPE.FLOAT;
-                    variables[id] = (double)variables[id] / value;
+                    variables[id] = double.Parse(variables[id].ToString()) / value;
                     return variables[id].ToString();
                 }
             }
@@ -327,9 +330,7 @@ namespace KScript
                 return variables[id].ToString();
             }
 
-            // A binary operator uses int arithmetic only when both children are INT-typed nodes.
-            // Children already evaluated may have been retyped, so the result type depends on
-            // earlier passes. The node is then retyped to match its result.
+            // A binary operator uses int arithmetic only when both children are INT literals.
             if (tree.Type == (int)KScriptLexer.KS_TYPE.ADD)
             {
                 if (tree.GetChild(0).Type == (int)KScriptLexer.KS_TYPE.INT && tree.GetChild(1).Type == (int)KScriptLexer.KS_TYPE.INT)
@@ -520,8 +521,8 @@ namespace KScript
                 }
             }
 
-            // Comparisons always parse both sides as doubles and mark the node INT, since their
-            // result is only ever 1 or 0. A string operand makes the parse throw.
+            // Comparisons always parse both sides as doubles, and their result is only ever 1 or
+            // 0. A string operand makes the parse throw.
             if (tree.Type == (int)KScriptLexer.KS_TYPE.GT)
             {
                 double num1 = double.Parse(Analyze((CommonTree)tree.GetChild(0)));
@@ -609,9 +610,8 @@ namespace KScript
                     {
                         string control_character = Analyze((CommonTree)tree.GetChild(i));
 
-                        // break or continue from inside the then part is passed up to the
-                        // enclosing loop. The else part discards control words, so a break there
-                        // does not reach the loop.
+                        // break or continue from inside either part is passed up to the
+                        // enclosing loop.
                         if (control_character == "break" || control_character == "continue")
                         {
                             return control_character;
@@ -622,16 +622,19 @@ namespace KScript
                 {
                     if (((CommonTree)tree.GetChild(tree.ChildCount - 1)).Type == (int)KScriptLexer.KS_TYPE.NULL)
                     {
-                        foreach (CommonTree child in ((CommonTree)tree.GetChild(tree.ChildCount - 1)).Children)
+                        for (int i = 0; i < tree.GetChild(tree.ChildCount - 1).ChildCount; i++)
                         {
-                            Analyze(child);
+                            string control_character = Analyze((CommonTree)tree.GetChild(tree.ChildCount - 1).GetChild(i));
+                            if (control_character == "break" || control_character == "continue")
+                            {
+                                return control_character;
+                            }
                         }
                     }
                 }
             }
 
-            // The chosen branch is parsed as a double, so a string branch throws. The node takes
-            // the type of the branch that ran, which may differ between passes.
+            // The chosen branch is parsed as a double, so a string branch throws.
             if (tree.Type == (int)KScriptLexer.KS_TYPE.TERNARY)
             {
                 double bool_value = double.Parse(Analyze((CommonTree)tree.GetChild(0)));
@@ -717,18 +720,19 @@ namespace KScript
             }
 
             // Children are the loop variable, the start, the end and then the body. Both bounds
-            // are inclusive and are evaluated once, before the first pass.
+            // are inclusive and are evaluated once, before the first pass. The grammar drops to
+            // and downto, so the bounds alone pick the direction.
             if (tree.Type == (int)KScriptLexer.KS_TYPE.FOR)
             {
                 string id = tree.GetChild(0).Text;
                 int startInt = int.Parse(Analyze((CommonTree)tree.GetChild(1)));
                 int endInt = int.Parse(Analyze((CommonTree)tree.GetChild(2)));
 
-                // Counting up stores the counter as a string and re-parses it on each pass. From 1
-                // to 3 the body sees "1", "2" and "3", and the variable is left as "4".
+                // Counting up re-reads the counter on each pass. From 1 to 3 the body sees 1, 2
+                // and 3, and the variable is left as 4.
                 if (startInt < endInt)
                 {
-                    variables[id] = startInt.ToString();
+                    variables[id] = startInt;
                     while (int.Parse(variables[id].ToString()) <= endInt)
                     {
                         string control_character = null;
@@ -750,7 +754,7 @@ namespace KScript
                         // A body that sets the loop variable to non-integer text makes this parse
                         // throw. A numeric value set in the body is picked up, because the counter
                         // is re-read each pass.
-                        variables[id] = (int.Parse(variables[id].ToString()) + 1).ToString();
+                        variables[id] = int.Parse(variables[id].ToString()) + 1;
                     }
                 }
                 else
@@ -797,8 +801,7 @@ namespace KScript
                     CommonTree child = (CommonTree)tree.GetChild(i);
 
                     // Only the last DEF child is remembered. The default runs only when no case
-                    // matched, and its statements also start at index 1, so child 0 of the default
-                    // node is skipped.
+                    // matched, and its statements start at child 0, as it has no value.
                     if (child.Type == (int)KScriptLexer.KS_TYPE.DEF)
                     {
                         indexCLS = i;
@@ -821,7 +824,7 @@ namespace KScript
                 if (!case_statement && indexCLS != -1)
                 {
                     CommonTree IFEELSEChild = (CommonTree)tree.GetChild(indexCLS);
-                    for (int j = 1; j < IFEELSEChild.ChildCount; j++)
+                    for (int j = 0; j < IFEELSEChild.ChildCount; j++)
                     {
                         Analyze((CommonTree)IFEELSEChild.GetChild(j));
                     }
