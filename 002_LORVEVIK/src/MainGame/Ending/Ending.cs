@@ -31,7 +31,7 @@ namespace LORVEVIK.MainGame.Ending
         /// <summary>
         /// A handler sets this to keep the current command at the head of the queue.
         /// </summary>
-        public bool continueScript;
+        protected bool continueScript;
         protected double waitTimeMs;
 
         protected EndingDialog dialogBox;

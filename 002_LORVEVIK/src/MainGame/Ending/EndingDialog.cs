@@ -325,17 +325,19 @@ namespace LORVEVIK.MainGame.Ending
 
             #region CG
 
+            // Backdrop and picture are drawn at depth 0, in the unsorted first pass under the
+            // dialogue; at 0.48 and 0.49 the depth sort drew them over it.
             if (CG != null)
             {
                 // The blank backdrop appears only while fading in. During a fade-out the picture
                 // fades over whatever lies beneath it.
                 if (state == DialogState.TransitionOn)
                 {
-                    blank.RenderOnScreen(0, 0, 0.48f);
+                    blank.RenderOnScreen(0, 0);
                 }
                 // The picture fades linearly, unlike the squared curve used for the box. For
                 // example, position 0.5 gives the picture alpha 0.5 but the box alpha 0.75.
-                CG.RenderOnScreen(0, 0, ColorHelper.AlphaColor(Color.White, 1 - TransitionPosition), 0.49f);
+                CG.RenderOnScreen(0, 0, ColorHelper.AlphaColor(Color.White, 1 - TransitionPosition));
 
             }
             #endregion

@@ -166,7 +166,9 @@ namespace LORVEVIK.MainGame.Ending
         public void Draw()
         {
             if (!IsStaffDisplay) { return; }
-            back.RenderOnScreen(0, 0, 0.49f);
+            // Depth 0 puts the back in the unsorted first pass, under the credits (at 0.49 the
+            // depth sort drew it over them).
+            back.RenderOnScreen(0, 0);
             for (int k = 0; k < contents.Count; k++)
             {
                 Vector2 tmp = position + new Vector2(0f, space * k);
