@@ -19,9 +19,21 @@ namespace LORVEVIK.Tests.Game
     /// </summary>
     public sealed class GameHost : IDisposable
     {
-        private readonly Thread thread;
-        private readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        /// <summary>
+        /// MonoGame takes the first thread that uses it as its UI thread, so every game of the test
+        /// run lives on this one thread.
+        /// </summary>
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static readonly Thread thread = StartThread();
         private SPGame game;
+
+        private static Thread StartThread()
+        {
+            Thread t = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
+            t.IsBackground = true;
+            t.Start();
+            return t;
+        }
 
         /// <summary>
         /// MonoGame's list of keys down, set up by the game's platform.
@@ -38,19 +50,36 @@ namespace LORVEVIK.Tests.Game
         /// </summary>
         public GameHost(Action prepare = null)
         {
-            thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
-            thread.Start();
             Do(() =>
             {
                 Directory.SetCurrentDirectory(Dir);
                 if (File.Exists(SLGScreen.SaveFilename)) File.Delete(SLGScreen.SaveFilename);
                 prepare?.Invoke();
                 game = new SPGame();
-                game.RunOneFrame();
+                if (disposedOne) ResetAudio();
+                Frame();
             });
         }
 
         public SPGame Game { get { return game; } }
+
+        private static bool disposedOne;
+
+        /// <summary>
+        /// A disposed game takes MonoGame's OpenAL controller with it, while the game's XACT engines
+        /// live in static constructors that run once: start audio again and rebuild them.
+        /// </summary>
+        private static void ResetAudio()
+        {
+            const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
+            Type effect = typeof(Microsoft.Xna.Framework.Audio.SoundEffect);
+            FieldInfo state = effect.GetField("_systemState", all);
+            state.SetValue(null, Enum.ToObject(state.FieldType, 0));
+            effect.GetMethod("Initialize", all).Invoke(null, null);
+            typeof(BGMManager).TypeInitializer.Invoke(null, null);
+            typeof(BGMManager).Assembly.GetType("LORVEVIK.Manager.MusicManager").TypeInitializer.Invoke(null, null);
+            BGMManager.currentBGM = BGMManager.Tracks.Blank;
+        }
 
         /// <summary>
         /// Runs a on the game thread and waits for it.
@@ -78,9 +107,22 @@ namespace LORVEVIK.Tests.Game
             return result;
         }
 
+        /// <summary>
+        /// MonoGame's queue of GL work handed over by loader threads; Run() empties it only from
+        /// its own run loop, so a frame-by-frame run must empty it too.
+        /// </summary>
+        private static readonly MethodInfo runQueued = typeof(Microsoft.Xna.Framework.Game).Assembly
+            .GetType("Microsoft.Xna.Framework.Threading").GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Static);
+
+        private void Frame()
+        {
+            game.RunOneFrame();
+            runQueued.Invoke(null, null);
+        }
+
         public void Frames(int n)
         {
-            Do(() => { for (int i = 0; i < n; i++) game.RunOneFrame(); });
+            Do(() => { for (int i = 0; i < n; i++) Frame(); });
         }
 
         /// <summary>
@@ -93,7 +135,7 @@ namespace LORVEVIK.Tests.Game
                 for (int i = 0; !cond(); i++)
                 {
                     if (i >= maxFrames) throw new TimeoutException("condition not met after " + maxFrames + " frames");
-                    game.RunOneFrame();
+                    Frame();
                 }
             });
         }
@@ -147,9 +189,7 @@ namespace LORVEVIK.Tests.Game
 
         public void Dispose()
         {
-            Do(() => { keys.Clear(); game.Dispose(); });
-            work.CompleteAdding();
-            thread.Join();
+            Do(() => { keys.Clear(); game.Dispose(); disposedOne = true; });
         }
     }
 

@@ -299,9 +299,10 @@ namespace LORVEVIK.Manager
                   if ( !opened )
                   {
                      opened = true;
-                     // Items with a nonzero depth are sorted by depth inside this batch only. They
-                     // still draw above every item from the depth-0 pass.
-                     spriteBatch.Begin( SpriteSortMode.BackToFront, BlendState.AlphaBlend );
+                     // Items with a nonzero depth are sorted by depth inside this batch only, a
+                     // larger depth drawing over a smaller one. They still draw above every item
+                     // from the depth-0 pass.
+                     spriteBatch.Begin( SpriteSortMode.FrontToBack, BlendState.AlphaBlend );
                   }
 
                   sprite.Render( spriteBatch );
