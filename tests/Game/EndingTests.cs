@@ -31,17 +31,17 @@ namespace LORVEVIK.Tests.Game
                 // waitclick holds the first line until A.
                 host.Frames(60);
                 Assert.True(ending.IsMessageDisplay);
-                Assert.Contains("夏洛特", dialog.Message);
-                Assert.Equal("鹿目圆", dialog.LeftRoleName);
+                Assert.Contains("鹿目圆", dialog.Message);
+                Assert.Equal("瓦尔普吉斯之夜", dialog.LeftRoleName);
                 Assert.NotNull(dialog.Player1RoleCG);
                 Assert.NotNull(dialog.RightRoleCG);
 
                 host.Tap(Keys.Z, 10);
                 Assert.Equal(Speaker.Boss, dialog.CurrentSpeaker);
-                Assert.Equal("晓美焰", dialog.RightRoleName);
+                Assert.Equal("夏洛特", dialog.RightRoleName);
                 host.Tap(Keys.Z, 10);
                 Assert.Equal(Speaker.Player1, dialog.CurrentSpeaker);
-                Assert.Equal("美树沙耶加", dialog.LeftRoleName);
+                Assert.Equal("霍尔格", dialog.LeftRoleName);
                 string line = dialog.Message;
                 Assert.Null(dialog.CG);
 
@@ -50,7 +50,7 @@ namespace LORVEVIK.Tests.Game
                 Assert.NotNull(dialog.CG);
                 Assert.Equal(line, dialog.Message);
                 host.Frames(40);
-                Assert.Equal("大家一起回去吧。", dialog.Message);
+                Assert.Equal("颤抖吧，废怯少女们！", dialog.Message);
 
                 host.Tap(Keys.Z, 1);
                 Assert.True(staff.IsStaffDisplay);

@@ -63,7 +63,7 @@ namespace LORVEVIK.Tests.Game
         }
 
         /// <summary>
-        /// madoka walks to (4, 5) and aims 魔法箭 at charlotte (6, 6): the battle confirm.
+        /// walpurgis walks to (4, 5) and aims 狂风 at madoka (6, 6): the battle confirm.
         /// </summary>
         public void AttackCharlotte()
         {
@@ -77,44 +77,15 @@ namespace LORVEVIK.Tests.Game
             Assert.Equal(FrontObject.AtkConfirmWin, Front);
         }
 
-        /// <summary>
-        /// A that opens a screen of another part; true when that part's scripts are not there
-        /// yet, which stops the screen at its first script file.
-        /// </summary>
-        public bool ZNeeds(string scripts)
-        {
-            H.Hold(Keys.Z);
-            try { H.Frames(1); return false; }
-            catch (Exception e) when (e.InnerException is IOException io && io.Message.Contains(scripts)) { return true; }
-            finally { H.Release(Keys.Z); }
-        }
-
         private GameScreen duel;
 
         /// <summary>
-        /// A on the battle confirm pushes the duel. Without the STG part's scripts (not on this
-        /// branch) the duel's constructor throws and its finalizer then ends the process, so only
-        /// the steps A takes before the push are taken: null is returned.
+        /// A on the battle confirm pushes the duel.
         /// </summary>
         public GameScreen Duel()
         {
-            if (File.Exists("Content/Scripts/Test.ks"))
-            {
-                Key(Keys.Z);
-                return duel = H.Screens.Last(x => x.GetType().Name == "STGScreen");
-            }
-            H.Do(() =>
-            {
-                S.AttackingCharacter.SetActState(ActState.attacking);
-                Set("inBattle", true);
-                Set("frontObject", FrontObject.Map);
-            });
-            return null;
-        }
-
-        private void Set(string field, object value)
-        {
-            typeof(SLGStage).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(S, value);
+            Key(Keys.Z);
+            return duel = H.Screens.Last(x => x.GetType().Name == "STGScreen");
         }
 
         /// <summary>
@@ -153,13 +124,13 @@ namespace LORVEVIK.Tests.Game
                 Assert.True(g.F<bool>("backgroundLoading"));
                 g.H.Until(() => s.Front == FrontObject.Dialog);
                 Assert.Equal(Difficulty.Normal, s.Difficulty);
-                Assert.Equal(new[] { "madoka", "homura", "sayaka" }, s.Players.Select(p => p.AssetName));
-                Assert.Equal(new[] { "charlotte", "holger" }, s.Enemys.Select(p => p.AssetName));
-                Assert.Equal(new[] { "madoka" }, s.KeyPlayers.Select(p => p.AssetName));
+                Assert.Equal(new[] { "walpurgis", "charlotte", "holger" }, s.Players.Select(p => p.AssetName));
+                Assert.Equal(new[] { "madoka", "homura" }, s.Enemys.Select(p => p.AssetName));
+                Assert.Equal(new[] { "walpurgis" }, s.KeyPlayers.Select(p => p.AssetName));
                 Assert.Equal(new[] { 2, 2, 2, 2, 2 }, s.Players.Concat<SLGCharacter>(s.Enemys).Select(u => u.Weapons.Count));
                 Assert.Equal(MapState.barricade, s.Map.Map[4, 3]);
                 Assert.Single(g.F<List<SLGBarricade>>("barricades"));
-                Assert.Equal("前面就是魔女的结界了。大家小心！", s.DialogBox.Message);
+                Assert.Equal("魔法少女们闯进我们的结界了。", s.DialogBox.Message);
                 g.Key(Keys.Z, 3);
                 Assert.Equal(FrontObject.StageStart, g.Front);
                 g.Key(Keys.Z);
@@ -175,7 +146,7 @@ namespace LORVEVIK.Tests.Game
             using (Slg g = new Slg().Start())
             {
                 SLGStage s = g.S;
-                Assert.Same(g.U("madoka"), g.H.Get(() => s.CurrentCharacter));
+                Assert.Same(g.U("walpurgis"), g.H.Get(() => s.CurrentCharacter));
                 Assert.True(g.F<SLGUI>("charaterState").isDisplay);
                 var clock = System.Diagnostics.Stopwatch.StartNew();
                 g.H.Hold(Keys.Down);
@@ -202,23 +173,23 @@ namespace LORVEVIK.Tests.Game
             using (Slg g = new Slg().Start())
             {
                 SLGStage s = g.S;
-                SLGCharacter madoka = g.U("madoka");
+                SLGCharacter walpurgis = g.U("walpurgis");
                 g.At(2, 2);
                 g.Key(Keys.Z);
                 Assert.Equal(FrontObject.NormalMenu, g.Front);
-                Assert.Equal(ActState.selected, madoka.State);
+                Assert.Equal(ActState.selected, walpurgis.State);
                 // 移动 shows the range; A on a cell in it walks there, B puts the unit back.
                 g.Key(Keys.Z);
-                Assert.Equal(ActState.moveReady, madoka.State);
+                Assert.Equal(ActState.moveReady, walpurgis.State);
                 g.At(3, 4);
                 g.Key(Keys.Z);
                 g.H.Until(() => s.Front == FrontObject.MovedMenu);
-                Assert.Equal(new Vector2(3, 4), madoka.Position);
+                Assert.Equal(new Vector2(3, 4), walpurgis.Position);
                 Assert.Equal(MapState.empty, s.Map.Map[2, 2]);
                 g.Key(Keys.X);
-                Assert.Equal(new Vector2(2, 2), madoka.Position);
+                Assert.Equal(new Vector2(2, 2), walpurgis.Position);
                 Assert.Equal(MapState.empty, s.Map.Map[3, 4]);
-                Assert.Same(madoka, g.H.Get(() => s.CurrentCharacter));
+                Assert.Same(walpurgis, g.H.Get(() => s.CurrentCharacter));
                 g.Key(Keys.X);
                 Assert.Equal(FrontObject.NormalMenu, g.Front);
                 // 物品 opens the empty item list, B closes it; 属性 shows the unit, B goes back.
@@ -236,7 +207,7 @@ namespace LORVEVIK.Tests.Game
                 // 待机 ends the unit's action; A on it then only shows its properties.
                 g.Key(Keys.Down);
                 g.Key(Keys.Z);
-                Assert.Equal(ActState.standby, madoka.State);
+                Assert.Equal(ActState.standby, walpurgis.State);
                 g.Key(Keys.Z);
                 Assert.Equal(FrontObject.Properties, g.Front);
                 g.Key(Keys.X);
@@ -254,48 +225,45 @@ namespace LORVEVIK.Tests.Game
             using (Slg g = new Slg().Start())
             {
                 SLGStage s = g.S;
-                SLGCharacter madoka = g.U("madoka"), charlotte = g.U("charlotte");
-                // homura stands in madoka's assist cross at the target cell.
+                SLGCharacter walpurgis = g.U("walpurgis"), madoka = g.U("madoka");
+                // charlotte stands in walpurgis's assist cross at the target cell.
                 g.Walk(2, 3, 4, 4);
                 g.Key(Keys.Down, 2);
                 g.Key(Keys.Z);
                 g.Walk(2, 2, 4, 5);
                 g.Key(Keys.Z);
                 Assert.Equal(FrontObject.AtkWeaponList, g.Front);
-                Assert.Equal(new[] { WeaponState.Usable, WeaponState.Usable }, madoka.Weapons.Select(w => w.state));
+                Assert.Equal(new[] { WeaponState.Usable, WeaponState.Usable }, walpurgis.Weapons.Select(w => w.state));
                 g.Key(Keys.Down);
                 g.Key(Keys.Z);
-                Assert.True(madoka.SelectedWeapon.ReachableRange.ContainsKey(new Vector2(6, 6)));
-                // holger is 4 cells away, out of 魔法箭's 2-3.
+                Assert.True(walpurgis.SelectedWeapon.ReachableRange.ContainsKey(new Vector2(6, 6)));
+                // homura is 4 cells away, out of 狂风's 2-3.
                 g.At(6, 7);
                 g.Key(Keys.Z);
-                Assert.Equal(ActState.attackReady, madoka.State);
+                Assert.Equal(ActState.attackReady, walpurgis.State);
                 g.At(6, 6);
                 g.Key(Keys.Z);
                 Assert.Equal(FrontObject.AtkConfirmWin, g.Front);
-                Assert.Same(madoka, s.AttackingCharacter);
-                Assert.Same(charlotte, s.DefendingCharacter);
-                Assert.Equal("charlotte_bite", charlotte.SelectedWeapon.AssetName);
-                Assert.Equal(new[] { "homura" }, madoka.Companions.Select(c => c.AssetName));
+                Assert.Same(walpurgis, s.AttackingCharacter);
+                Assert.Same(madoka, s.DefendingCharacter);
+                Assert.Equal("madoka_bow", madoka.SelectedWeapon.AssetName);
+                Assert.Equal(new[] { "charlotte" }, walpurgis.Companions.Select(c => c.AssetName));
                 GameScreen duel = g.Duel();
-                if (duel != null)
-                {
-                    Assert.Equal(30, madoka.MP);
-                    Assert.Equal(new[] { "homura" }, g.F<List<string>>("atkCompanionNames"));
-                    // charlotte's counter damage: 100 * 60 / 200 - madoka's defence 10.
-                    Assert.Equal(20, GameHost.Field<Stage>(duel, "stage").bossDiff);
-                }
+                Assert.Equal(30, walpurgis.MP);
+                Assert.Equal(new[] { "charlotte" }, g.F<List<string>>("atkCompanionNames"));
+                // madoka's counter damage: 100 * 60 / 200 - walpurgis's defence 10.
+                Assert.Equal(20, GameHost.Field<Stage>(duel, "stage").bossDiff);
 
-                // madoka wins: charlotte is pushed 2 cells (魔法箭's back-off) away from her.
+                // walpurgis wins: madoka is pushed 2 cells (狂风's back-off) away from her.
                 g.Result(true, 120, 111);
-                g.H.Until(() => charlotte.State == ActState.standby);
-                Assert.Equal(111, charlotte.Health);
-                Assert.Equal(20, madoka.MP);
-                Assert.Equal(ActState.standby, madoka.State);
-                Assert.Equal(new Vector2(8, 6), charlotte.Position);
+                g.H.Until(() => madoka.State == ActState.standby);
+                Assert.Equal(111, madoka.Health);
+                Assert.Equal(20, walpurgis.MP);
+                Assert.Equal(ActState.standby, walpurgis.State);
+                Assert.Equal(new Vector2(8, 6), madoka.Position);
                 Assert.Equal(MapState.empty, s.Map.Map[6, 6]);
                 g.At(8, 6);
-                Assert.Same(charlotte, g.H.Get(() => s.CurrentCharacter));
+                Assert.Same(madoka, g.H.Get(() => s.CurrentCharacter));
             }
         }
 
@@ -305,8 +273,8 @@ namespace LORVEVIK.Tests.Game
             using (Slg g = new Slg().Start())
             {
                 SLGStage s = g.S;
-                SLGCharacter charlotte = g.U("charlotte"), homura = g.U("homura"), sayaka = g.U("sayaka");
-                g.H.Do(() => { charlotte.MP = 30; sayaka.MP = 20; });
+                SLGCharacter madoka = g.U("madoka"), charlotte = g.U("charlotte"), holger = g.U("holger");
+                g.H.Do(() => { madoka.MP = 30; holger.MP = 20; });
                 g.At(5, 1);
                 g.Key(Keys.Z);
                 Assert.Equal(FrontObject.MainMenu, g.Front);
@@ -324,39 +292,39 @@ namespace LORVEVIK.Tests.Game
                 g.Key(Keys.Z);
                 Assert.Equal(FrontObject.EnemyPhaseNum, g.Front);
                 Assert.Equal(StagePhase.EnemyPhase, s.Phase);
-                Assert.Equal(35, charlotte.MP);
+                Assert.Equal(35, madoka.MP);
 
-                // charlotte walks toward the nearest player, homura, and bites the weakest in
-                // reach (homura); holger guards and never moves.
+                // madoka walks toward the nearest player, charlotte, and bites the weakest in
+                // reach (charlotte); homura guards and never moves.
                 g.H.Until(() => s.Front == FrontObject.DefConfirmWin, 900);
-                Assert.Same(charlotte, s.AttackingCharacter);
-                Assert.NotEqual(new Vector2(6, 6), charlotte.Position);
-                Assert.Equal("charlotte_bite", charlotte.SelectedWeapon.AssetName);
-                Assert.Same(homura, s.DefendingCharacter);
-                Assert.Equal(ActState.counter, homura.State);
-                Assert.Equal(homura.Position, s.Map.BoxPosition);
-                // The strongest usable counter is preset; B lists homura's weapons and 时间盾 is
+                Assert.Same(madoka, s.AttackingCharacter);
+                Assert.NotEqual(new Vector2(6, 6), madoka.Position);
+                Assert.Equal("madoka_bow", madoka.SelectedWeapon.AssetName);
+                Assert.Same(charlotte, s.DefendingCharacter);
+                Assert.Equal(ActState.counter, charlotte.State);
+                Assert.Equal(charlotte.Position, s.Map.BoxPosition);
+                // The strongest usable counter is preset; B lists charlotte's weapons and 糖果 is
                 // taken instead.
-                Assert.Equal("homura_gun", homura.SelectedWeapon.AssetName);
+                Assert.Equal("charlotte_bite", charlotte.SelectedWeapon.AssetName);
                 g.Key(Keys.X);
                 Assert.Equal(FrontObject.DefWeaponList, g.Front);
                 g.Key(Keys.Down);
                 g.Key(Keys.Z);
                 Assert.Equal(FrontObject.DefConfirmWin, g.Front);
-                Assert.Equal("homura_shield", homura.SelectedWeapon.AssetName);
+                Assert.Equal("charlotte_candy", charlotte.SelectedWeapon.AssetName);
                 g.Duel();
                 g.Result(true, 60, 100);
-                Assert.Equal(60, homura.Health);
-                Assert.Equal(100, charlotte.Health);
+                Assert.Equal(60, charlotte.Health);
+                Assert.Equal(100, madoka.Health);
 
-                // After holger the player phase of round 2 begins: weapons unlock, MP recovers.
+                // After homura the player phase of round 2 begins: weapons unlock, MP recovers.
                 g.H.Until(() => s.Phase == StagePhase.PlayerPhase, 400);
-                Assert.Equal(new Vector2(6, 7), g.U("holger").Position);
+                Assert.Equal(new Vector2(6, 7), g.U("homura").Position);
                 Assert.Equal(2, s.PhaseNum);
                 Assert.Equal(FrontObject.PlayerPhaseNum, g.Front);
                 Assert.All(s.Players, p => Assert.Equal(ActState.ready, p.State));
-                Assert.Equal(1, GameHost.Field<int>(sayaka.Weapons[1], "unlockTime"));
-                Assert.Equal(25, sayaka.MP);
+                Assert.Equal(1, GameHost.Field<int>(holger.Weapons[1], "unlockTime"));
+                Assert.Equal(25, holger.MP);
             }
         }
 
@@ -370,12 +338,12 @@ namespace LORVEVIK.Tests.Game
                 g.Duel();
                 g.Result(false, 0, 150);
                 g.H.Until(() => s.Front == FrontObject.GameOver, 200);
-                Assert.Equal(ActState.dead, g.U("madoka").State);
+                Assert.Equal(ActState.dead, g.U("walpurgis").State);
                 Assert.True(s.EndOfStage);
                 g.Key(Keys.Z);
                 Assert.NotSame(s, g.S);
                 g.ToMap();
-                Assert.Equal(new Vector2(2, 2), g.U("madoka").Position);
+                Assert.Equal(new Vector2(2, 2), g.U("walpurgis").Position);
                 g.AttackCharlotte();
                 g.Duel();
                 g.Result(false, 0, 150);
@@ -389,11 +357,13 @@ namespace LORVEVIK.Tests.Game
                 g.Duel();
                 g.Result(true, 120, 0);
                 g.H.Until(() => g.S.Front == FrontObject.GameWin, 200);
-                Assert.Equal(ActState.dead, g.U("charlotte").State);
+                Assert.Equal(ActState.dead, g.U("madoka").State);
                 g.Key(Keys.X);
                 Assert.Equal(FrontObject.GameWin, g.Front);
                 // Stage 1 is the last: A goes on to the ending.
-                Assert.True(g.ZNeeds("Ending") || g.H.Screens.Last() is EndingScreen && g.H.Top<SLGScreen>() == null);
+                g.Key(Keys.Z);
+                Assert.IsType<EndingScreen>(g.H.Screens.Last());
+                Assert.Null(g.H.Top<SLGScreen>());
             }
         }
 
@@ -407,39 +377,39 @@ namespace LORVEVIK.Tests.Game
             using (Slg g = new Slg().Start())
             {
                 SLGStage s = g.S;
-                SLGCharacter charlotte = g.U("charlotte"), holger = g.U("holger"), homura = g.U("homura");
+                SLGCharacter madoka = g.U("madoka"), homura = g.U("homura"), charlotte = g.U("charlotte");
                 g.H.Do(() =>
                 {
-                    // 剑轮 stays locked for two rounds.
-                    SLGCharacter sayaka = s.Players[2];
-                    Assert.True(sayaka.Weapons[1].Cold);
-                    sayaka.UnlockWeapons();
-                    Assert.Equal(WeaponState.Locked, sayaka.Weapons[1].state);
-                    sayaka.UnlockWeapons();
-                    Assert.False(sayaka.Weapons[1].Cold);
+                    // 颜料 stays locked for two rounds.
+                    SLGCharacter holger = s.Players[2];
+                    Assert.True(holger.Weapons[1].Cold);
+                    holger.UnlockWeapons();
+                    Assert.Equal(WeaponState.Locked, holger.Weapons[1].state);
+                    holger.UnlockWeapons();
+                    Assert.False(holger.Weapons[1].Cold);
 
-                    holger.MarkUsableWeapons();
-                    Assert.Equal(new[] { WeaponState.OutOfRange, WeaponState.RestrictType }, holger.Weapons.Select(w => w.state));
-                    charlotte.SetActState(ActState.moved);
-                    charlotte.MarkUsableWeapons();
-                    Assert.Equal(WeaponState.RestrictType, charlotte.Weapons[1].state);
-                    charlotte.Counter(new Vector2(-1, 0));
-                    Assert.Equal(WeaponState.RestrictType, charlotte.Weapons[1].state);
-                    charlotte.SetActState(ActState.ready);
-                    charlotte.MP = 5;
-                    charlotte.MarkUsableWeapons();
-                    Assert.Equal(new[] { WeaponState.OutOfRange, WeaponState.MpNotEnough }, charlotte.Weapons.Select(w => w.state));
+                    homura.MarkUsableWeapons();
+                    Assert.Equal(new[] { WeaponState.OutOfRange, WeaponState.RestrictType }, homura.Weapons.Select(w => w.state));
+                    madoka.SetActState(ActState.moved);
+                    madoka.MarkUsableWeapons();
+                    Assert.Equal(WeaponState.RestrictType, madoka.Weapons[1].state);
+                    madoka.Counter(new Vector2(-1, 0));
+                    Assert.Equal(WeaponState.RestrictType, madoka.Weapons[1].state);
+                    madoka.SetActState(ActState.ready);
+                    madoka.MP = 5;
+                    madoka.MarkUsableWeapons();
+                    Assert.Equal(new[] { WeaponState.OutOfRange, WeaponState.MpNotEnough }, madoka.Weapons.Select(w => w.state));
 
                     // Of the players within 1-3 cells of (2, 5) the weakest is chosen.
-                    charlotte.PickUpWeapon(charlotte.Weapons[0]);
-                    charlotte.Weapons[0].ResetPosition(new Vector2(2, 5));
+                    madoka.PickUpWeapon(madoka.Weapons[0]);
+                    madoka.Weapons[0].ResetPosition(new Vector2(2, 5));
                     s.Players[2].Health = 10;
                     s.Players[0].Health = 50;
-                    Assert.Equal(new Vector2(2, 2), ((SLGEnemy)charlotte).TargetLockOn(s.Players));
+                    Assert.Equal(new Vector2(2, 2), ((SLGEnemy)madoka).TargetLockOn(s.Players));
 
                     // Move range: barricade and enemy cells block, player cells can be crossed.
-                    Hashtable range = GameHost.Field<Hashtable>(charlotte, "moveRange");
-                    charlotte.select();
+                    Hashtable range = GameHost.Field<Hashtable>(madoka, "moveRange");
+                    madoka.select();
                     Assert.False(range.ContainsKey(new Vector2(6, 7)));
                     Assert.True(range.ContainsKey(new Vector2(5, 8)));
                     s.Players[0].select();
@@ -448,13 +418,13 @@ namespace LORVEVIK.Tests.Game
                     Assert.True(range.ContainsKey(new Vector2(2, 3)));
                     Assert.True(range.ContainsKey(new Vector2(4, 4)));
 
-                    holger.Counter(new Vector2(-1, 0));
-                    holger.BackOffTo(5);
-                    Assert.Equal(new Vector2(9, 7), holger.DesPos);
+                    homura.Counter(new Vector2(-1, 0));
+                    homura.BackOffTo(5);
+                    Assert.Equal(new Vector2(9, 7), homura.DesPos);
                     Assert.Equal(MapState.enemy, s.Map.Map[9, 7]);
-                    homura.Counter(new Vector2(0, 1));
-                    homura.BackOffTo(2);
-                    Assert.Equal(new Vector2(2, 3), homura.DesPos);
+                    charlotte.Counter(new Vector2(0, 1));
+                    charlotte.BackOffTo(2);
+                    Assert.Equal(new Vector2(2, 3), charlotte.DesPos);
                 });
             }
         }

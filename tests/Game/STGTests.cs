@@ -67,18 +67,18 @@ namespace LORVEVIK.Tests.Game
         {
             using (GameHost host = new GameHost())
             {
-                GameScreen s = Duel(host, "charlotte", "charlotte_bite", "madoka");
+                GameScreen s = Duel(host, "madoka", "madoka_bow", "walpurgis");
                 Stage st = StageOf(s);
                 Assert.True(GameHost.Field<bool>(s, "backgroundLoading"));
                 host.Until(() => st.IsMessageDisplay);
-                Assert.Equal("鹿目圆", st.DialogBox.LeftRoleName);
+                Assert.Equal("瓦尔普吉斯之夜", st.DialogBox.LeftRoleName);
                 Assert.Equal(Speaker.Player1, st.DialogBox.CurrentSpeaker);
                 Assert.NotNull(st.DialogBox.Player1RoleCG);
                 host.Frames(30);
                 Assert.Equal("waitclick", host.Get(() => Head(st)));
                 host.Tap(Keys.Z);
                 host.Until(() => st.DialogBox.CurrentSpeaker == Speaker.Boss);
-                Assert.Equal("夏洛特", st.DialogBox.RightRoleName);
+                Assert.Equal("鹿目圆", st.DialogBox.RightRoleName);
                 double time = st.barrageTimeMs;
                 host.Frames(30);
                 Assert.Equal(time, st.barrageTimeMs);
@@ -97,7 +97,7 @@ namespace LORVEVIK.Tests.Game
         {
             using (GameHost host = new GameHost())
             {
-                Stage st = Fight(host, Duel(host, "charlotte", "charlotte_bite", "madoka"));
+                Stage st = Fight(host, Duel(host, "madoka", "madoka_bow", "walpurgis"));
                 // Steps are per Update; the fixed step is 1000/60 ms of game time.
                 Func<Keys[], float> step = keys =>
                 {
@@ -136,7 +136,7 @@ namespace LORVEVIK.Tests.Game
         {
             using (GameHost host = new GameHost())
             {
-                Stage st = Fight(host, Duel(host, "charlotte", "charlotte_bite", "madoka"));
+                Stage st = Fight(host, Duel(host, "madoka", "madoka_bow", "walpurgis"));
                 List<Barrage> barrages = BossOf(st).barrages;
                 Vector2 start = host.Get(() => Boss.bossPosition);
                 host.Until(() => Bullets(barrages).Any(b => GameHost.Field<string>(b, "Texture") == "QBPinkRound"));
@@ -159,7 +159,7 @@ namespace LORVEVIK.Tests.Game
         {
             using (GameHost host = new GameHost())
             {
-                Stage st = Fight(host, Duel(host, "charlotte", "charlotte_bite", "madoka"));
+                Stage st = Fight(host, Duel(host, "madoka", "madoka_bow", "walpurgis"));
                 host.Until(() => Player.lives < 3, 1200);
                 Assert.Equal(2, Player.lives);
                 Assert.Equal(90 - 30 / 3, st.Player.planeHP);
@@ -185,7 +185,7 @@ namespace LORVEVIK.Tests.Game
         {
             using (GameHost host = new GameHost())
             {
-                GameScreen s = Duel(host, "holger", "holger_guard", "homura");
+                GameScreen s = Duel(host, "homura", "homura_shield", "charlotte");
                 Stage st = Fight(host, s);
                 host.Do(() => end(st));
                 host.Until(() => st.battleEnd && st.IsMessageDisplay);
@@ -196,7 +196,7 @@ namespace LORVEVIK.Tests.Game
                 Assert.Equal((int)st.Player.MP, SLGStage.playerRemainMP);
                 Assert.Equal(50, SLGStage.enemyRemainMP);
                 Assert.Equal(winner, st.DialogBox.CurrentSpeaker);
-                Assert.Equal(winner == Speaker.Boss ? "……（丝线缠住了你的身体）" : "……又前进了一步。", st.DialogBox.Message);
+                Assert.Equal(winner == Speaker.Boss ? "……又前进了一步。" : "……（它张开了大嘴）", st.DialogBox.Message);
                 host.Until(() => Head(st) == "waitclick");
                 Assert.False(Stage.returnOK);
                 host.Tap(Keys.Z);
@@ -211,15 +211,17 @@ namespace LORVEVIK.Tests.Game
         {
             using (GameHost host = new GameHost())
             {
-                Stage st = Fight(host, Duel(host, "holger", "holger_thread", "sayaka", null, new List<string> { "madoka", "homura" }));
+                Stage st = Fight(host, Duel(host, "homura", "homura_gun", "holger", null, new List<string> { "walpurgis", "charlotte" }));
                 host.Hold(Keys.Z);
-                host.Until(() => st.Player.bullets.Count(b => GameHost.Field<ShipBulletType>(b, "bulletType") == ShipBulletType.RetinueBullet1) >= 2);
+                // holger fires Bullet3; the walpurgis and charlotte options fire Bullet1 and Bullet2.
+                host.Until(() => new[] { ShipBulletType.Bullet1, ShipBulletType.Bullet2, ShipBulletType.Bullet3 }
+                    .All(t => st.Player.bullets.Any(x => GameHost.Field<ShipBulletType>(x, "bulletType") == t)));
             }
             using (GameHost host = new GameHost())
             {
-                Stage st = Fight(host, Duel(host, "holger", "holger_thread", "sayaka", new List<string> { "charlotte" }));
+                Stage st = Fight(host, Duel(host, "homura", "homura_gun", "holger", new List<string> { "madoka" }));
                 Enemy minion = st.enemies.Single();
-                Assert.Equal("Easy/Enemycharlotte", minion.barrages[0].barrageName);
+                Assert.Equal("Easy/Enemymadoka", minion.barrages[0].barrageName);
                 Assert.True(minion.barrages[0].isRunning);
                 Vector2 start = minion.enemyPosition;
                 host.Until(() => Bullets(minion.barrages).Any());
@@ -241,7 +243,7 @@ namespace LORVEVIK.Tests.Game
         {
             using (GameHost host = new GameHost())
             {
-                Stage st = Fight(host, Duel(host, "charlotte", "charlotte_bite", "madoka"));
+                Stage st = Fight(host, Duel(host, "madoka", "madoka_bow", "walpurgis"));
                 host.Do(() =>
                 {
                     Action vulnerable = () => { Player.IsGod = false; st.Player.hitTimeMs = -5000; st.Player.bombBeginTimeMs = -5000; st.Player.isbomb = false; };
@@ -285,7 +287,7 @@ namespace LORVEVIK.Tests.Game
         {
             using (GameHost host = new GameHost())
             {
-                Stage st = Fight(host, Duel(host, "charlotte", "charlotte_bite", "madoka"));
+                Stage st = Fight(host, Duel(host, "madoka", "madoka_bow", "walpurgis"));
                 host.Do(() =>
                 {
                     Player.IsGod = false;
@@ -314,7 +316,7 @@ namespace LORVEVIK.Tests.Game
         {
             using (GameHost host = new GameHost())
             {
-                Stage st = Fight(host, Duel(host, "charlotte", "charlotte_bite", "madoka"));
+                Stage st = Fight(host, Duel(host, "madoka", "madoka_bow", "walpurgis"));
                 host.Do(() =>
                 {
                     Shooter sh = new Shooter(BossOf(st).barrages[0], 0, 100, "aim", 0, 0, 9);

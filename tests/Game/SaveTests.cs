@@ -24,8 +24,8 @@ namespace LORVEVIK.Tests.Game
             {
                 g.Start(Difficulty.Hard);
                 SLGStage s = g.S;
-                SLGCharacter madoka = g.U("madoka"), sayaka = g.U("sayaka");
-                // madoka walks two cells and waits; sayaka took a hit.
+                SLGCharacter walpurgis = g.U("walpurgis"), holger = g.U("holger");
+                // walpurgis walks two cells and waits; holger took a hit.
                 g.Key(Keys.Z);
                 g.Key(Keys.Z);
                 g.At(3, 3);
@@ -33,7 +33,7 @@ namespace LORVEVIK.Tests.Game
                 g.H.Until(() => s.Front == FrontObject.MovedMenu);
                 g.Key(Keys.Down, 2);
                 g.Key(Keys.Z);
-                g.H.Do(() => { sayaka.Health = 70; sayaka.MP = 12; });
+                g.H.Do(() => { holger.Health = 70; holger.MP = 12; });
                 g.At(5, 1);
                 g.Key(Keys.Z);
                 Assert.Equal(FrontObject.MainMenu, g.Front);
@@ -70,7 +70,7 @@ namespace LORVEVIK.Tests.Game
                     Assert.Equal(handlers.Length, handlers.Select(h => h.Method).Distinct().Count());
                 }
 
-                // Played on: homura is selected and walks.
+                // Played on: charlotte is selected and walks.
                 g.At(2, 3);
                 g.Key(Keys.Z);
                 Assert.Equal(FrontObject.NormalMenu, g.Front);
@@ -78,7 +78,7 @@ namespace LORVEVIK.Tests.Game
                 g.At(1, 5);
                 g.Key(Keys.Z);
                 g.H.Until(() => r.Front == FrontObject.MovedMenu);
-                Assert.Equal(new Vector2(1, 5), g.U("homura").Position);
+                Assert.Equal(new Vector2(1, 5), g.U("charlotte").Position);
             }
         }
     }

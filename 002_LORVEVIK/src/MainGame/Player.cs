@@ -214,8 +214,8 @@ namespace LORVEVIK.MainGame
                 {
                     retinueType3Position[i].X = 0;
                     retinueType3Position[i].Y = -MaxYPosition - 50;
-                    // Every companion adds one bullet type, since RetinueShoot indexes
-                    // retinuesType and retinueType3Position by the same i.
+                    // A companion name not matched here adds no bullet type, leaving retinuesType
+                    // shorter than retinueType3Position; RetinueShoot indexes both by the same i.
                     switch (playerCompanions[i])
                     {
                         case "walpurgis":
@@ -226,9 +226,6 @@ namespace LORVEVIK.MainGame
                             break;
                         case "holger":
                             retinuesType.Add(ShipBulletType.Bullet3);
-                            break;
-                        default:
-                            retinuesType.Add(ShipBulletType.RetinueBullet1);
                             break;
                     }
                 }
