@@ -147,5 +147,20 @@ namespace LORVEVIK.Tests.Game
                 Assert.True(GameHost.Field<bool>(host.Game, "_shouldExit") || GameHost.Field<int>(platform, "_isExiting") > 0);
             }
         }
+
+        [Fact]
+        public void DifficultyMenuShowsFourImageEntriesAndBGoesBack()
+        {
+            using (GameHost host = Start())
+            {
+                ToTitle(host);
+                host.Tap(Keys.Z);
+                StartNewDifficulty difficulties = host.Top<StartNewDifficulty>();
+                Assert.Equal(4, difficulties.MenuEntries.Count(e => e.Type == EntryType.Image));
+                host.Frames(40);
+                host.Tap(Keys.X);
+                host.Until(() => host.Screens.Last() is MainMenuScreen);
+            }
+        }
     }
 }
