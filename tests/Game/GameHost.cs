@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -187,8 +188,32 @@ namespace LORVEVIK.Tests.Game
             throw new MissingMemberException(obj.GetType().Name, name);
         }
 
+        /// <summary>
+        /// Read on the game thread only: the first use of MonoGame's Threading class makes its
+        /// thread the UI thread.
+        /// </summary>
+        private static IList Queued
+        {
+            get
+            {
+                return (IList)typeof(Microsoft.Xna.Framework.Game).Assembly.GetType("Microsoft.Xna.Framework.Threading")
+                    .GetField("_queuedActions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            }
+        }
+
         public void Dispose()
         {
+            // A loader thread still at work would hand its GL work to the next game's device:
+            // run frames until none has come for half a second.
+            Do(() =>
+            {
+                IList queued = Queued;
+                for (int quiet = 0, i = 0; quiet < 30 && i < 1200; i++)
+                {
+                    lock (queued) quiet = queued.Count == 0 ? quiet + 1 : 0;
+                    Frame();
+                }
+            });
             Do(() => { keys.Clear(); game.Dispose(); disposedOne = true; });
         }
     }

@@ -85,7 +85,9 @@ namespace LORVEVIK.Tests.Game
         public GameScreen Duel()
         {
             Key(Keys.Z);
-            return duel = H.Screens.Last(x => x.GetType().Name == "STGScreen");
+            duel = H.Screens.Last(x => x.GetType().Name == "STGScreen");
+            H.Until(() => !GameHost.Field<bool>(duel, "backgroundLoading"));
+            return duel;
         }
 
         /// <summary>
