@@ -46,7 +46,7 @@ namespace LORVEVIK.Tests.Game
                 Assert.Null(dialog.CG);
 
                 // The CG comes at once; wait(600) holds the next line for 600 ms.
-                host.Tap(Keys.Z, 10);
+                host.Tap(Keys.Z, 3);
                 Assert.NotNull(dialog.CG);
                 Assert.Equal(line, dialog.Message);
                 host.Frames(40);

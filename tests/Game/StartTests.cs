@@ -42,8 +42,10 @@ namespace LORVEVIK.Tests.Game
             using (GameHost host = Start())
             {
                 Assert.Equal("颤抖吧 废怯少女！试玩版 v1.10", host.Get(() => host.Game.Window.Title));
-                host.Frames(60);
                 Assert.IsType<LogoScreen>(host.Screens.Last());
+                host.Until(() => host.Screens.Last() is MainMenuScreen, 600);
+                // 0.5 s fade-in, then 2 s shown.
+                Assert.True(host.Get(() => TimeHelper.TotalGameTimeMs) >= 2500);
                 ToTitle(host);
                 host.Frames(1);
                 Assert.Equal(BGMManager.Tracks.RALROTOR_01, BGMManager.currentBGM);
