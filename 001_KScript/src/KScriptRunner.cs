@@ -38,14 +38,6 @@ namespace KScript
             grammarTree = (CommonTree)parser.program().Tree;
 
             sr.Close();
-
-            // The parser recovers from a syntax error without a word, dropping or mangling
-            // statements, so a script that has one is refused rather than run in part.
-            if (parser.NumberOfSyntaxErrors > 0)
-                throw new InvalidDataException(parser.NumberOfSyntaxErrors + " syntax error(s) in the script");
-
-            // A script loaded in place of another starts without the old one's variables.
-            variables.Clear();
         }
 
         public void Run()

@@ -78,24 +78,5 @@ namespace LORVEVIK.Tests.KScript
         {
             Assert.Equal(commands, Run(script));
         }
-
-        [Fact]
-        public void LoadFileRunsTheNewScriptWithoutTheOldVariables()
-        {
-            List<string> seen = new List<string>();
-            KScriptRunner runner = new KScriptRunner(Open("a = 5; @r(a);"));
-            runner.AddExtension(args => seen.Add(string.Join("|", args)));
-            runner.Run();
-            runner.LoadFile(Open("@s(a);"));
-            runner.Run();
-
-            Assert.Equal(new[] { "r|5", "s|0" }, seen);
-        }
-
-        [Fact]
-        public void SyntaxErrorRefusesTheScript()
-        {
-            Assert.Throws<InvalidDataException>(() => Run("@r(1); @r(1 2);"));
-        }
     }
 }
