@@ -151,19 +151,19 @@ namespace KScript
                 }
                 else
                 {
-                    // Analyze on the right side runs twice when the double parse fails: once
-                    // inside the try and again in the catch. Any side effect on the right, such as
-                    // y++ or a queued command, happens twice.
+                    // The right side is analyzed once; text that does not parse as a number is
+                    // stored as a string.
+                    string right = Analyze((CommonTree)tree.GetChild(1));
                     try 
                     {
-                        double value = double.Parse(Analyze((CommonTree)tree.GetChild(1)));
+                        double value = double.Parse(right);
                         tree.Type = (int)KScriptLexer.KS_TYPE.FLOAT;
                         variables[id] = value;
                         return value.ToString();
                     }
                     catch (Exception e)
                     {
-                        string value = Analyze((CommonTree)tree.GetChild(1));
+                        string value = right;
                         tree.Type = (int)KScriptLexer.KS_TYPE.STRING;
                         variables[id] = value;
                         return value;
