@@ -140,6 +140,11 @@ namespace LORVEVIK.Tests.Game
                 Assert.Equal(FrontObject.PlayerPhaseNum, g.Front);
                 g.H.Until(() => s.Front == FrontObject.Map, 400);
                 Assert.Equal(1, s.PhaseNum);
+                // A mes with only its text shows it without a name.
+                g.H.Do(() => s.CommandQueue.Enqueue(new List<string> { "mes", "……" }));
+                g.H.Frames(1);
+                Assert.Equal("……", s.DialogBox.Message);
+                Assert.False(s.IsRoleNameDisplay);
             }
         }
 
@@ -167,6 +172,8 @@ namespace LORVEVIK.Tests.Game
                 g.H.Release(Keys.Up);
                 g.H.Release(Keys.LeftShift);
                 Assert.True(fast < slow * 3 / 4, fast + " ms with X, " + slow + " ms without");
+                g.At(0, 4);
+                Assert.Equal(new Vector2(0, 4), s.Map.BoxPosition);
             }
         }
 
@@ -402,6 +409,9 @@ namespace LORVEVIK.Tests.Game
                     madoka.MP = 5;
                     madoka.MarkUsableWeapons();
                     Assert.Equal(new[] { WeaponState.OutOfRange, WeaponState.MpNotEnough }, madoka.Weapons.Select(w => w.state));
+                    // The stronger 魔法箭 is short of MP, so the best weapon is the bow.
+                    ((SLGEnemy)madoka).ResetBestWeapon();
+                    Assert.Equal("madoka_bow", GameHost.Field<SLGWeapon>(madoka, "bestWeapon").AssetName);
 
                     // Of the players within 1-3 cells of (2, 5) the weakest is chosen.
                     madoka.PickUpWeapon(madoka.Weapons[0]);

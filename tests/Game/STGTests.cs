@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using KScript;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using LORVEVIK.Graphics;
@@ -89,6 +90,10 @@ namespace LORVEVIK.Tests.Game
                 Assert.False(st.IsMessageDisplay);
                 Assert.True(BossOf(st).barrages[0].isRunning);
                 Assert.True(st.barrageTimeMs > 0);
+                // A mes with only its text shows it without a name.
+                host.Do(() => GameHost.Field<Extend>(st, "orders")(new List<string> { "mes", "……" }));
+                Assert.Equal("……", st.DialogBox.Message);
+                Assert.False(st.IsRoleNameDisplay);
             }
         }
 
@@ -151,6 +156,14 @@ namespace LORVEVIK.Tests.Game
                 host.Until(() => barrages.SelectMany(b => b.shooters).Any(s => s.lasers.Count > 0), 600);
                 host.Until(() => Boss.bossPosition != start, 600);
                 Assert.InRange(Boss.bossPosition.Y, 100, 297);
+                // With every source running, one more bulletsource starts nothing; so does a
+                // barrage command with no barrage left to start.
+                host.Until(() => barrages[0].commandQueue.Count == 0);
+                int sources = host.Get(() => barrages[0].shooters.Count);
+                host.Do(() => barrages[0].commandQueue.Enqueue(new List<string> { "bulletsource" }));
+                host.Frames(1);
+                Assert.Equal(sources, host.Get(() => barrages[0].shooters.Count(x => x.isRunning)));
+                host.Do(() => GameHost.Field<Extend>(st, "orders")(new List<string> { "barrage" }));
             }
         }
 
@@ -226,6 +239,10 @@ namespace LORVEVIK.Tests.Game
                 Vector2 start = minion.enemyPosition;
                 host.Until(() => Bullets(minion.barrages).Any());
                 Assert.NotEqual(start, minion.enemyPosition);
+                // Sent left (degree pi) into the left edge, the minion turns back.
+                host.Do(() => { st.ChangeEnemy(2, 0, Math.PI, 0, (int)minion.No, 1); minion.enemyPosition.X = -st.MaxXPosition + 5; });
+                host.Frames(10);
+                Assert.True(minion.enemyPosition.X > -st.MaxXPosition + 5);
             }
         }
 
@@ -267,17 +284,25 @@ namespace LORVEVIK.Tests.Game
                     Player.IsGod = false;
                     Shot(st, "QBBlueRound", Vector2.Zero);
                     Assert.Equal(lives - 1, Player.lives);
+                    // Disposing one sprite leaves the texture it shares through the content
+                    // manager to the others.
+                    new TextureSP(SPGame.GlobalSprite, "QBPinkRound").Dispose();
+                    Assert.False(new TextureSP(SPGame.GlobalSprite, "QBPinkRound").XnaTexture.IsDisposed);
                     // A texture with no hit shape never touches the ship.
                     vulnerable();
                     Shot(st, "laser", Vector2.Zero);
                     Assert.Equal(lives - 1, Player.lives);
                     Shot(st, "ellipseB", new Vector2(8, 0), 0);
                     Assert.Equal(lives - 2, Player.lives);
+                    // A diamond flying straight along X (heading 0) hits as well.
+                    vulnerable();
+                    Shot(st, "QBRedDiamond", new Vector2(4, 0), 0);
+                    Assert.Equal(lives - 3, Player.lives);
                     // A bomb clears bullets near the ship instead.
                     vulnerable();
                     st.Player.isbomb = true;
                     Assert.True(Shot(st, "QBBlueRound", Vector2.Zero));
-                    Assert.Equal(lives - 2, Player.lives);
+                    Assert.Equal(lives - 3, Player.lives);
                 });
             }
         }

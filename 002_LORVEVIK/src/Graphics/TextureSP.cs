@@ -81,6 +81,12 @@ namespace LORVEVIK.Graphics
             get { return loaded && internalTexture != null; }
         }
 
+        /// <summary>
+        /// True when the texture came from the content pipeline, whose cache shares it with every
+        /// sprite of that name; the content manager disposes it, not this sprite.
+        /// </summary>
+        protected bool fromContent;
+
         protected string error = "";
 
         // Additional Texture Information
@@ -149,7 +155,7 @@ namespace LORVEVIK.Graphics
         {
             if (disposing)
             {
-                if (internalTexture != null)
+                if (internalTexture != null && !fromContent)
                 {
                     internalTexture.Dispose();
                 }
@@ -175,6 +181,7 @@ namespace LORVEVIK.Graphics
                 // First attempt goes through the content pipeline with the name as given, so a
                 // name that already has an extension is looked up with that extension included.
                 internalTexture = SPGame.Content.Load<Texture2D>(texturePath);
+                fromContent = true;
                 texWidth = internalTexture.Width;
                 texHeight = internalTexture.Height;
                 // Only Dxt5, Dxt3 and formats whose name starts with "A" count as having alpha.

@@ -154,13 +154,15 @@ namespace LORVEVIK.MainGame
             if (TimeHelper.TotalGameTimeMs-this.lastUpdateTimeMs > 10)
             {
                 //测试
+                // At an edge speed takes the sign that, times cos(degree), steps back toward the
+                // centre.
                 if (this.enemyPosition.X > this.currentStage.MaxXPosition - 10)
                 {
-                    this.speed = -2.0;
+                    this.speed = Math.Cos(this.degree) < 0 ? 2.0 : -2.0;
                 }
                 if (this.enemyPosition.X < -this.currentStage.MaxXPosition + 10)
                 {
-                    this.speed = +2.0;
+                    this.speed = Math.Cos(this.degree) < 0 ? -2.0 : 2.0;
                 }
 
                 this.enemyPosition.X += (float)(this.speed * Math.Cos(this.degree));
@@ -198,8 +200,8 @@ namespace LORVEVIK.MainGame
             {
                 return;
             }
-            // The sign of speed chooses the left- or right-facing sprite.
-            if (this.speed < 0)
+            // The direction of the horizontal step chooses the left- or right-facing sprite.
+            if (this.speed * Math.Cos(this.degree) < 0)
             {
                 this.enemyTextureLeft.RenderCentered(this.AbsolutePosition.X, this.AbsolutePosition.Y, 0.5f);
             }

@@ -114,9 +114,10 @@ namespace LORVEVIK.Manager
             try
             {
                 // FileMode.Create replaces any existing file.
-                System.IO.FileStream file = new System.IO.FileStream(configFilename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                serializer.Serialize(file, currentConfig);
-                file.Close();
+                using (System.IO.FileStream file = new System.IO.FileStream(configFilename, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                {
+                    serializer.Serialize(file, currentConfig);
+                }
             }
             catch (Exception e)
             {
@@ -128,11 +129,12 @@ namespace LORVEVIK.Manager
         {
             try
             {
-                System.IO.FileStream file = new System.IO.FileStream(configFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                // A successful load replaces the whole struct. A failed load leaves currentConfig
-                // as it was, which is why StartUp calls Reset first.
-                currentConfig = (Config)serializer.Deserialize(file);
-                file.Close();
+                using (System.IO.FileStream file = new System.IO.FileStream(configFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                {
+                    // A successful load replaces the whole struct. A failed load leaves
+                    // currentConfig as it was, which is why StartUp calls Reset first.
+                    currentConfig = (Config)serializer.Deserialize(file);
+                }
             }
             catch (Exception e)
             {

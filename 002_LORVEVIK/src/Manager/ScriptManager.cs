@@ -87,8 +87,8 @@ namespace LORVEVIK.Manager {
             if(args[0].ToLower() == MESSAGE) {//mes player1 ...
                 currentStage.IsMessageDisplay = true;
 
-                // A bare mes with no speaker hides the name.
-                if(args.Count <= 1) {
+                // A mes with no speaker, only the message or nothing, hides the name.
+                if(args.Count <= 2) {
                     currentStage.IsRoleNameDisplay = false;
                 } else {
                     currentStage.IsRoleNameDisplay = true;
@@ -106,7 +106,7 @@ namespace LORVEVIK.Manager {
                         currentStage.DialogBox.CurrentSpeaker = Speaker.Boss;
                     }
                 }
-                currentStage.DialogBox.Message = args[3];
+                currentStage.DialogBox.Message = args.Count > 1 ? args[args.Count - 1] : "";
             }
         }
 

@@ -47,7 +47,9 @@ namespace LORVEVIK.Manager
       public void LoadContent()
       {
          // DrawSprites also creates the batch if it is still null, so drawing works even when this
-         // was skipped or Dispose ran.
+         // was skipped or Dispose ran. A batch made by an earlier call is disposed first.
+         if ( spriteBatch != null )
+            spriteBatch.Dispose();
          spriteBatch = new SpriteBatch( SPGame.Device );
       }
 
@@ -180,21 +182,21 @@ namespace LORVEVIK.Manager
       }
       public void WriteCentered( SpriteFont font, string text, Vector2 position, Color color, float rotation, Vector2 origin, float scale, SpriteEffects effect,float depth, BlendState blendState )
       {
-         // MeasureString returns the unscaled size, so this offset is half the text size at scale
-         // 1.
-         position -= 0.5f * font.MeasureString( text );
+         // MeasureString returns the unscaled size, so it is multiplied by scale to centre the
+         // text at its drawn size.
+         position -= 0.5f * scale * font.MeasureString( text );
 
          sprites.Add( new IRender_TextToRender( font, text, position, color, rotation, origin, scale, effect, depth, blendState ) );
       }
       public void WriteCentered( SpriteFont font, string text, Vector2 position, Color color, float scale, BlendState blendState )
       {
-         position -= 0.5f * font.MeasureString( text );
+         position -= 0.5f * scale * font.MeasureString( text );
 
          sprites.Add( new IRender_TextToRender( font, text, position, color, scale, blendState ) );
       }
       public void WriteCentered( SpriteFont font, string text, Vector2 position, Color color, float scale, float depth )
       {
-         position -= 0.5f * font.MeasureString( text );
+         position -= 0.5f * scale * font.MeasureString( text );
 
          sprites.Add( new IRender_TextToRender( font, text, position, color, scale, depth ) );
       }

@@ -408,9 +408,9 @@ namespace LORVEVIK.MainGame.Bullet
                     // The diamond is split into two triangles. They share the side-vertex edge
                     // (x2,y2)-(x3,y3), and one has its tip at +ha and the other at -ha. A point is
                     // inside a triangle when it is on the same side of each edge as the opposite
-                    // vertex. The slope form divides by zero on a vertical edge, and the resulting
-                    // infinity or NaN makes that test fail.
-                    double x1, y1, x2, y2, x3, y3, x4, y4, k1, k2, k3, b1, b2, b3, px, py;
+                    // vertex. Each edge is k*x - d*y + b = 0, with k its rise and d its run, so a
+                    // vertical edge needs no division.
+                    double x1, y1, x2, y2, x3, y3, x4, y4, k1, k2, k3, d1, d2, d3, b1, b2, b3, px, py;
                     bool j1 = false;
                     bool j2 = false;
 
@@ -425,20 +425,23 @@ namespace LORVEVIK.MainGame.Bullet
                     y3 = -hb * Math.Cos(degree) + position.Y;
 
 
-                    k1 = (y2 - y1) / (x2 - x1);
-                    k3 = (y3 - y2) / (x3 - x2);
-                    k2 = (y1 - y3) / (x1 - x3);
+                    k1 = y2 - y1;
+                    k3 = y3 - y2;
+                    k2 = y1 - y3;
+                    d1 = x2 - x1;
+                    d3 = x3 - x2;
+                    d2 = x1 - x3;
 
-                    b1 = y1 - k1 * x1;
-                    b2 = y2 - k3 * x2;
-                    b3 = y3 - k2 * x3;
+                    b1 = d1 * y1 - k1 * x1;
+                    b2 = d3 * y2 - k3 * x2;
+                    b3 = d2 * y3 - k2 * x3;
 
-                    if ((!ifGrace) && (k1 * x3 - y3 + b1) * (k1 * graceX - graceY + b1) > 0 && (k3 * x1 - y1 + b2) * (k3 * graceX - graceY + b2) > 0 && (k2 * x2 - y2 + b3) * (k2 * graceX - graceY + b3) > 0)
+                    if ((!ifGrace) && (k1 * x3 - d1 * y3 + b1) * (k1 * graceX - d1 * graceY + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * graceX - d3 * graceY + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * graceX - d2 * graceY + b3) > 0)
                     {
                         j2 = true;
 
                     }
-                    if ((k1 * x3 - y3 + b1) * (k1 * px - py + b1) > 0 && (k3 * x1 - y1 + b2) * (k3 * px - py + b2) > 0 && (k2 * x2 - y2 + b3) * (k2 * px - py + b3) > 0)
+                    if ((k1 * x3 - d1 * y3 + b1) * (k1 * px - d1 * py + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * px - d3 * py + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * px - d2 * py + b3) > 0)
                     {
                         j1 = true;
 
@@ -447,17 +450,20 @@ namespace LORVEVIK.MainGame.Bullet
                     // of the bullet.
                     x1 = -ha * Math.Cos(degree) + position.X;
                     y1 = -ha * Math.Sin(degree) + position.Y;
-                    k1 = (y2 - y1) / (x2 - x1);
-                    k3 = (y3 - y2) / (x3 - x2);
-                    k2 = (y1 - y3) / (x1 - x3);
-                    b1 = y1 - k1 * x1;
-                    b2 = y2 - k3 * x2;
-                    b3 = y3 - k2 * x3;
-                    if ((!ifGrace) && (k1 * x3 - y3 + b1) * (k1 * graceX - graceY + b1) > 0 && (k3 * x1 - y1 + b2) * (k3 * graceX - graceY + b2) > 0 && (k2 * x2 - y2 + b3) * (k2 * graceX - graceY + b3) > 0)
+                    k1 = y2 - y1;
+                    k3 = y3 - y2;
+                    k2 = y1 - y3;
+                    d1 = x2 - x1;
+                    d3 = x3 - x2;
+                    d2 = x1 - x3;
+                    b1 = d1 * y1 - k1 * x1;
+                    b2 = d3 * y2 - k3 * x2;
+                    b3 = d2 * y3 - k2 * x3;
+                    if ((!ifGrace) && (k1 * x3 - d1 * y3 + b1) * (k1 * graceX - d1 * graceY + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * graceX - d3 * graceY + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * graceX - d2 * graceY + b3) > 0)
                     {
                         j2 = true;
                     }
-                    if ((k1 * x3 - y3 + b1) * (k1 * px - py + b1) > 0 && (k3 * x1 - y1 + b2) * (k3 * px - py + b2) > 0 && (k2 * x2 - y2 + b3) * (k2 * px - py + b3) > 0)
+                    if ((k1 * x3 - d1 * y3 + b1) * (k1 * px - d1 * py + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * px - d3 * py + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * px - d2 * py + b3) > 0)
                     {
                         j1 = true;
                     }

@@ -111,14 +111,14 @@ namespace LORVEVIK.MainGame.SLG
                 if (!bestWeaponExist)
                 {
                     // The first weapon that is not locked, not short of MP and not a counter
-                    // weapon seeds the choice; after that only a strictly greater Power replaces
-                    // it, so ties keep the earlier weapon.
+                    // weapon seeds the choice; after that only such a weapon of strictly greater
+                    // Power replaces it, so ties keep the earlier weapon.
                     if (weapon.state != WeaponState.Locked && weapon.state != WeaponState.MpNotEnough && weapon.Type != WeaponType.counter)
                     {
                         bestWeapon = weapon; bestWeaponExist = true;
                     }
                 }
-                else if (weapon.Power > bestWeapon.Power)
+                else if (weapon.Power > bestWeapon.Power && weapon.state != WeaponState.Locked && weapon.state != WeaponState.MpNotEnough && weapon.Type != WeaponType.counter)
                 {
                     bestWeapon = weapon;
                 }

@@ -97,9 +97,9 @@ namespace LORVEVIK.MainGame.SLG
             set
             {
                 // Out-of-range values are ignored and the old position is kept. Only X in
-                // 1..numberOfRow-1 and Y in 1..numberOfColumn-1 are accepted.
-                if (value.X > 0 && value.X < numberOfRow &&
-                    value.Y > 0 && value.Y < numberOfColumn)
+                // 0..numberOfRow-1 and Y in 0..numberOfColumn-1 are accepted, as in MoveTo.
+                if (value.X >= 0 && value.X < numberOfRow &&
+                    value.Y >= 0 && value.Y < numberOfColumn)
                     boxPosition = value;
             }
             get

@@ -77,7 +77,8 @@ namespace LORVEVIK.MainGame.ScriptManager
             if (args[0].ToLower() == BULLETSOURCE)
             {
                 //检查当前弹寄存器是否空闲
-                for (int i = 0; ; i++)
+                // With every shooter already running, nothing is claimed.
+                for (int i = 0; i < this.currentBarrage.shooters.Count; i++)
                 {
                     if (this.currentBarrage.shooters[i].isRunning == false)
                     {

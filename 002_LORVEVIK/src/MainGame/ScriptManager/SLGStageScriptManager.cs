@@ -358,8 +358,8 @@ namespace LORVEVIK.MainGame.ScriptManager
             if (args[0].ToLower() == MESSAGE)
             {
                 this.currentStage.IsMessageDisplay = true;
-                // args[3] is read whatever the branch, so a mes command needs at least 4 fields.
-                if (args.Count <= 1)
+                // With a role, the fields are role, name and text; without one, only the text.
+                if (args.Count <= 2)
                 {
                     this.currentStage.IsRoleNameDisplay = false;
                 }
@@ -382,8 +382,8 @@ namespace LORVEVIK.MainGame.ScriptManager
                         this.currentStage.DialogBox.CurrentSpeaker = SLG.UI.Speaker.Boss;
                     }
                 }
-                // With no role name, the text still has to sit at index 3.
-                this.currentStage.DialogBox.Message = args[3];
+                // The text is the last field, and a bare mes shows none.
+                this.currentStage.DialogBox.Message = args.Count > 1 ? args[args.Count - 1] : "";
             }
         }
 

@@ -126,8 +126,8 @@ namespace LORVEVIK.MainGame.ScriptManager
             if (args[0].ToLower() == BARRAGE)
             {
                 // Starts the first barrage not yet running. If every barrage is already running,
-                // the index runs past the list and throws.
-                for (int i = 0; ; i++)
+                // nothing starts.
+                for (int i = 0; i < currentStage.barrages.Count; i++)
                 {
                     if (currentStage.barrages[i].isRunning == false)
                     {
@@ -169,9 +169,8 @@ namespace LORVEVIK.MainGame.ScriptManager
                 currentStage.IsMessageDisplay = true;
 
                 // With a speaker, arguments are speaker kind, name, message. Player speakers set
-                // the left name and "boss" sets the right one. Without a speaker, args[3] does not
-                // exist, so a plain "mes" line throws.
-                if (args.Count > 1)
+                // the left name and "boss" sets the right one. Without a speaker, only the message.
+                if (args.Count > 2)
                 {
                     currentStage.IsRoleNameDisplay = true;
                     if (args[1].ToLower() == "player1")
@@ -193,7 +192,8 @@ namespace LORVEVIK.MainGame.ScriptManager
                 else
                     currentStage.IsRoleNameDisplay = false;
 
-                currentStage.DialogBox.Message = args[3];
+                // The message is the last argument, and a bare mes shows none.
+                currentStage.DialogBox.Message = args.Count > 1 ? args[args.Count - 1] : "";
             }
         }
 
