@@ -205,7 +205,7 @@ namespace LORVEVIK
             globalSprite.Dispose();
             content.Unload();
             
-            globalSprite.Dispose();
+            stageContent.Unload();
         }
         #endregion
 

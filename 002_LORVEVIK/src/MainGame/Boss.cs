@@ -145,9 +145,9 @@ namespace LORVEVIK.MainGame
 
         public void Draw()
         {
-            // During the stand phase or while dialogue is shown, the static sprite is drawn.
-            // Outside both phase windows, exactly at a boundary, no sprite is drawn.
-            if ((lastMoveTimeMs < TimeHelper.TotalGameTimeMs && TimeHelper.TotalGameTimeMs < lastMoveTimeMs + stoppingTimeMs) || currentStage.IsMessageDisplay) 
+            // Outside the moving window (standing, at a boundary, or waiting for the barrage) or
+            // while dialogue is shown, the static sprite is drawn.
+            if (TimeHelper.TotalGameTimeMs <= lastMoveTimeMs + stoppingTimeMs || TimeHelper.TotalGameTimeMs >= lastMoveTimeMs + stoppingTimeMs + moveLastTimeMs || currentStage.IsMessageDisplay) 
             {
                 bossTexStatic.ARenderCentered(AbsolutePosition);
             }

@@ -378,10 +378,9 @@ namespace LORVEVIK.MainGame
                         double orbitLength = MathHelper.TwoPi / retinueNum;
                         for (int i = 0; i < retinueNum; i++)
                         {
-                            // Sin drives X and Cos drives Y here, while Draw uses Cos for X and
-                            // Sin for Y, so the firing points and the drawn companions follow
-                            // different angles.
-                            retinuePosition = position + new Vector2((float)(distance * Math.Sin(this.retinueType1Degree + orbitLength * i)), (float)(distance * Math.Cos(this.retinueType1Degree + orbitLength * i)) + 10);
+                            // The same angles as Draw, with Y flipped from screen to stage
+                            // coordinates, so the shots leave from the drawn companions.
+                            retinuePosition = position + new Vector2((float)(distance * Math.Cos(this.retinueType1Degree + orbitLength * i)), (float)(-distance * Math.Sin(this.retinueType1Degree + orbitLength * i)) + 10);
                             AddBullet(ShipBulletType.RetinueBullet1, retinuePosition, ShootingRoute.Straight);
                         }
                         lastRetinueShootTimeMs = liveTimeMs;

@@ -427,9 +427,9 @@ namespace LORVEVIK.MainGame
             // ReloadScript makes the ending dialogue load only once.
             if (battleEnd && !ReloadScript)
             {
-                // A boss at 0 HP or 0 durability, or a timeout, plays the player's win dialogue.
-                // Every other ending plays the boss's.
-                if (Boss.bossHP <= 0 || Boss.bossDurable <= 0 || continuedTime - barrageTimeMs/1000 <= 0)
+                // A boss at 0 HP or 0 durability while the plane keeps HP, or a timeout, plays the
+                // player's win dialogue. Every other ending plays the boss's.
+                if ((Boss.bossHP <= 0 || Boss.bossDurable <= 0) && player.planeHP > 0 || continuedTime - barrageTimeMs/1000 <= 0)
                 {
                     script.Reload("Dialog/Player_" + this.playerName + "_win");
                 }

@@ -195,7 +195,9 @@ namespace LORVEVIK.Screen
         }
         public override void UnloadContent()
         {
-            // The finalizer is suppressed once content is unloaded.
+            // The finalizer is suppressed once content is unloaded, so its removals run here.
+            loading.Remove();
+            graceFullTex.Remove();
             GC.SuppressFinalize(this);
         }
     }

@@ -1748,7 +1748,8 @@ namespace LORVEVIK.MainGame.SLG
             bool IsSound = true;
 
             // 戦闘中またはステージ終了時出力をしない
-            if (endingBattle || endOfStage) return;
+            // While the enemy phase banner holds the shared delay timer, the enemies wait for it.
+            if (endingBattle || endOfStage || frontObject == FrontObject.EnemyPhaseNum) return;
 
             // 敵フェイズ中か?
             if (phase == StagePhase.EnemyPhase)

@@ -169,7 +169,7 @@ namespace LORVEVIK.MainGame.SLG.UI
             {
                 if (currentIndex == i)
                 {
-                    selectedContentBackground.RenderOnScreen((int)exactPosition.X, (int)(exactPosition.Y + contentHeight * i), 0.4999f);
+                    selectedContentBackground.RenderOnScreen((int)exactPosition.X, (int)(exactPosition.Y + contentHeight * i), alphaColor, 0.4999f);
 
                     // The selected row is written in Violet and the other rows in BlueViolet, both
                     // with the menu's current alpha.

@@ -24,7 +24,7 @@ namespace LORVEVIK.MainGame.SLG.UI
 
         public CharacterState(float on, float off)
         {
-            this.TransitionOffTime = System.TimeSpan.FromSeconds(on);
+            this.TransitionOnTime = System.TimeSpan.FromSeconds(on);
             this.TransitionOffTime = System.TimeSpan.FromSeconds(off);
         }
 
