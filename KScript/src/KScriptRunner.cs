@@ -15,7 +15,7 @@ namespace KScript
         {
             extensions = new Extend(Print);
             variables = new Hashtable();
-            extentedCommands = new Queue<List<string>>();
+            extendedCommands = new Queue<List<string>>();
             grammarTree = new CommonTree();
 
             LoadFile(stream);
@@ -29,9 +29,9 @@ namespace KScript
 
             ICharStream input = new ANTLRStringStream(sr.ReadToEnd());
 
-            KScriptLexer xlex = new KScriptLexer(input);
+            KScriptLexer lexer = new KScriptLexer(input);
 
-            CommonTokenStream tokens = new CommonTokenStream(xlex);
+            CommonTokenStream tokens = new CommonTokenStream(lexer);
 
             KScriptParser parser = new KScriptParser(tokens);
 
@@ -55,12 +55,12 @@ namespace KScript
         {
             // Commands queued by COMMAND nodes run when the next node is analyzed. The EOF node
             // that ends every program hands over the last one.
-            while(extentedCommands.Count > 0)
+            while(extendedCommands.Count > 0)
             {
                 // Peek then Dequeue means a handler that throws leaves its command at the head of
                 // the queue, and it is offered again on the next Analyze call.
-                extensions(extentedCommands.Peek());
-                extentedCommands.Dequeue();
+                extensions(extendedCommands.Peek());
+                extendedCommands.Dequeue();
             }
 
             if (tree.Type == (int)KScriptLexer.KS_TYPE.INT || tree.Type == (int)KScriptLexer.KS_TYPE.FLOAT)
@@ -612,7 +612,7 @@ namespace KScript
                 }
                 else
                 {
-                    if (((CommonTree)tree.GetChild(tree.ChildCount - 1)).Type == (int)KScriptLexer.KS_TYPE.NULL)
+                    if (tree.GetChild(tree.ChildCount - 1).Type == (int)KScriptLexer.KS_TYPE.NULL)
                     {
                         for (int i = 0; i < tree.GetChild(tree.ChildCount - 1).ChildCount; i++)
                         {
@@ -649,10 +649,9 @@ namespace KScript
             // remaining children are the body.
             if (tree.Type == (int)KScriptLexer.KS_TYPE.BLK)
             {
-                double bool_value = 1;
                 string control_character;
 
-                while ((bool_value = double.Parse(Analyze((CommonTree)tree.GetChild(0)))) > 0)
+                while (double.Parse(Analyze((CommonTree)tree.GetChild(0))) > 0)
                 {
                     control_character = null;
 
@@ -680,7 +679,6 @@ namespace KScript
 
             if (tree.Type == (int)KScriptLexer.KS_TYPE.DO)
             {
-                double bool_value = 1;
                 string control_character;
 
                 do
@@ -708,7 +706,7 @@ namespace KScript
                         // the test is not skipped.
                         continue;
                     }
-                } while ((bool_value = double.Parse(Analyze((CommonTree)tree.GetChild(tree.ChildCount - 1)))) > 0);
+                } while (double.Parse(Analyze((CommonTree)tree.GetChild(tree.ChildCount - 1))) > 0);
             }
 
             // Children are the loop variable, the start, the end and then the body. Both bounds
@@ -784,9 +782,9 @@ namespace KScript
             {
                 double statement_value = double.Parse(Analyze((CommonTree)tree.GetChild(0)));
 
-                int indexCLS = -1;
+                int defaultIndex = -1;
 
-                bool case_statement = false;
+                bool case_matched = false;
 
                 for (int i = 1; i < tree.ChildCount; i++)
                 {
@@ -796,13 +794,13 @@ namespace KScript
                     // matched, and its statements start at child 0, as it has no value.
                     if (child.Type == (int)KScriptLexer.KS_TYPE.DEF)
                     {
-                        indexCLS = i;
+                        defaultIndex = i;
                     }
                     else if (child.Type == (int)KScriptLexer.KS_TYPE.CASE)
                     {
                         if (statement_value == double.Parse(Analyze((CommonTree)child.GetChild(0))))
                         {
-                            case_statement = true;
+                            case_matched = true;
                             for (int j = 1; j < child.ChildCount; j++)
                             {
                                 // Control words from case bodies are dropped, so break inside a
@@ -813,12 +811,12 @@ namespace KScript
                     }
                 }
 
-                if (!case_statement && indexCLS != -1)
+                if (!case_matched && defaultIndex != -1)
                 {
-                    CommonTree IFEELSEChild = (CommonTree)tree.GetChild(indexCLS);
-                    for (int j = 0; j < IFEELSEChild.ChildCount; j++)
+                    CommonTree defaultChild = (CommonTree)tree.GetChild(defaultIndex);
+                    for (int j = 0; j < defaultChild.ChildCount; j++)
                     {
-                        Analyze((CommonTree)IFEELSEChild.GetChild(j));
+                        Analyze((CommonTree)defaultChild.GetChild(j));
                     }
                 }
             }
@@ -847,7 +845,7 @@ namespace KScript
                 }
 
                 // The command is only queued here. Handlers see it when Analyze is next entered.
-                extentedCommands.Enqueue(command);
+                extendedCommands.Enqueue(command);
             }
 
             return null;
@@ -880,7 +878,7 @@ namespace KScript
 
         protected FileStream scriptFile;
         public Hashtable variables;
-        public Queue<List<string>> extentedCommands;
+        public Queue<List<string>> extendedCommands;
         protected CommonTree grammarTree;
 
         protected Extend extensions;
