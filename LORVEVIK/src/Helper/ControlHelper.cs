@@ -4,7 +4,7 @@ namespace LORVEVIK.Helper
     using LORVEVIK.Manager;
 
     /// <summary>
-    /// Static key bindings. ConfigManager.UpdataConfig copies only up through Y from the current
+    /// Static key bindings. ConfigManager.UpdateConfig copies only up through Y from the current
     /// config.
     /// </summary>
     public sealed class ControlHelper

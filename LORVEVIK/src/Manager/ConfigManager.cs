@@ -79,9 +79,9 @@ namespace LORVEVIK.Manager
         public void ApplyNewConfig(Config newConfig)
         {
             currentConfig = newConfig;
-            UpdataConfig();
+            UpdateConfig();
         }
-        public static bool UpdataConfig()
+        public static bool UpdateConfig()
         {
             try
             {
@@ -149,7 +149,7 @@ namespace LORVEVIK.Manager
             // in use.
             currentConfig.Reset();
             LoadConfig();
-            UpdataConfig();
+            UpdateConfig();
             SaveConfig();
         }
     }
