@@ -44,7 +44,7 @@ namespace LORVEVIK.Graphics
         /// <summary>
         /// Stays Vector2.Zero until CalcHalfPixelSize runs.
         /// </summary>
-        private Vector2 precaledHalfPixelSize = Vector2.Zero;
+        private Vector2 precalculatedHalfPixelSize = Vector2.Zero;
 
         /// <summary>
         /// Provides you with Vector(1 / width / 2, 1 / height / 2) of this texture.
@@ -53,7 +53,7 @@ namespace LORVEVIK.Graphics
         /// </summary>
         public Vector2 HalfPixelSize
         {
-            get { return precaledHalfPixelSize; }
+            get { return precalculatedHalfPixelSize; }
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace LORVEVIK.Graphics
         protected void CalcHalfPixelSize()
         {
             // pre-calculate this to increase performance in some cases (we don't cache the new Vector2 instance if we want to get .HalfPixelSize)
-            precaledHalfPixelSize = new Vector2(1.0f / texWidth / 2.0f, 1.0f / texHeight / 2.0f);
+            precalculatedHalfPixelSize = new Vector2(1.0f / texWidth / 2.0f, 1.0f / texHeight / 2.0f);
         }
 
         protected Texture2D internalTexture;
