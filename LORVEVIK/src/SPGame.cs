@@ -131,7 +131,7 @@ namespace LORVEVIK
         /// <summary>
         /// True only when this game's window is the foreground window.
         /// </summary>
-        public static bool IsWindowsActived
+        public static bool IsWindowActive
         {
             get
             {
@@ -175,7 +175,7 @@ namespace LORVEVIK
             Graphics.ApplyChanges();
         }
         
-        #region Game Initilization
+        #region Game Initialization
         protected override void Initialize()
         {
             LogHelper.Write("Game Starts!");
