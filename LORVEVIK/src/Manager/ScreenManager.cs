@@ -163,8 +163,8 @@ namespace LORVEVIK.Manager
         /// <param name="gameTime">GameTime——发送给界面</param>
         public override void Update(GameTime gameTime)
         {
-            bool first = true;
-            bool second = true;
+            bool isInputValid = true;
+            bool isVisible = true;
 
             // Runs from top to bottom. The topmost covering screen gets input, and lower screens
             // are told whether they are covered.
@@ -173,14 +173,14 @@ namespace LORVEVIK.Manager
                 GameScreen screen = this.screens[i];
                 // Receives the flags as they stood before this screen changed them, so a screen
                 // never sees its own effect.
-                screen.Update(gameTime, first, second);
+                screen.Update(gameTime, isInputValid, isVisible);
                 if (screen.ScreenState == ScreenState.TransitionOn || screen.ScreenState == ScreenState.Active)
                 {
                     //第一个界面只被处理一次
-                    if (first)
+                    if (isInputValid)
                     {
                         screen.HandleInput();
-                        first = false;
+                        isInputValid = false;
                     }
 
                     //透明度界面应允许让下一个界面被处理
@@ -188,7 +188,7 @@ namespace LORVEVIK.Manager
                     {
                         // A non-popup screen covers everything below it. Popups let lower screens
                         // keep drawing as uncovered.
-                        second = false;
+                        isVisible = false;
                     }
                 }
             }
