@@ -11,7 +11,7 @@ namespace LORVEVIK.MainGame
     {
         #region 属性
         public Stage currentStage;
-        public BarrageState barrageStage;
+        public BarrageState barrageState;
         //指向当前火箭状态函数
         protected Extend orders;
         //存储Order的Queue
@@ -81,7 +81,7 @@ namespace LORVEVIK.MainGame
 
             // The queue is copied first because the loop below drains it; it is restored
             // afterwards so Update replays the full command list.
-            Queue<List<string>> queueTemp= new Queue<List<string>>(commandQueue);
+            Queue<List<string>> queueCopy= new Queue<List<string>>(commandQueue);
             
             while (commandQueue.Count > 0)
             {
@@ -100,7 +100,7 @@ namespace LORVEVIK.MainGame
                 }
             }
 
-            commandQueue = queueTemp;
+            commandQueue = queueCopy;
             
             // Sets a static flag, shared by every barrage.
             Boss.barrageBegin = true;
@@ -178,10 +178,10 @@ namespace LORVEVIK.MainGame
                     y = currentEnemy.enemyPosition.Y;
                 }
             }
-            Shooter tempShooter = new Shooter(this, (float)x, (float)y, name, (float)speed, (float)degree, no);
+            Shooter newShooter = new Shooter(this, (float)x, (float)y, name, (float)speed, (float)degree, no);
             //直接启动
-            tempShooter.shooterState = BulletSourceState.Living;
-            shooters.Add(tempShooter);
+            newShooter.shooterState = BulletSourceState.Living;
+            shooters.Add(newShooter);
         }
         //处理火箭发射源的移动方法
         protected void HandleShooters()
@@ -232,12 +232,12 @@ namespace LORVEVIK.MainGame
 
             // Returns true only the frame after being marked Dead, since the mark happens below;
             // the owner gets one more frame before removal.
-            if (barrageStage == BarrageState.Dead)
+            if (barrageState == BarrageState.Dead)
                 return true;
 
             if (shooters.Count == 0)
             {
-                barrageStage = BarrageState.Dead;
+                barrageState = BarrageState.Dead;
             }
 
             return false;
