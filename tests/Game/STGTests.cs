@@ -61,7 +61,7 @@ namespace LORVEVIK.Tests.Game
 
         private static Boss BossOf(Stage st) { return GameHost.Field<Boss>(st, "boss"); }
 
-        private static IEnumerable<AdvancedBullet> Bullets(IEnumerable<Barrage> barrages) { return barrages.SelectMany(b => b.shooters).SelectMany(s => s.bullets4); }
+        private static IEnumerable<AdvancedBullet> Bullets(IEnumerable<Barrage> barrages) { return barrages.SelectMany(b => b.shooters).SelectMany(s => s.advancedBullets); }
 
         [Fact]
         public void DuelLoadsThenDialogueFreezesItUntilGame()
@@ -355,8 +355,8 @@ namespace LORVEVIK.Tests.Game
                         sh.commandQueue.Enqueue(c.Split(' ').ToList());
                     sh.Update();
                     double aim = Math.Atan2(Player.position.Y - 100, Player.position.X);
-                    Func<int, string, double> b = (i, f) => GameHost.Field<double>(sh.bullets4[i], f);
-                    Assert.Equal("QBBlueRound", GameHost.Field<string>(sh.bullets4[0], "Texture"));
+                    Func<int, string, double> b = (i, f) => GameHost.Field<double>(sh.advancedBullets[i], f);
+                    Assert.Equal("QBBlueRound", GameHost.Field<string>(sh.advancedBullets[0], "Texture"));
                     Assert.Equal(new[] { 5, 2.0 }, new[] { b(0, "speed"), b(0, "degree") });
                     Assert.Equal(new[] { 3, aim + 0.2 }, new[] { b(1, "speed"), b(1, "degree") }, new Tolerance());
                     Func<int, string, double> l = (i, f) => GameHost.Field<double>(sh.lasers[i], f);

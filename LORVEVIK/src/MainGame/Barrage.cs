@@ -158,7 +158,7 @@ namespace LORVEVIK.MainGame
             {
                 foreach (Shooter sht in shooters)
                 {
-                    sht.changeReletive(speed, degree, no);
+                    sht.changeRelative(speed, degree, no);
                 }
             }
         }

@@ -38,7 +38,7 @@ namespace LORVEVIK.MainGame
         /// <summary>
         /// 子弹队列
         /// </summary>
-        public List<AdvancedBullet> bullets4 = new List<AdvancedBullet>();
+        public List<AdvancedBullet> advancedBullets = new List<AdvancedBullet>();
 
         public List<Laser> lasers = new List<Laser>();
 
@@ -103,23 +103,23 @@ namespace LORVEVIK.MainGame
 
         protected void DrawAdvancedBullets()
         {
-            foreach (AdvancedBullet bullet in this.bullets4)
+            foreach (AdvancedBullet bullet in this.advancedBullets)
             {
                 bullet.Draw();
             }
         }
 
-        public void changeLaser(double degreeDelta, int No)
+        public void changeLaser(double degreeDelta, int no)
         {
             if (!isRunning)
                 return;
-            foreach (Laser LS in lasers)
+            foreach (Laser laser in lasers)
             {
-                LS.Change(degreeDelta, No);
+                laser.Change(degreeDelta, no);
             }
         }
 
-        public void snipeLaser(double degree, double time, double timeNo, string pic, int No, double scale)
+        public void snipeLaser(double degree, double time, double timeNo, string pic, int no, double scale)
         {
             if (shooterState == BulletSourceState.Dead)
             {
@@ -144,11 +144,11 @@ namespace LORVEVIK.MainGame
             // The aim angle is measured in source-local space from the source to the player. The
             // given degree is an offset from that aim.
             double pdeg = (float)Math.Atan2(Player.position.Y - this.sourcePosition.Y, Player.position.X - this.sourcePosition.X);
-            Laser newLaser = new Laser(this, this.sourcePosition, degree + pdeg, 0, time, timeNo, pic, No, scale);
+            Laser newLaser = new Laser(this, this.sourcePosition, degree + pdeg, 0, time, timeNo, pic, no, scale);
             this.lasers.Add(newLaser);
         }
 
-        public void addLaser(double degree, double degreeDelta, double time, double timeNo, string pic, int No, double scale)
+        public void addLaser(double degree, double degreeDelta, double time, double timeNo, string pic, int no, double scale)
         {
             if (shooterState == BulletSourceState.Dead)
             {
@@ -166,7 +166,7 @@ namespace LORVEVIK.MainGame
                 return;
             }
 
-            Laser newLaser = new Laser(this, this.sourcePosition, degree, degreeDelta, time, timeNo, pic, No, scale);
+            Laser newLaser = new Laser(this, this.sourcePosition, degree, degreeDelta, time, timeNo, pic, no, scale);
             this.lasers.Add(newLaser);
         }
 
@@ -281,7 +281,7 @@ public void StartNewBoss(double time)
             degree = deg;
         }
         //==========================================================
-        public void changeReletive(double spd, double deg, int no)
+        public void changeRelative(double spd, double deg, int no)
         {
             if (!isRunning)
                 return;
@@ -298,7 +298,7 @@ public void StartNewBoss(double time)
                 // an actual angle.
                 if (degree < 0)
                 {
-                    foreach (AdvancedBullet bullet in bullets4)
+                    foreach (AdvancedBullet bullet in advancedBullets)
                     {
                         bullet.snipeChange(speed, speeda, degreea, no);
                     }
@@ -306,7 +306,7 @@ public void StartNewBoss(double time)
                 else
                 {
                     float deg = degree;
-                    foreach (AdvancedBullet bullet in bullets4)
+                    foreach (AdvancedBullet bullet in advancedBullets)
                     {
                         bullet.bulletChange(speed, deg, speeda, degreea, no);
                     }
@@ -314,7 +314,7 @@ public void StartNewBoss(double time)
             }
             else
             {
-                foreach (AdvancedBullet bullet in bullets4)
+                foreach (AdvancedBullet bullet in advancedBullets)
                 {
                     bullet.relChange(speed, degree, speeda, degreea, no);
                 }
@@ -344,7 +344,7 @@ public void StartNewBoss(double time)
 
             // The bullet starts at the local sourcePosition, while the muzzle flash uses the
             // absolute screen point.
-            this.bullets4.Add(new AdvancedBullet(this, sourcePosition, speed, degree, speeda, degreea, no, textureName));
+            this.advancedBullets.Add(new AdvancedBullet(this, sourcePosition, speed, degree, speeda, degreea, no, textureName));
         }
 
         /// <summary>
@@ -372,7 +372,7 @@ public void StartNewBoss(double time)
             // Aimed angle plus the pdegree offset. For example, a player straight above (dy>0,
             // dx=0) gives π/2, and pdegree 0.1 gives π/2+0.1.
             float degree = (float)Math.Atan2(Player.position.Y - sourcePosition.Y, Player.position.X - sourcePosition.X);
-            this.bullets4.Add(new AdvancedBullet(this, sourcePosition, speed, degree + pdegree, speeda, degreea, no, textureName));
+            this.advancedBullets.Add(new AdvancedBullet(this, sourcePosition, speed, degree + pdegree, speeda, degreea, no, textureName));
         }
 
         /// <summary>
@@ -380,12 +380,12 @@ public void StartNewBoss(double time)
         /// </summary>
         public void HandleAdvancedBullet()
         {
-            for (int i = 0; i < bullets4.Count; i++)
+            for (int i = 0; i < advancedBullets.Count; i++)
             {
-                AdvancedBullet bullet = bullets4[i];
+                AdvancedBullet bullet = advancedBullets[i];
                 if (bullet.Update() == true)
                 {
-                    this.bullets4.RemoveAt(i);
+                    this.advancedBullets.RemoveAt(i);
                     i--;
                 }
             }
@@ -466,7 +466,7 @@ public void StartNewBoss(double time)
 			// This if has no braces, so it guards only the if below: removal needs the source
 			// off-field and no bullets or lasers left.
 			if (sourcePosition.X > currentBarrage.MaxXPosition + 50.0f || sourcePosition.Y > currentBarrage.MaxYPosition + 50.0f || sourcePosition.X < -currentBarrage.MaxXPosition - 50.0f || sourcePosition.Y < -currentBarrage.MaxYPosition - 50.0f)
-			if (this.bullets4.Count == 0 && this.lasers.Count == 0)
+			if (this.advancedBullets.Count == 0 && this.lasers.Count == 0)
 			{
 				Unload();
 				return true;
