@@ -35,8 +35,7 @@ namespace LORVEVIK.MainGame
             {
                 // Boss coordinates are relative to the stage centre with Y pointing up, so Y is
                 // negated for the screen.
-                Vector2 temp = new Vector2(bossPosition.X + currentStage.CenterPosition.X, -bossPosition.Y + currentStage.CenterPosition.Y);
-                return temp;
+                return new Vector2(bossPosition.X + currentStage.CenterPosition.X, -bossPosition.Y + currentStage.CenterPosition.Y);
             }
         }
 

@@ -32,9 +32,8 @@ namespace LORVEVIK.MainGame
         {
             get
             {
-                Vector2 absP = new Vector2(this.enemyPosition.X + this.currentStage.CenterPosition.X,
+                return new Vector2(this.enemyPosition.X + this.currentStage.CenterPosition.X,
                                            -this.enemyPosition.Y + this.currentStage.CenterPosition.Y);
-                return absP;
             }
         }
         protected double speed;                 //敌军速度
@@ -52,8 +51,6 @@ namespace LORVEVIK.MainGame
             this.enemyName = enemyName;
             this.currentStage = stage;
             this.barrages = new List<Barrage>();
-            double sp = 2.0;
-            double deg = 0;
             double hp = double.Parse(commands[1]);
             double no = int.Parse(commands[2]);
             int n = int.Parse(commands[3]);
@@ -90,8 +87,8 @@ namespace LORVEVIK.MainGame
 
             this.currentStage = stage;
             this.enemyPosition = pos;
-            this.speed = sp;
-            this.degree = deg;
+            this.speed = 2.0;
+            this.degree = 0;
             this.enemyHP = hp;
             this.No = no;
             this.enemyTextureLeft = new TextureSP(SPGame.GlobalSprite, "stg_boss_" + this.enemyName + "_Left");

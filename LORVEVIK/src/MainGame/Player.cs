@@ -123,10 +123,8 @@ namespace LORVEVIK.MainGame
             {
                 // Stage coordinates put the origin at the stage centre with Y pointing up, while
                 // screen Y points down, hence the sign flip on Y.
-                Vector2 v = new Vector2(position.X + currentStage.CenterPosition.X,
+                return new Vector2(position.X + currentStage.CenterPosition.X,
                     position.Y * -1 + currentStage.CenterPosition.Y);
-
-                return v;
             }
         }
 
@@ -755,8 +753,7 @@ namespace LORVEVIK.MainGame
                     case PlayerType.Type2:
                         // The clear texture's scale grows with time since the bomb began: 50 ms in
                         // gives a scale of 5.
-                        double MToBomb = (TimeHelper.TotalGameTimeMs - bombBeginTimeMs) / 10;
-                        bomb2Tex.RenderCentered(this.AbsolutePosition.X, this.AbsolutePosition.Y, (float)MToBomb);
+                        bomb2Tex.RenderCentered(this.AbsolutePosition.X, this.AbsolutePosition.Y, (float)((TimeHelper.TotalGameTimeMs - bombBeginTimeMs) / 10));
                         break;
                 }
             }

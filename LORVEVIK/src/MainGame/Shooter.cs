@@ -78,8 +78,7 @@ namespace LORVEVIK.MainGame
                 // Y is negated because bullet space has Y pointing up while screen space has Y
                 // pointing down. For example, source (10, 20) with centre (300, 240) gives (310,
                 // 220).
-                Vector2 result = new Vector2(this.sourcePosition.X + currentBarrage.CenterPosition.X, -this.sourcePosition.Y + currentBarrage.CenterPosition.Y);
-                return result;
+                return new Vector2(this.sourcePosition.X + currentBarrage.CenterPosition.X, -this.sourcePosition.Y + currentBarrage.CenterPosition.Y);
             }
         }
 
@@ -205,8 +204,8 @@ namespace LORVEVIK.MainGame
             sourceTexture = new TextureSP(SPGame.GlobalSprite, "mahoujin");
             currentBarrage = barrage;
             sourcePosition = new Vector2(x, y);
-            speed = (double)spd;
-            degree = (double)deg;
+            speed = spd;
+            degree = deg;
             liveTimeMs = 0;
             // The delegate starts with a no-op, so Invoke is never called on null before AddOrder
             // combines real handlers.
@@ -305,10 +304,9 @@ public void StartNewBoss(double time)
                 }
                 else
                 {
-                    float deg = degree;
                     foreach (AdvancedBullet bullet in advancedBullets)
                     {
-                        bullet.bulletChange(speed, deg, speeda, degreea, no);
+                        bullet.bulletChange(speed, degree, speeda, degreea, no);
                     }
                 }
             }
@@ -434,10 +432,7 @@ public void StartNewBoss(double time)
                 }
                 else if (No == -500)
                 {
-					bool has = false;
-					if (currentBarrage.currentEnemy != null)
-						has = true;
-                    if (has == true)
+                    if (currentBarrage.currentEnemy != null)
                     {
                         sourcePosition = currentBarrage.currentEnemy.enemyPosition;
                     }

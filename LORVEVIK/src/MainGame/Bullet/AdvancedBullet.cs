@@ -105,9 +105,8 @@ namespace LORVEVIK.MainGame.Bullet
             {
 
                 // Y is negated because bullet space is Y-up while screen space is Y-down.
-                var newposition= new Vector2(position.X + bossCurrent.currentBarrage.CenterPosition.X,
+                return new Vector2(position.X + bossCurrent.currentBarrage.CenterPosition.X,
                      -position.Y + bossCurrent.currentBarrage.CenterPosition.Y);
-                return newposition;
             }
         }
 

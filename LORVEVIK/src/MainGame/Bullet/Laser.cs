@@ -38,8 +38,7 @@ namespace LORVEVIK.MainGame.Bullet
             {
                 // Bullet space has Y pointing up, so Y is negated before the barrage centre is
                 // added to get screen pixels.
-                Vector2 AbsolutePosition = new Vector2(entryPosition.X + (float)bossCurrent.currentBarrage.CenterPosition.X, entryPosition.Y * (-1) + (float)bossCurrent.currentBarrage.CenterPosition.Y);
-                return AbsolutePosition;
+                return new Vector2(entryPosition.X + bossCurrent.currentBarrage.CenterPosition.X, entryPosition.Y * (-1) + bossCurrent.currentBarrage.CenterPosition.Y);
             }
         }
 
@@ -206,7 +205,7 @@ namespace LORVEVIK.MainGame.Bullet
         {
             if (TimeHelper.TotalGameTimeMs - lastGraceTimeMs < 500)
             {
-                graceTex.ARenderCentered((float)Player.position.X + (float)bossCurrent.currentBarrage.currentStage.CenterPosition.X, (float)Player.position.Y * (-1) + (float)bossCurrent.currentBarrage.currentStage.CenterPosition.Y);
+                graceTex.ARenderCentered(Player.position.X + bossCurrent.currentBarrage.currentStage.CenterPosition.X, Player.position.Y * (-1) + bossCurrent.currentBarrage.currentStage.CenterPosition.Y);
             }
 
             if (TimeHelper.TotalGameTimeMs < bornTimeNo + continuedTimeNo)

@@ -27,8 +27,7 @@ namespace LORVEVIK.MainGame.Bullet {
             get {
                 // The stored position is relative to the stage centre with Y pointing up, so Y is
                 // negated here to reach screen coordinates, where Y grows downward.
-                Vector2 ret = new Vector2(position.X + currentPlayer.currentStage.CenterPosition.X, -position.Y + currentPlayer.currentStage.CenterPosition.Y);
-                return ret;
+                return new Vector2(position.X + currentPlayer.currentStage.CenterPosition.X, -position.Y + currentPlayer.currentStage.CenterPosition.Y);
             }
         }
 
