@@ -16,7 +16,7 @@ namespace LORVEVIK.MainGame.Bullet
     /// </summary>
     public class AdvancedBullet
     {
-        protected Shooter bossCurrent;
+        protected Shooter currentShooter;
         protected Vector2 position;
         protected Rectangle rect;
         protected TextureSP bulletTexture;
@@ -105,14 +105,14 @@ namespace LORVEVIK.MainGame.Bullet
             {
 
                 // Y is negated because bullet space is Y-up while screen space is Y-down.
-                return new Vector2(position.X + bossCurrent.currentBarrage.CenterPosition.X,
-                     -position.Y + bossCurrent.currentBarrage.CenterPosition.Y);
+                return new Vector2(position.X + currentShooter.currentBarrage.CenterPosition.X,
+                     -position.Y + currentShooter.currentBarrage.CenterPosition.Y);
             }
         }
 
         public AdvancedBullet(Shooter source, Vector2 pos, float spd,float deg, float spda, float dega, int no,string texture)
         {
-            bossCurrent = source;
+            currentShooter = source;
             position = pos;
             speed = spd;
             degree = deg;
@@ -220,7 +220,7 @@ namespace LORVEVIK.MainGame.Bullet
                 return;
             }
 
-            if(TimeHelper.TotalGameTimeMs - bossCurrent.currentBarrage.currentStage
+            if(TimeHelper.TotalGameTimeMs - currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.hitTimeMs < 1000)
             {
                 return;
@@ -228,16 +228,16 @@ namespace LORVEVIK.MainGame.Bullet
             Player.lives --;
             // HP loss scales with stage difficulty and shrinks as planeCelerity grows. A
             // planeCelerity of 0 divides by zero.
-            bossCurrent.currentBarrage.currentStage
-                .CurrentPlayer.planeHP -= bossCurrent.currentBarrage.currentStage
-                                              .bossDiff / bossCurrent.currentBarrage.currentStage
+            currentShooter.currentBarrage.currentStage
+                .CurrentPlayer.planeHP -= currentShooter.currentBarrage.currentStage
+                                              .bossDiff / currentShooter.currentBarrage.currentStage
                     .CurrentPlayer.planeCelerity;
              
-            bossCurrent.currentBarrage.currentStage
+            currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.hitPosition = new Vector2(Player.position.X, Player.position.Y);
-            bossCurrent.currentBarrage.currentStage
+            currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.StartNewPlayer(1000);
-            bossCurrent.currentBarrage.currentStage
+            currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.hitTimeMs = TimeHelper.TotalGameTimeMs;
 
             // Integer division on a hit keeps one third of the power. For example, 10 becomes 3.
@@ -266,10 +266,10 @@ namespace LORVEVIK.MainGame.Bullet
         /// </summary>
         public bool Update()
         {
-            if (bossCurrent.currentBarrage.currentStage
+            if (currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.isbomb)
             {
-                switch(bossCurrent.currentBarrage.currentStage.CurrentPlayer.playerType)
+                switch(currentShooter.currentBarrage.currentStage.CurrentPlayer.playerType)
                 {
                     // The distances compared are squared. Type1 clears bullets within about 31.6
                     // units (sqrt 1000), and Type2 clears within about 316 units (sqrt 100000).
@@ -302,7 +302,7 @@ namespace LORVEVIK.MainGame.Bullet
             
 
             // No graze or hit is possible while the player is invulnerable or bombing.
-            if (!Player.IsGod && !bossCurrent.currentBarrage.currentStage
+            if (!Player.IsGod && !currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.isbomb)
             {
                 // Rotates the point into the bullet's own frame by -degree, then tests it against
@@ -496,7 +496,7 @@ namespace LORVEVIK.MainGame.Bullet
             }
             
             //if move out of screen,remove
-            if (position.X > bossCurrent.currentBarrage.MaxXPosition + 50 || position.Y > bossCurrent.currentBarrage.MaxYPosition + 50 || position.X < - bossCurrent.currentBarrage.MaxXPosition - 50 || position.Y < - bossCurrent.currentBarrage.MaxYPosition - 50)
+            if (position.X > currentShooter.currentBarrage.MaxXPosition + 50 || position.Y > currentShooter.currentBarrage.MaxYPosition + 50 || position.X < - currentShooter.currentBarrage.MaxXPosition - 50 || position.Y < - currentShooter.currentBarrage.MaxYPosition - 50)
             {
                 graceTex.Remove();
                 return true;
@@ -510,8 +510,8 @@ namespace LORVEVIK.MainGame.Bullet
             // position.
             if (TimeHelper.TotalGameTimeMs - graceTimeMs < 500)
             {
-                graceTex.ARenderCentered(Player.position.X + bossCurrent.currentBarrage.currentStage.CenterPosition.X,
-                    -Player.position.Y + bossCurrent.currentBarrage.currentStage.CenterPosition.Y);
+                graceTex.ARenderCentered(Player.position.X + currentShooter.currentBarrage.currentStage.CenterPosition.X,
+                    -Player.position.Y + currentShooter.currentBarrage.currentStage.CenterPosition.Y);
 
             }
 

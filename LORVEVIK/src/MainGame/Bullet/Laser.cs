@@ -16,7 +16,7 @@ namespace LORVEVIK.MainGame.Bullet
         protected const double height = 2048;
         protected const double noScale = 0.1;
 
-        protected Shooter bossCurrent;
+        protected Shooter currentShooter;
         protected Rectangle rect;
 
         protected TextureSP narrowLaserTexture;         //细线，专指laser
@@ -38,7 +38,7 @@ namespace LORVEVIK.MainGame.Bullet
             {
                 // Bullet space has Y pointing up, so Y is negated before the barrage centre is
                 // added to get screen pixels.
-                return new Vector2(entryPosition.X + bossCurrent.currentBarrage.CenterPosition.X, entryPosition.Y * (-1) + bossCurrent.currentBarrage.CenterPosition.Y);
+                return new Vector2(entryPosition.X + currentShooter.currentBarrage.CenterPosition.X, entryPosition.Y * (-1) + currentShooter.currentBarrage.CenterPosition.Y);
             }
         }
 
@@ -50,9 +50,9 @@ namespace LORVEVIK.MainGame.Bullet
         protected AnimatedTexture graceTex = new AnimatedTexture(SPGame.GlobalSprite, "stars", 2, 4, 16);
         protected double lastGraceTimeMs = -1000;
 
-        public Laser(Shooter boss, Vector2 ori, double deg, double degDelta, double time, double timeNo, String pic, int no, double sca)                    //构造函数
+        public Laser(Shooter shooter, Vector2 ori, double deg, double degDelta, double time, double timeNo, String pic, int no, double sca)                    //构造函数
         {
-            bossCurrent = boss;
+            currentShooter = shooter;
             origin = ori;
 
             degree = deg;
@@ -90,15 +90,15 @@ namespace LORVEVIK.MainGame.Bullet
             {
                 return;
             }
-            if (TimeHelper.TotalGameTimeMs - bossCurrent.currentBarrage.currentStage.CurrentPlayer.hitTimeMs < 1000)
+            if (TimeHelper.TotalGameTimeMs - currentShooter.currentBarrage.currentStage.CurrentPlayer.hitTimeMs < 1000)
             {
                 return;
             }
             Player.lives--;
-            bossCurrent.currentBarrage.currentStage.CurrentPlayer.planeHP -= bossCurrent.currentBarrage.currentStage.bossDiff / bossCurrent.currentBarrage.currentStage.CurrentPlayer.planeCelerity;
-            bossCurrent.currentBarrage.currentStage.CurrentPlayer.hitPosition = new Vector2(Player.position.X, Player.position.Y);
-            bossCurrent.currentBarrage.currentStage.CurrentPlayer.StartNewPlayer(1000);
-            bossCurrent.currentBarrage.currentStage.CurrentPlayer.hitTimeMs = TimeHelper.TotalGameTimeMs;
+            currentShooter.currentBarrage.currentStage.CurrentPlayer.planeHP -= currentShooter.currentBarrage.currentStage.bossDiff / currentShooter.currentBarrage.currentStage.CurrentPlayer.planeCelerity;
+            currentShooter.currentBarrage.currentStage.CurrentPlayer.hitPosition = new Vector2(Player.position.X, Player.position.Y);
+            currentShooter.currentBarrage.currentStage.CurrentPlayer.StartNewPlayer(1000);
+            currentShooter.currentBarrage.currentStage.CurrentPlayer.hitTimeMs = TimeHelper.TotalGameTimeMs;
             Player.powerNum /= 3;
         }
 
@@ -150,14 +150,14 @@ namespace LORVEVIK.MainGame.Bullet
         {
             // Collision is only checked while the beam is active, and not while the player is
             // invincible or bombing.
-            if (!Player.IsGod && !bossCurrent.currentBarrage.currentStage.CurrentPlayer.isbomb && TimeHelper.TotalGameTimeMs > bornTimeNo + continuedTimeNo && TimeHelper.TotalGameTimeMs < bornTimeNo + continuedTimeNo + continuedTime)
+            if (!Player.IsGod && !currentShooter.currentBarrage.currentStage.CurrentPlayer.isbomb && TimeHelper.TotalGameTimeMs > bornTimeNo + continuedTimeNo && TimeHelper.TotalGameTimeMs < bornTimeNo + continuedTimeNo + continuedTime)
             {
                 double lineX = origin.X;
                 double lineY = origin.Y;
                 // Walks the far end of the beam in 800-pixel steps until it is past the play area
                 // plus a 50-pixel margin. Together with the origin, this forms a segment that is
                 // long enough.
-                while (lineX <= bossCurrent.currentBarrage.MaxXPosition + 50 && lineY <= bossCurrent.currentBarrage.MaxYPosition + 50 && lineX >= -bossCurrent.currentBarrage.MaxXPosition - 50 && lineY >= -bossCurrent.currentBarrage.MaxYPosition - 50)
+                while (lineX <= currentShooter.currentBarrage.MaxXPosition + 50 && lineY <= currentShooter.currentBarrage.MaxYPosition + 50 && lineX >= -currentShooter.currentBarrage.MaxXPosition - 50 && lineY >= -currentShooter.currentBarrage.MaxYPosition - 50)
                 {
                     lineX = lineX + 800 * Math.Cos(degree);
                     lineY = lineY + 800 * Math.Sin(degree);
@@ -189,7 +189,7 @@ namespace LORVEVIK.MainGame.Bullet
                 graceTex.Remove();
                 return true;
             }
-            origin = bossCurrent.sourcePosition;
+            origin = currentShooter.sourcePosition;
 
             // The angle turns by degreeDelta at most once every 10 ms, so the turning speed
             // depends on that interval as well as on the delta.
@@ -205,7 +205,7 @@ namespace LORVEVIK.MainGame.Bullet
         {
             if (TimeHelper.TotalGameTimeMs - lastGraceTimeMs < 500)
             {
-                graceTex.ARenderCentered(Player.position.X + bossCurrent.currentBarrage.currentStage.CenterPosition.X, Player.position.Y * (-1) + bossCurrent.currentBarrage.currentStage.CenterPosition.Y);
+                graceTex.ARenderCentered(Player.position.X + currentShooter.currentBarrage.currentStage.CenterPosition.X, Player.position.Y * (-1) + currentShooter.currentBarrage.currentStage.CenterPosition.Y);
             }
 
             if (TimeHelper.TotalGameTimeMs < bornTimeNo + continuedTimeNo)
