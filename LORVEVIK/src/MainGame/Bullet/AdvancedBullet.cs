@@ -410,8 +410,8 @@ namespace LORVEVIK.MainGame.Bullet
                     // vertex. Each edge is k*x - d*y + b = 0, with k its rise and d its run, so a
                     // vertical edge needs no division.
                     double x1, y1, x2, y2, x3, y3, x4, y4, k1, k2, k3, d1, d2, d3, b1, b2, b3, px, py;
-                    bool j1 = false;
-                    bool j2 = false;
+                    bool playerInside = false;
+                    bool graceInside = false;
 
                     px = Player.position.X;
                     py = Player.position.Y;
@@ -437,12 +437,12 @@ namespace LORVEVIK.MainGame.Bullet
 
                     if ((!ifGrace) && (k1 * x3 - d1 * y3 + b1) * (k1 * graceX - d1 * graceY + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * graceX - d3 * graceY + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * graceX - d2 * graceY + b3) > 0)
                     {
-                        j2 = true;
+                        graceInside = true;
 
                     }
                     if ((k1 * x3 - d1 * y3 + b1) * (k1 * px - d1 * py + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * px - d3 * py + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * px - d2 * py + b3) > 0)
                     {
-                        j1 = true;
+                        playerInside = true;
 
                     }
                     // The second triangle reuses vertices 2 and 3. Only the tip moves to the back
@@ -460,20 +460,20 @@ namespace LORVEVIK.MainGame.Bullet
                     b3 = d2 * y3 - k2 * x3;
                     if ((!ifGrace) && (k1 * x3 - d1 * y3 + b1) * (k1 * graceX - d1 * graceY + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * graceX - d3 * graceY + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * graceX - d2 * graceY + b3) > 0)
                     {
-                        j2 = true;
+                        graceInside = true;
                     }
                     if ((k1 * x3 - d1 * y3 + b1) * (k1 * px - d1 * py + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * px - d3 * py + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * px - d2 * py + b3) > 0)
                     {
-                        j1 = true;
+                        playerInside = true;
                     }
                     if (!ifGrace)
                     {
-                        if (j2)
+                        if (graceInside)
                         {
                             GraceBullet();
                         }
                     }
-                    if (j1)
+                    if (playerInside)
                     {
                         HitPlayer();
                     }
