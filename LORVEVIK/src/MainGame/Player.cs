@@ -328,9 +328,9 @@ namespace LORVEVIK.MainGame
                     // liveTimeMs, offset sideways from a point slightly above the ship.
                     if (liveTimeMs - lastShootTimeMs >= 100)
                     {
-                        Vector2 tmp = position + new Vector2(0.0f, 10.0f);
-                        AddBullet(ShipBulletType.Bullet1, tmp + new Vector2(10.0f, 0.0f), ShootingRoute.Straight);
-                        AddBullet(ShipBulletType.Bullet1, tmp + new Vector2(-10.0f, 0.0f), ShootingRoute.Straight);
+                        Vector2 shotOrigin = position + new Vector2(0.0f, 10.0f);
+                        AddBullet(ShipBulletType.Bullet1, shotOrigin + new Vector2(10.0f, 0.0f), ShootingRoute.Straight);
+                        AddBullet(ShipBulletType.Bullet1, shotOrigin + new Vector2(-10.0f, 0.0f), ShootingRoute.Straight);
                         lastShootTimeMs = liveTimeMs;
                         MusicManager.Play(MusicManager.Sounds.shoot);
                     }
@@ -338,9 +338,9 @@ namespace LORVEVIK.MainGame
                 case ShipBulletType.Bullet2:
                     if (liveTimeMs - lastShootTimeMs >= 100)
                     {
-                        Vector2 tmp = position + new Vector2(0.0f, 9.0f);
-                        AddBullet(ShipBulletType.Bullet2, tmp + new Vector2(9.0f, 0.0f), ShootingRoute.Straight);
-                        AddBullet(ShipBulletType.Bullet2, tmp + new Vector2(-9.0f, 0.0f), ShootingRoute.Straight);
+                        Vector2 shotOrigin = position + new Vector2(0.0f, 9.0f);
+                        AddBullet(ShipBulletType.Bullet2, shotOrigin + new Vector2(9.0f, 0.0f), ShootingRoute.Straight);
+                        AddBullet(ShipBulletType.Bullet2, shotOrigin + new Vector2(-9.0f, 0.0f), ShootingRoute.Straight);
                         lastShootTimeMs = liveTimeMs;
                         MusicManager.Play(MusicManager.Sounds.shoot);
                     }
@@ -348,9 +348,9 @@ namespace LORVEVIK.MainGame
                 case ShipBulletType.Bullet3:
                     if (liveTimeMs - lastShootTimeMs >= 100)
                     {
-                        Vector2 tmp = position + new Vector2(0.0f, 10.0f);
-                        AddBullet(ShipBulletType.Bullet3, tmp + new Vector2(10.0f, 0.0f), ShootingRoute.Straight);
-                        AddBullet(ShipBulletType.Bullet3, tmp + new Vector2(-10.0f, 0.0f), ShootingRoute.Straight);
+                        Vector2 shotOrigin = position + new Vector2(0.0f, 10.0f);
+                        AddBullet(ShipBulletType.Bullet3, shotOrigin + new Vector2(10.0f, 0.0f), ShootingRoute.Straight);
+                        AddBullet(ShipBulletType.Bullet3, shotOrigin + new Vector2(-10.0f, 0.0f), ShootingRoute.Straight);
                         lastShootTimeMs = liveTimeMs;
                         MusicManager.Play(MusicManager.Sounds.shoot);
                     }
@@ -420,12 +420,12 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveLeft()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X -= speed * _accurate;
+            position.X -= speed * speedFactor;
         }
 
         /// <summary>
@@ -433,12 +433,12 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveRight()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X += speed * _accurate;
+            position.X += speed * speedFactor;
         }
 
         /// <summary>
@@ -446,12 +446,12 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveUp()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.Y += speed * _accurate;
+            position.Y += speed * speedFactor;
         }
 
         /// <summary>
@@ -459,12 +459,12 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveDown()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.Y -= speed * _accurate;
+            position.Y -= speed * speedFactor;
         }
 
         /// <summary>
@@ -472,13 +472,13 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveLeftUp()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X -= diagonalSpeed * _accurate;
-            position.Y += diagonalSpeed * _accurate;
+            position.X -= diagonalSpeed * speedFactor;
+            position.Y += diagonalSpeed * speedFactor;
         }
 
         /// <summary>
@@ -486,13 +486,13 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveLeftDown()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X -= diagonalSpeed * _accurate;
-            position.Y -= diagonalSpeed * _accurate;
+            position.X -= diagonalSpeed * speedFactor;
+            position.Y -= diagonalSpeed * speedFactor;
         }
 
         /// <summary>
@@ -500,13 +500,13 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveRightUp()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X += diagonalSpeed * _accurate;
-            position.Y += diagonalSpeed * _accurate;
+            position.X += diagonalSpeed * speedFactor;
+            position.Y += diagonalSpeed * speedFactor;
         }
 
         /// <summary>
@@ -514,13 +514,13 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveRightDown()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X += diagonalSpeed * _accurate;
-            position.Y -= diagonalSpeed * _accurate;
+            position.X += diagonalSpeed * speedFactor;
+            position.Y -= diagonalSpeed * speedFactor;
         }
 
         /// <summary>
