@@ -41,7 +41,7 @@ namespace LORVEVIK.MainGame
         public bool continueScript;         // whether conditinue next command or not
 
         protected int stageNum;
-        protected Difficulty difficuly;
+        protected Difficulty difficulty;
         public int bossCelerity;
         public int bossHP;
         public int bossDiff;
@@ -59,7 +59,7 @@ namespace LORVEVIK.MainGame
             {
                 planeDiff = 10;
             }
-            difficuly = diff;
+            difficulty = diff;
             SLGStage.enemyRemainMP = bossMP;
             // Duel time limit in seconds, compared against barrageTimeMs / 1000.
             continuedTime = weaponTime;
@@ -277,29 +277,29 @@ namespace LORVEVIK.MainGame
             script.Reload("Dialog/Boss_" + this.bossName);
             script.Execute();
             // initiate boss and enemy
-            List<string> tp = new List<string>();
-            tp.Add("setboss");
-            tp.Add("0");
-            tp.Add("200");
-            tp.Add(bossCelerity.ToString());
-            tp.Add(bossName);
-            tp.Add(bossHP.ToString());
-            tp.Add(bossMaxHP.ToString());
-            tp.Add("1");
+            List<string> commands = new List<string>();
+            commands.Add("setboss");
+            commands.Add("0");
+            commands.Add("200");
+            commands.Add(bossCelerity.ToString());
+            commands.Add(bossName);
+            commands.Add(bossHP.ToString());
+            commands.Add(bossMaxHP.ToString());
+            commands.Add("1");
             // The barrage path is the difficulty name, a slash, then the barrage name.
-            tp.Add(difficuly.ToString()+"/" +barrageName);
-            boss = new Boss(this, tp);
+            commands.Add(difficulty.ToString()+"/" +barrageName);
+            boss = new Boss(this, commands);
             for (int i = 0; i < bossCompanions.Count; i++)
             {
                 // The same list is cleared and refilled for each companion.
-                tp.Clear();
-                tp.Add("setenemy");
-                tp.Add("500");
+                commands.Clear();
+                commands.Add("setenemy");
+                commands.Add("500");
                 // Companions are numbered from 1 in list order.
-                tp.Add((i + 1).ToString());
-                tp.Add("1");
-                tp.Add(difficuly.ToString()+"/Enemy" + bossCompanions[i]);
-                enemies.Add(new Enemy(this, tp, bossCompanions[i]));
+                commands.Add((i + 1).ToString());
+                commands.Add("1");
+                commands.Add(difficulty.ToString()+"/Enemy" + bossCompanions[i]);
+                enemies.Add(new Enemy(this, commands, bossCompanions[i]));
             }
             // Set last so Update only starts once the boss and enemies exist.
             preLoadOK = true;
