@@ -130,16 +130,16 @@ namespace LORVEVIK.MainGame {
         /// reached, after clamping to [0,1]. A zero setTime jumps the whole way in one call.
         /// </summary>
         private bool UpdateTransition(TimeSpan setTime, int direction) {
-            float num;
+            float transitionDelta;
             if(setTime == TimeSpan.Zero) {
-                num = 1.0f;
+                transitionDelta = 1.0f;
             } else {
-                // Example: 16 ms elapsed over a 600 ms transition gives num of about 0.027, so a
-                // full slide takes about 37 frames.
-                num = (float)(Helper.TimeHelper.ElapsedGameTimeMs / setTime.TotalMilliseconds);
+                // Example: 16 ms elapsed over a 600 ms transition gives transitionDelta of about
+                // 0.027, so a full slide takes about 37 frames.
+                transitionDelta = (float)(Helper.TimeHelper.ElapsedGameTimeMs / setTime.TotalMilliseconds);
             }
 
-            transitionPosition += (num * direction);
+            transitionPosition += (transitionDelta * direction);
 
             // Either bound ends the move, so a reversed transition stops at the edge it is heading
             // for instead of overshooting.
