@@ -18,7 +18,7 @@ namespace LORVEVIK.MainGame.Ending
         private Vector2 position;
         private List<List<String>> contents;
         public bool IsStaffDisplay;
-        private bool returnTrue;
+        private bool finished;
 
         private TextureSP back;
 
@@ -29,7 +29,7 @@ namespace LORVEVIK.MainGame.Ending
             space = 300f;
             // Starts at Y 800, below the visible area, so the credits scroll in from the bottom.
             position = new Vector2(600f, 800f);
-            returnTrue = false;
+            finished = false;
             contents = new List<List<string>>();
         }
 
@@ -158,9 +158,9 @@ namespace LORVEVIK.MainGame.Ending
             // 1), passes -300; after that it keeps returning true.
             if ((position + new Vector2(0f, space * (contents.Count - 1))).Y < -300)
             {
-                returnTrue = true;
+                finished = true;
             } 
-            return returnTrue;
+            return finished;
         }
 
         public void Draw()
@@ -169,23 +169,21 @@ namespace LORVEVIK.MainGame.Ending
             back.RenderOnScreen(0, 0, 0.49f);
             for (int k = 0; k < contents.Count; k++)
             {
-                Vector2 tmp = position + new Vector2(0f, space * k);
+                Vector2 entryPos = position + new Vector2(0f, space * k);
                 // Entries far outside the visible range are skipped rather than drawn.
-                if (tmp.Y > 1100 || tmp.Y < -1000) { continue; }
-                SPGame.GlobalSprite.Write(contents[k][0], tmp, Color.Black, 0.7f, 0.5f);
+                if (entryPos.Y > 1100 || entryPos.Y < -1000) { continue; }
+                SPGame.GlobalSprite.Write(contents[k][0], entryPos, Color.Black, 0.7f, 0.5f);
                 for (int j = 1; j < contents[k].Count; j++)
                 {
                     // The first detail line sits 50 below the title and is indented by 50; later
                     // lines are indented by 80, 30 apart, starting 50 further down.
                     if (j == 1)
                     {
-                        Vector2 tmp2 = tmp + new Vector2(50f, j * 50);
-                        SPGame.GlobalSprite.Write(contents[k][j], tmp2, Color.Black, 0.5f);
+                        SPGame.GlobalSprite.Write(contents[k][j], entryPos + new Vector2(50f, j * 50), Color.Black, 0.5f);
                     }
                     else
                     {
-                        Vector2 tmp2 = tmp + new Vector2(80f, 50 + j * 30);
-                        SPGame.GlobalSprite.Write(contents[k][j], tmp2, Color.Black, 0.7f, 0.5f);
+                        SPGame.GlobalSprite.Write(contents[k][j], entryPos + new Vector2(80f, 50 + j * 30), Color.Black, 0.7f, 0.5f);
                     }
                 }
             }
