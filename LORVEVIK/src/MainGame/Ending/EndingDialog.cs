@@ -230,13 +230,13 @@ namespace LORVEVIK.MainGame.Ending
             Vector2 leftRoleOffPos = new Vector2(-600, 0);
             Vector2 rightRoleOffPos = new Vector2(600, 0);
             //750
-            Vector2 startPos = new Vector2(ending.MessageBoxRect.X, 750);
+            Vector2 boxInitPos = new Vector2(ending.MessageBoxRect.X, 750);
 
-            Vector2 boxStartPos = new Vector2(ending.MessageBoxRect.X, ending.MessageBoxRect.Y);
+            Vector2 boxArrivePos = new Vector2(ending.MessageBoxRect.X, ending.MessageBoxRect.Y);
 
             // The box slides from Y 750 to MessageBoxRect.Y. For example, position 0.5 puts it
             // three quarters of the way.
-            Vector2 boxPos = (boxStartPos - startPos) * (1.0f - transitionPosition * transitionPosition) + startPos;
+            Vector2 boxPos = (boxArrivePos - boxInitPos) * (1.0f - transitionPosition * transitionPosition) + boxInitPos;
 
             // Player2 shares the Player1 layout. The speaking side is tinted white and the other
             // gray.
@@ -247,8 +247,8 @@ namespace LORVEVIK.MainGame.Ending
                 {
                     Vector2 player1Pos = new Vector2(0, 0);
 
-                    Vector2 playerStartPos = (player1Pos - leftRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + leftRoleOffPos;
-                    player1RoleCG.RenderOnScreen((int)playerStartPos.X, (int)playerStartPos.Y,
+                    Vector2 curRolePos = (player1Pos - leftRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + leftRoleOffPos;
+                    player1RoleCG.RenderOnScreen((int)curRolePos.X, (int)curRolePos.Y,
                         ColorHelper.AlphaColor(Color.White, alpha), 0.4999f);
 
                 }
@@ -257,10 +257,10 @@ namespace LORVEVIK.MainGame.Ending
                 #region player2 position
                 if (rightRoleCG != null)
                 {
-                    Vector2 player2Pos = new Vector2((0), 0);
+                    Vector2 rightRolePos = new Vector2((0), 0);
 
-                    Vector2 playerStartPos = (player2Pos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
-                    rightRoleCG.RenderOnScreen((int)playerStartPos.X, (int)playerStartPos.Y,
+                    Vector2 curRolePos = (rightRolePos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
+                    rightRoleCG.RenderOnScreen((int)curRolePos.X, (int)curRolePos.Y,
                         ColorHelper.AlphaColor(Color.Gray, alpha), 0.4990f);
                 }
                 #endregion
@@ -283,8 +283,8 @@ namespace LORVEVIK.MainGame.Ending
                 {
                     Vector2 player1Pos = new Vector2(0, 0);
 
-                    Vector2 playerStartPos = (player1Pos - leftRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + leftRoleOffPos;
-                    player1RoleCG.RenderOnScreen((int)playerStartPos.X, (int)playerStartPos.Y,
+                    Vector2 curRolePos = (player1Pos - leftRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + leftRoleOffPos;
+                    player1RoleCG.RenderOnScreen((int)curRolePos.X, (int)curRolePos.Y,
                         ColorHelper.AlphaColor(Color.Gray, alpha), 0.499f);
 
                 }
@@ -293,10 +293,10 @@ namespace LORVEVIK.MainGame.Ending
                 #region player2 position
                 if (rightRoleCG != null)
                 {
-                    Vector2 player2Pos = new Vector2((0), 0);
+                    Vector2 rightRolePos = new Vector2((0), 0);
 
-                    Vector2 playerStartPos = (player2Pos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
-                    rightRoleCG.RenderOnScreen((int)playerStartPos.X, (int)playerStartPos.Y,
+                    Vector2 curRolePos = (rightRolePos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
+                    rightRoleCG.RenderOnScreen((int)curRolePos.X, (int)curRolePos.Y,
                         ColorHelper.AlphaColor(Color.White, alpha), 0.4999f);
                 }
                 #endregion
