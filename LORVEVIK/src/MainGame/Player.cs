@@ -123,10 +123,8 @@ namespace LORVEVIK.MainGame
             {
                 // Stage coordinates put the origin at the stage centre with Y pointing up, while
                 // screen Y points down, hence the sign flip on Y.
-                Vector2 v = new Vector2(position.X + currentStage.CenterPosition.X,
+                return new Vector2(position.X + currentStage.CenterPosition.X,
                     position.Y * -1 + currentStage.CenterPosition.Y);
-
-                return v;
             }
         }
 
@@ -330,9 +328,9 @@ namespace LORVEVIK.MainGame
                     // liveTimeMs, offset sideways from a point slightly above the ship.
                     if (liveTimeMs - lastShootTimeMs >= 100)
                     {
-                        Vector2 tmp = position + new Vector2(0.0f, 10.0f);
-                        AddBullet(ShipBulletType.Bullet1, tmp + new Vector2(10.0f, 0.0f), ShootingRoute.Straight);
-                        AddBullet(ShipBulletType.Bullet1, tmp + new Vector2(-10.0f, 0.0f), ShootingRoute.Straight);
+                        Vector2 shotOrigin = position + new Vector2(0.0f, 10.0f);
+                        AddBullet(ShipBulletType.Bullet1, shotOrigin + new Vector2(10.0f, 0.0f), ShootingRoute.Straight);
+                        AddBullet(ShipBulletType.Bullet1, shotOrigin + new Vector2(-10.0f, 0.0f), ShootingRoute.Straight);
                         lastShootTimeMs = liveTimeMs;
                         MusicManager.Play(MusicManager.Sounds.shoot);
                     }
@@ -340,9 +338,9 @@ namespace LORVEVIK.MainGame
                 case ShipBulletType.Bullet2:
                     if (liveTimeMs - lastShootTimeMs >= 100)
                     {
-                        Vector2 tmp = position + new Vector2(0.0f, 9.0f);
-                        AddBullet(ShipBulletType.Bullet2, tmp + new Vector2(9.0f, 0.0f), ShootingRoute.Straight);
-                        AddBullet(ShipBulletType.Bullet2, tmp + new Vector2(-9.0f, 0.0f), ShootingRoute.Straight);
+                        Vector2 shotOrigin = position + new Vector2(0.0f, 9.0f);
+                        AddBullet(ShipBulletType.Bullet2, shotOrigin + new Vector2(9.0f, 0.0f), ShootingRoute.Straight);
+                        AddBullet(ShipBulletType.Bullet2, shotOrigin + new Vector2(-9.0f, 0.0f), ShootingRoute.Straight);
                         lastShootTimeMs = liveTimeMs;
                         MusicManager.Play(MusicManager.Sounds.shoot);
                     }
@@ -350,9 +348,9 @@ namespace LORVEVIK.MainGame
                 case ShipBulletType.Bullet3:
                     if (liveTimeMs - lastShootTimeMs >= 100)
                     {
-                        Vector2 tmp = position + new Vector2(0.0f, 10.0f);
-                        AddBullet(ShipBulletType.Bullet3, tmp + new Vector2(10.0f, 0.0f), ShootingRoute.Straight);
-                        AddBullet(ShipBulletType.Bullet3, tmp + new Vector2(-10.0f, 0.0f), ShootingRoute.Straight);
+                        Vector2 shotOrigin = position + new Vector2(0.0f, 10.0f);
+                        AddBullet(ShipBulletType.Bullet3, shotOrigin + new Vector2(10.0f, 0.0f), ShootingRoute.Straight);
+                        AddBullet(ShipBulletType.Bullet3, shotOrigin + new Vector2(-10.0f, 0.0f), ShootingRoute.Straight);
                         lastShootTimeMs = liveTimeMs;
                         MusicManager.Play(MusicManager.Sounds.shoot);
                     }
@@ -422,12 +420,12 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveLeft()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X -= speed * _accurate;
+            position.X -= speed * speedFactor;
         }
 
         /// <summary>
@@ -435,12 +433,12 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveRight()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X += speed * _accurate;
+            position.X += speed * speedFactor;
         }
 
         /// <summary>
@@ -448,12 +446,12 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveUp()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.Y += speed * _accurate;
+            position.Y += speed * speedFactor;
         }
 
         /// <summary>
@@ -461,12 +459,12 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveDown()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.Y -= speed * _accurate;
+            position.Y -= speed * speedFactor;
         }
 
         /// <summary>
@@ -474,13 +472,13 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveLeftUp()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X -= diagonalSpeed * _accurate;
-            position.Y += diagonalSpeed * _accurate;
+            position.X -= diagonalSpeed * speedFactor;
+            position.Y += diagonalSpeed * speedFactor;
         }
 
         /// <summary>
@@ -488,13 +486,13 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveLeftDown()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X -= diagonalSpeed * _accurate;
-            position.Y -= diagonalSpeed * _accurate;
+            position.X -= diagonalSpeed * speedFactor;
+            position.Y -= diagonalSpeed * speedFactor;
         }
 
         /// <summary>
@@ -502,13 +500,13 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveRightUp()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X += diagonalSpeed * _accurate;
-            position.Y += diagonalSpeed * _accurate;
+            position.X += diagonalSpeed * speedFactor;
+            position.Y += diagonalSpeed * speedFactor;
         }
 
         /// <summary>
@@ -516,13 +514,13 @@ namespace LORVEVIK.MainGame
         /// </summary>
         public void MoveRightDown()
         {
-            float _accurate = 1;
+            float speedFactor = 1;
             if (IsAccurateMode)
             {
-                _accurate = accurate;
+                speedFactor = accurate;
             }
-            position.X += diagonalSpeed * _accurate;
-            position.Y -= diagonalSpeed * _accurate;
+            position.X += diagonalSpeed * speedFactor;
+            position.Y -= diagonalSpeed * speedFactor;
         }
 
         /// <summary>
@@ -755,8 +753,7 @@ namespace LORVEVIK.MainGame
                     case PlayerType.Type2:
                         // The clear texture's scale grows with time since the bomb began: 50 ms in
                         // gives a scale of 5.
-                        double MToBomb = (TimeHelper.TotalGameTimeMs - bombBeginTimeMs) / 10;
-                        bomb2Tex.RenderCentered(this.AbsolutePosition.X, this.AbsolutePosition.Y, (float)MToBomb);
+                        bomb2Tex.RenderCentered(this.AbsolutePosition.X, this.AbsolutePosition.Y, (float)((TimeHelper.TotalGameTimeMs - bombBeginTimeMs) / 10));
                         break;
                 }
             }

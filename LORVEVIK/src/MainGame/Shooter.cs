@@ -38,7 +38,7 @@ namespace LORVEVIK.MainGame
         /// <summary>
         /// 子弹队列
         /// </summary>
-        public List<AdvancedBullet> bullets4 = new List<AdvancedBullet>();
+        public List<AdvancedBullet> advancedBullets = new List<AdvancedBullet>();
 
         public List<Laser> lasers = new List<Laser>();
 
@@ -78,8 +78,7 @@ namespace LORVEVIK.MainGame
                 // Y is negated because bullet space has Y pointing up while screen space has Y
                 // pointing down. For example, source (10, 20) with centre (300, 240) gives (310,
                 // 220).
-                Vector2 result = new Vector2(this.sourcePosition.X + currentBarrage.CenterPosition.X, -this.sourcePosition.Y + currentBarrage.CenterPosition.Y);
-                return result;
+                return new Vector2(this.sourcePosition.X + currentBarrage.CenterPosition.X, -this.sourcePosition.Y + currentBarrage.CenterPosition.Y);
             }
         }
 
@@ -103,23 +102,23 @@ namespace LORVEVIK.MainGame
 
         protected void DrawAdvancedBullets()
         {
-            foreach (AdvancedBullet bullet in this.bullets4)
+            foreach (AdvancedBullet bullet in this.advancedBullets)
             {
                 bullet.Draw();
             }
         }
 
-        public void changeLaser(double degreeDelta, int No)
+        public void changeLaser(double degreeDelta, int no)
         {
             if (!isRunning)
                 return;
-            foreach (Laser LS in lasers)
+            foreach (Laser laser in lasers)
             {
-                LS.Change(degreeDelta, No);
+                laser.Change(degreeDelta, no);
             }
         }
 
-        public void snipeLaser(double degree, double time, double timeNo, string pic, int No, double scale)
+        public void snipeLaser(double degree, double time, double timeNo, string pic, int no, double scale)
         {
             if (shooterState == BulletSourceState.Dead)
             {
@@ -144,11 +143,11 @@ namespace LORVEVIK.MainGame
             // The aim angle is measured in source-local space from the source to the player. The
             // given degree is an offset from that aim.
             double pdeg = (float)Math.Atan2(Player.position.Y - this.sourcePosition.Y, Player.position.X - this.sourcePosition.X);
-            Laser newLaser = new Laser(this, this.sourcePosition, degree + pdeg, 0, time, timeNo, pic, No, scale);
+            Laser newLaser = new Laser(this, this.sourcePosition, degree + pdeg, 0, time, timeNo, pic, no, scale);
             this.lasers.Add(newLaser);
         }
 
-        public void addLaser(double degree, double degreeDelta, double time, double timeNo, string pic, int No, double scale)
+        public void addLaser(double degree, double degreeDelta, double time, double timeNo, string pic, int no, double scale)
         {
             if (shooterState == BulletSourceState.Dead)
             {
@@ -166,7 +165,7 @@ namespace LORVEVIK.MainGame
                 return;
             }
 
-            Laser newLaser = new Laser(this, this.sourcePosition, degree, degreeDelta, time, timeNo, pic, No, scale);
+            Laser newLaser = new Laser(this, this.sourcePosition, degree, degreeDelta, time, timeNo, pic, no, scale);
             this.lasers.Add(newLaser);
         }
 
@@ -205,8 +204,8 @@ namespace LORVEVIK.MainGame
             sourceTexture = new TextureSP(SPGame.GlobalSprite, "mahoujin");
             currentBarrage = barrage;
             sourcePosition = new Vector2(x, y);
-            speed = (double)spd;
-            degree = (double)deg;
+            speed = spd;
+            degree = deg;
             liveTimeMs = 0;
             // The delegate starts with a no-op, so Invoke is never called on null before AddOrder
             // combines real handlers.
@@ -281,7 +280,7 @@ public void StartNewBoss(double time)
             degree = deg;
         }
         //==========================================================
-        public void changeReletive(double spd, double deg, int no)
+        public void changeRelative(double spd, double deg, int no)
         {
             if (!isRunning)
                 return;
@@ -298,23 +297,22 @@ public void StartNewBoss(double time)
                 // an actual angle.
                 if (degree < 0)
                 {
-                    foreach (AdvancedBullet bullet in bullets4)
+                    foreach (AdvancedBullet bullet in advancedBullets)
                     {
                         bullet.snipeChange(speed, speeda, degreea, no);
                     }
                 }
                 else
                 {
-                    float deg = degree;
-                    foreach (AdvancedBullet bullet in bullets4)
+                    foreach (AdvancedBullet bullet in advancedBullets)
                     {
-                        bullet.bulletChange(speed, deg, speeda, degreea, no);
+                        bullet.bulletChange(speed, degree, speeda, degreea, no);
                     }
                 }
             }
             else
             {
-                foreach (AdvancedBullet bullet in bullets4)
+                foreach (AdvancedBullet bullet in advancedBullets)
                 {
                     bullet.relChange(speed, degree, speeda, degreea, no);
                 }
@@ -344,7 +342,7 @@ public void StartNewBoss(double time)
 
             // The bullet starts at the local sourcePosition, while the muzzle flash uses the
             // absolute screen point.
-            this.bullets4.Add(new AdvancedBullet(this, sourcePosition, speed, degree, speeda, degreea, no, textureName));
+            this.advancedBullets.Add(new AdvancedBullet(this, sourcePosition, speed, degree, speeda, degreea, no, textureName));
         }
 
         /// <summary>
@@ -372,7 +370,7 @@ public void StartNewBoss(double time)
             // Aimed angle plus the pdegree offset. For example, a player straight above (dy>0,
             // dx=0) gives π/2, and pdegree 0.1 gives π/2+0.1.
             float degree = (float)Math.Atan2(Player.position.Y - sourcePosition.Y, Player.position.X - sourcePosition.X);
-            this.bullets4.Add(new AdvancedBullet(this, sourcePosition, speed, degree + pdegree, speeda, degreea, no, textureName));
+            this.advancedBullets.Add(new AdvancedBullet(this, sourcePosition, speed, degree + pdegree, speeda, degreea, no, textureName));
         }
 
         /// <summary>
@@ -380,12 +378,12 @@ public void StartNewBoss(double time)
         /// </summary>
         public void HandleAdvancedBullet()
         {
-            for (int i = 0; i < bullets4.Count; i++)
+            for (int i = 0; i < advancedBullets.Count; i++)
             {
-                AdvancedBullet bullet = bullets4[i];
+                AdvancedBullet bullet = advancedBullets[i];
                 if (bullet.Update() == true)
                 {
-                    this.bullets4.RemoveAt(i);
+                    this.advancedBullets.RemoveAt(i);
                     i--;
                 }
             }
@@ -434,10 +432,7 @@ public void StartNewBoss(double time)
                 }
                 else if (No == -500)
                 {
-					bool has = false;
-					if (currentBarrage.currentEnemy != null)
-						has = true;
-                    if (has == true)
+                    if (currentBarrage.currentEnemy != null)
                     {
                         sourcePosition = currentBarrage.currentEnemy.enemyPosition;
                     }
@@ -466,7 +461,7 @@ public void StartNewBoss(double time)
 			// This if has no braces, so it guards only the if below: removal needs the source
 			// off-field and no bullets or lasers left.
 			if (sourcePosition.X > currentBarrage.MaxXPosition + 50.0f || sourcePosition.Y > currentBarrage.MaxYPosition + 50.0f || sourcePosition.X < -currentBarrage.MaxXPosition - 50.0f || sourcePosition.Y < -currentBarrage.MaxYPosition - 50.0f)
-			if (this.bullets4.Count == 0 && this.lasers.Count == 0)
+			if (this.advancedBullets.Count == 0 && this.lasers.Count == 0)
 			{
 				Unload();
 				return true;

@@ -16,7 +16,7 @@ namespace LORVEVIK.MainGame.Bullet
     /// </summary>
     public class AdvancedBullet
     {
-        protected Shooter bossCurrent;
+        protected Shooter currentShooter;
         protected Vector2 position;
         protected Rectangle rect;
         protected TextureSP bulletTexture;
@@ -105,15 +105,14 @@ namespace LORVEVIK.MainGame.Bullet
             {
 
                 // Y is negated because bullet space is Y-up while screen space is Y-down.
-                var newposition= new Vector2(position.X + bossCurrent.currentBarrage.CenterPosition.X,
-                     -position.Y + bossCurrent.currentBarrage.CenterPosition.Y);
-                return newposition;
+                return new Vector2(position.X + currentShooter.currentBarrage.CenterPosition.X,
+                     -position.Y + currentShooter.currentBarrage.CenterPosition.Y);
             }
         }
 
         public AdvancedBullet(Shooter source, Vector2 pos, float spd,float deg, float spda, float dega, int no,string texture)
         {
-            bossCurrent = source;
+            currentShooter = source;
             position = pos;
             speed = spd;
             degree = deg;
@@ -221,7 +220,7 @@ namespace LORVEVIK.MainGame.Bullet
                 return;
             }
 
-            if(TimeHelper.TotalGameTimeMs - bossCurrent.currentBarrage.currentStage
+            if(TimeHelper.TotalGameTimeMs - currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.hitTimeMs < 1000)
             {
                 return;
@@ -229,16 +228,16 @@ namespace LORVEVIK.MainGame.Bullet
             Player.lives --;
             // HP loss scales with stage difficulty and shrinks as planeCelerity grows. A
             // planeCelerity of 0 divides by zero.
-            bossCurrent.currentBarrage.currentStage
-                .CurrentPlayer.planeHP -= bossCurrent.currentBarrage.currentStage
-                                              .bossDiff / bossCurrent.currentBarrage.currentStage
+            currentShooter.currentBarrage.currentStage
+                .CurrentPlayer.planeHP -= currentShooter.currentBarrage.currentStage
+                                              .bossDiff / currentShooter.currentBarrage.currentStage
                     .CurrentPlayer.planeCelerity;
              
-            bossCurrent.currentBarrage.currentStage
+            currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.hitPosition = new Vector2(Player.position.X, Player.position.Y);
-            bossCurrent.currentBarrage.currentStage
+            currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.StartNewPlayer(1000);
-            bossCurrent.currentBarrage.currentStage
+            currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.hitTimeMs = TimeHelper.TotalGameTimeMs;
 
             // Integer division on a hit keeps one third of the power. For example, 10 becomes 3.
@@ -267,10 +266,10 @@ namespace LORVEVIK.MainGame.Bullet
         /// </summary>
         public bool Update()
         {
-            if (bossCurrent.currentBarrage.currentStage
+            if (currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.isbomb)
             {
-                switch(bossCurrent.currentBarrage.currentStage.CurrentPlayer.playerType)
+                switch(currentShooter.currentBarrage.currentStage.CurrentPlayer.playerType)
                 {
                     // The distances compared are squared. Type1 clears bullets within about 31.6
                     // units (sqrt 1000), and Type2 clears within about 316 units (sqrt 100000).
@@ -303,7 +302,7 @@ namespace LORVEVIK.MainGame.Bullet
             
 
             // No graze or hit is possible while the player is invulnerable or bombing.
-            if (!Player.IsGod && !bossCurrent.currentBarrage.currentStage
+            if (!Player.IsGod && !currentShooter.currentBarrage.currentStage
                 .CurrentPlayer.isbomb)
             {
                 // Rotates the point into the bullet's own frame by -degree, then tests it against
@@ -411,8 +410,8 @@ namespace LORVEVIK.MainGame.Bullet
                     // vertex. Each edge is k*x - d*y + b = 0, with k its rise and d its run, so a
                     // vertical edge needs no division.
                     double x1, y1, x2, y2, x3, y3, x4, y4, k1, k2, k3, d1, d2, d3, b1, b2, b3, px, py;
-                    bool j1 = false;
-                    bool j2 = false;
+                    bool playerInside = false;
+                    bool graceInside = false;
 
                     px = Player.position.X;
                     py = Player.position.Y;
@@ -438,12 +437,12 @@ namespace LORVEVIK.MainGame.Bullet
 
                     if ((!ifGrace) && (k1 * x3 - d1 * y3 + b1) * (k1 * graceX - d1 * graceY + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * graceX - d3 * graceY + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * graceX - d2 * graceY + b3) > 0)
                     {
-                        j2 = true;
+                        graceInside = true;
 
                     }
                     if ((k1 * x3 - d1 * y3 + b1) * (k1 * px - d1 * py + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * px - d3 * py + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * px - d2 * py + b3) > 0)
                     {
-                        j1 = true;
+                        playerInside = true;
 
                     }
                     // The second triangle reuses vertices 2 and 3. Only the tip moves to the back
@@ -461,20 +460,20 @@ namespace LORVEVIK.MainGame.Bullet
                     b3 = d2 * y3 - k2 * x3;
                     if ((!ifGrace) && (k1 * x3 - d1 * y3 + b1) * (k1 * graceX - d1 * graceY + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * graceX - d3 * graceY + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * graceX - d2 * graceY + b3) > 0)
                     {
-                        j2 = true;
+                        graceInside = true;
                     }
                     if ((k1 * x3 - d1 * y3 + b1) * (k1 * px - d1 * py + b1) > 0 && (k3 * x1 - d3 * y1 + b2) * (k3 * px - d3 * py + b2) > 0 && (k2 * x2 - d2 * y2 + b3) * (k2 * px - d2 * py + b3) > 0)
                     {
-                        j1 = true;
+                        playerInside = true;
                     }
                     if (!ifGrace)
                     {
-                        if (j2)
+                        if (graceInside)
                         {
                             GraceBullet();
                         }
                     }
-                    if (j1)
+                    if (playerInside)
                     {
                         HitPlayer();
                     }
@@ -497,7 +496,7 @@ namespace LORVEVIK.MainGame.Bullet
             }
             
             //if move out of screen,remove
-            if (position.X > bossCurrent.currentBarrage.MaxXPosition + 50 || position.Y > bossCurrent.currentBarrage.MaxYPosition + 50 || position.X < - bossCurrent.currentBarrage.MaxXPosition - 50 || position.Y < - bossCurrent.currentBarrage.MaxYPosition - 50)
+            if (position.X > currentShooter.currentBarrage.MaxXPosition + 50 || position.Y > currentShooter.currentBarrage.MaxYPosition + 50 || position.X < - currentShooter.currentBarrage.MaxXPosition - 50 || position.Y < - currentShooter.currentBarrage.MaxYPosition - 50)
             {
                 graceTex.Remove();
                 return true;
@@ -511,8 +510,8 @@ namespace LORVEVIK.MainGame.Bullet
             // position.
             if (TimeHelper.TotalGameTimeMs - graceTimeMs < 500)
             {
-                graceTex.ARenderCentered(Player.position.X + bossCurrent.currentBarrage.currentStage.CenterPosition.X,
-                    -Player.position.Y + bossCurrent.currentBarrage.currentStage.CenterPosition.Y);
+                graceTex.ARenderCentered(Player.position.X + currentShooter.currentBarrage.currentStage.CenterPosition.X,
+                    -Player.position.Y + currentShooter.currentBarrage.currentStage.CenterPosition.Y);
 
             }
 
