@@ -140,33 +140,33 @@ namespace LORVEVIK.MainGame.ScriptManager
                 // and a non-integer field throws FormatException.
                 if (args.Count == 20)
                 {
-                    string assetName = args[1];
-                    bool ifFront = int.Parse(args[2]) == 0 ? false : true;
-                    int frame = int.Parse(args[3]);
-                    int x = int.Parse(args[4]);
-                    int y = int.Parse(args[5]);
-                    int width = int.Parse(args[6]);
-                    int height = int.Parse(args[7]);
-                    int HPincrease = int.Parse(args[8]);
-                    int DFincrease = int.Parse(args[9]);
-                    int MPincrease = int.Parse(args[10]);
+                    string name = args[1];
+                    bool isKey = int.Parse(args[2]) == 0 ? false : true;
+                    int health = int.Parse(args[3]);
+                    int mp = int.Parse(args[4]);
+                    int mobility = int.Parse(args[5]);
+                    int attack = int.Parse(args[6]);
+                    int defence = int.Parse(args[7]);
+                    int willPow = int.Parse(args[8]);
+                    int level = int.Parse(args[9]);
+                    int experience = int.Parse(args[10]);
                     AIType AI = (AIType)int.Parse(args[11]);
                     int posX = int.Parse(args[12]);
                     int posY = int.Parse(args[13]);
                     Vector2 mapPosition = new Vector2(posX, posY);
 
-                    int posX12 = int.Parse(args[14]);
-                    int posY12 = int.Parse(args[15]);
-                    Vector2 limitPostion1 = new Vector2(posX12, posY12);
+                    int directionX = int.Parse(args[14]);
+                    int directionY = int.Parse(args[15]);
+                    Vector2 direction = new Vector2(directionX, directionY);
 
-                    int posX21 = int.Parse(args[16]);
-                    int posY21 = int.Parse(args[17]);
-                    Vector2 limitPostion2 = new Vector2(posX21, posY21);
-                    string weapon = args[18];
+                    int originX = int.Parse(args[16]);
+                    int originY = int.Parse(args[17]);
+                    Vector2 origin = new Vector2(originX, originY);
+                    string assetName = args[18];
                     AssistType assist = (AssistType)int.Parse(args[19]);
 
-                    this.currentStage.AddEnemys(assetName, ifFront, frame, x, y, width, height, HPincrease, DFincrease,
-                        MPincrease, AI, mapPosition, limitPostion1, limitPostion2, SPGame.GlobalSprite, weapon, assist);
+                    this.currentStage.AddEnemys(name, isKey, health, mp, mobility, attack, defence, willPow, level,
+                        experience, AI, mapPosition, direction, origin, SPGame.GlobalSprite, assetName, assist);
                     // The map cell is marked as enemy-occupied so later placement and movement see
                     // it.
                     this.currentStage.Map.SetMapState(posX, posY, MapState.enemy);
@@ -182,31 +182,31 @@ namespace LORVEVIK.MainGame.ScriptManager
                 // dropped and every later index moves down by one.
                 if (args.Count == 19)
                 {
-                    string assetName = args[1];
-                    bool ifFront = int.Parse(args[2]) == 0 ? false : true;
-                    int frame = int.Parse(args[3]);
-                    int x = int.Parse(args[4]);
-                    int y = int.Parse(args[5]);
-                    int width = int.Parse(args[6]);
-                    int height = int.Parse(args[7]);
-                    int HPincrease = int.Parse(args[8]);
-                    int DFincrease = int.Parse(args[9]);
-                    int MPincrease = int.Parse(args[10]);
+                    string name = args[1];
+                    bool isKey = int.Parse(args[2]) == 0 ? false : true;
+                    int health = int.Parse(args[3]);
+                    int mp = int.Parse(args[4]);
+                    int mobility = int.Parse(args[5]);
+                    int attack = int.Parse(args[6]);
+                    int defence = int.Parse(args[7]);
+                    int willPow = int.Parse(args[8]);
+                    int level = int.Parse(args[9]);
+                    int experience = int.Parse(args[10]);
                     int posX = int.Parse(args[11]);
                     int posY = int.Parse(args[12]);
                     Vector2 mapPosition = new Vector2(posX, posY);
 
-                    int posX12 = int.Parse(args[13]);
-                    int posY12 = int.Parse(args[14]);
-                    Vector2 limitPostion1 = new Vector2(posX12, posY12);
+                    int directionX = int.Parse(args[13]);
+                    int directionY = int.Parse(args[14]);
+                    Vector2 direction = new Vector2(directionX, directionY);
 
-                    int posX21 = int.Parse(args[15]);
-                    int posY21 = int.Parse(args[16]);
-                    Vector2 limitPostion2 = new Vector2(posX21, posY21);
-                    string weapon = args[17];
+                    int originX = int.Parse(args[15]);
+                    int originY = int.Parse(args[16]);
+                    Vector2 origin = new Vector2(originX, originY);
+                    string assetName = args[17];
                     AssistType assist = (AssistType)int.Parse(args[18]);
-                    this.currentStage.AddPlayers(assetName, ifFront, frame, x, y, width, height, HPincrease, DFincrease,
-                        MPincrease, mapPosition, limitPostion1, limitPostion2, SPGame.GlobalSprite, weapon, assist);
+                    this.currentStage.AddPlayers(name, isKey, health, mp, mobility, attack, defence, willPow, level,
+                        experience, mapPosition, direction, origin, SPGame.GlobalSprite, assetName, assist);
                     this.currentStage.Map.SetMapState(posX, posY, MapState.player);
                 }
             }
