@@ -249,27 +249,27 @@ namespace LORVEVIK.MainGame.ScriptManager
                 // none has been added yet, so setplayer or setenemy must come first.
                 if (args.Count == 13)
                 {
-                    string anotherWeapon = args[1];
-                    int frame = int.Parse(args[2]);
-                    int x = int.Parse(args[3]);
-                    int y = int.Parse(args[4]);
-                    int width = int.Parse(args[5]);
-                    int height = int.Parse(args[6]);
-                    int weaponNO = int.Parse(args[7]);
-                    bool ifFront = int.Parse(args[8]) == 0 ? false : true;
+                    string name = args[1];
+                    int power = int.Parse(args[2]);
+                    int cost = int.Parse(args[3]);
+                    int maxRange = int.Parse(args[4]);
+                    int minRange = int.Parse(args[5]);
+                    int duration = int.Parse(args[6]);
+                    int backOff = int.Parse(args[7]);
+                    bool isRemote = int.Parse(args[8]) == 0 ? false : true;
                     WeaponType weaponType = (WeaponType)int.Parse(args[9]);
-                    int addHit = int.Parse(args[10]);
+                    int unlockTime = int.Parse(args[10]);
                     bool ifToPlayer = int.Parse(args[11]) == 0 ? false : true;
-                    string s = args[12];
+                    string assetName = args[12];
                     if (ifToPlayer)
                     {
-                        this.currentStage.Players.Last().AddWeapon(anotherWeapon, frame, x, y, width,
-                            height, weaponNO, ifFront, weaponType, this.currentStage.Map, addHit, s);
+                        this.currentStage.Players.Last().AddWeapon(name, power, cost, maxRange, minRange,
+                            duration, backOff, isRemote, weaponType, this.currentStage.Map, unlockTime, assetName);
                     }
                     else
                     {
-                        this.currentStage.Enemys.Last().AddWeapon(anotherWeapon, frame, x, y, width,
-                            height, weaponNO, ifFront, weaponType, this.currentStage.Map, addHit, s);
+                        this.currentStage.Enemys.Last().AddWeapon(name, power, cost, maxRange, minRange,
+                            duration, backOff, isRemote, weaponType, this.currentStage.Map, unlockTime, assetName);
                     }
                 }
             }
