@@ -220,15 +220,15 @@ namespace LORVEVIK.MainGame.ScriptManager
                 // the cell as blocked, with nothing drawn.
                 if (args.Count == 6)
                 {
-                    int posX = int.Parse(args[1]);
-                    int posY = int.Parse(args[2]);
+                    int originX = int.Parse(args[1]);
+                    int originY = int.Parse(args[2]);
+                    Vector2 origin = new Vector2(originX, originY);
+
+                    int posX = int.Parse(args[3]);
+                    int posY = int.Parse(args[4]);
                     Vector2 mapPosition = new Vector2(posX, posY);
 
-                    int limitX = int.Parse(args[3]);
-                    int limitY = int.Parse(args[4]);
-                    Vector2 limitPostion = new Vector2(limitX, limitY);
-
-                    this.currentStage.AddBarricades(this.currentStage.Map, mapPosition, limitPostion, SPGame.GlobalSprite, args[5]);
+                    this.currentStage.AddBarricades(this.currentStage.Map, origin, mapPosition, SPGame.GlobalSprite, args[5]);
                 }
 
                 if (args.Count == 3)
