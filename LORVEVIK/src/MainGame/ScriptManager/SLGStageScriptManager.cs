@@ -285,25 +285,25 @@ namespace LORVEVIK.MainGame.ScriptManager
                     int Y = int.Parse(args[2]);
                     int rowCount = int.Parse(args[3]);
                     int columnCount = int.Parse(args[4]);
-                    double mapSpeedX = double.Parse(args[5]);
-                    double mapSpeedY = double.Parse(args[6]);
+                    double gridWidth = double.Parse(args[5]);
+                    double gridHeight = double.Parse(args[6]);
                     // Script angles are in degrees and are converted to radians here. For example,
                     // 60 gives about 1.0472.
-                    double mapDegreeX = 3.1415926 * (double.Parse(args[7]) / 180);
-                    double mapDegreeY = 3.1415926 * (double.Parse(args[8]) / 180);
+                    double angleAlpha = 3.1415926 * (double.Parse(args[7]) / 180);
+                    double angleBeta = 3.1415926 * (double.Parse(args[8]) / 180);
                     string mapAssetName = args[9];
-                    int limitX = int.Parse(args[10]);
-                    int limitY = int.Parse(args[11]);
-                    int cornerX = int.Parse(args[12]);
-                    int cornerY = int.Parse(args[13]);
+                    int boxX = int.Parse(args[10]);
+                    int boxY = int.Parse(args[11]);
+                    int boxOffsetX = int.Parse(args[12]);
+                    int boxOffsetY = int.Parse(args[13]);
                     this.currentStage.Map.LoadMap(new Vector2(X, Y), rowCount,
-                        columnCount, mapSpeedX, mapSpeedY, mapDegreeX, mapDegreeY, 
-                        SPGame.GlobalSprite, mapAssetName, new Vector2(limitX, limitY),
-                        new Vector2(cornerX, cornerY));
+                        columnCount, gridWidth, gridHeight, angleAlpha, angleBeta, 
+                        SPGame.GlobalSprite, mapAssetName, new Vector2(boxX, boxY),
+                        new Vector2(boxOffsetX, boxOffsetY));
                 }
 
-                // The 8-field form uses fixed tile step, angles and corner defaults. Its radian
-                // values match about 68.64° and 34.32°.
+                // The 8-field form uses fixed tile step, angles and box offset defaults. Its
+                // radian values match about 68.64° and 34.32°.
                 if (args.Count == 8)
                 {
                     int X = int.Parse(args[1]);
@@ -311,12 +311,12 @@ namespace LORVEVIK.MainGame.ScriptManager
                     int rowCount = int.Parse(args[3]);
                     int columnCount = int.Parse(args[4]);
                     string mapAssetName = args[5];
-                    int limitX = int.Parse(args[6]);
-                    int limitY = int.Parse(args[7]);
+                    int boxX = int.Parse(args[6]);
+                    int boxY = int.Parse(args[7]);
                     this.currentStage.Map.LoadMap(new Vector2(X, Y), rowCount,
                         columnCount, 62.962290301, 62.962290301, 1.1980307279058642, 0.5990153639520595,
                         SPGame.GlobalSprite, mapAssetName, 
-                        new Vector2(limitX, limitY), new Vector2(460, 384));
+                        new Vector2(boxX, boxY), new Vector2(460, 384));
                 }
             }
         }
