@@ -395,28 +395,28 @@ namespace LORVEVIK.MainGame.ScriptManager
                 // args[1] and args[2].
                 if (args.Count > 0)
                 {
-                    TextureSP temp;
+                    TextureSP roleTex;
                     // A stage variable holding a preloaded texture takes priority over loading the
                     // name as an asset.
                     if (currentStage.variables.Contains(args[2]))
                     {
-                        temp = (TextureSP)currentStage.variables[args[2]];
+                        roleTex = (TextureSP)currentStage.variables[args[2]];
                     }
                     else
                     {
-                        temp = new TextureSP(SPGame.GlobalSprite, args[2]);
+                        roleTex = new TextureSP(SPGame.GlobalSprite, args[2]);
                     }
                     if (args[1].ToLower() == "player1")
                     {
-                        this.currentStage.DialogBox.Player1RoleCG = temp;
+                        this.currentStage.DialogBox.Player1RoleCG = roleTex;
                     }
                     else if (args[1].ToLower() == "player2")
                     {
-                        this.currentStage.DialogBox.Player2RoleCG = temp;
+                        this.currentStage.DialogBox.Player2RoleCG = roleTex;
                     }
                     else if (args[1].ToLower() == "boss")
                     {
-                        this.currentStage.DialogBox.RightRoleCG = temp;
+                        this.currentStage.DialogBox.RightRoleCG = roleTex;
                     }
                 }
             }
