@@ -47,12 +47,12 @@ namespace LORVEVIK.MainGame.ScriptManager
         {
             if (args[0].ToLower() == CHANGESHOOTERPOSITION)
             {
-                // Arguments are positional: x, y, then n. A missing one throws from the list
+                // Arguments are positional: x, y, then no. A missing one throws from the list
                 // indexer, and malformed text throws from Parse.
                 double x = double.Parse(args[1]);
                 double y = double.Parse(args[2]);
-                int n = int.Parse(args[3]);
-                this.currentBarrage.ChangeShooterPosition(x, y, n);
+                int no = int.Parse(args[3]);
+                this.currentBarrage.ChangeShooterPosition(x, y, no);
             }
         }
 
@@ -61,13 +61,13 @@ namespace LORVEVIK.MainGame.ScriptManager
         {
             if (args[0].ToLower() == CHANGESHOOTER)
             {
-                // Argument order is speed, number, speed change, count, which differs from the
-                // call order below.
+                // Arguments are speed, absolute flag, degree and shooter number, in the order the
+                // call below takes them.
                 double spd = double.Parse(args[1]);
-                int no = int.Parse(args[2]);
-                double spdDelta = double.Parse(args[3]);
-                int n = int.Parse(args[4]);
-                this.currentBarrage.changeShooter(spd, no, spdDelta, n);
+                int absolutely = int.Parse(args[2]);
+                double degree = double.Parse(args[3]);
+                int no = int.Parse(args[4]);
+                this.currentBarrage.changeShooter(spd, absolutely, degree, no);
             }
         }
 
