@@ -79,18 +79,18 @@ namespace LORVEVIK.MainGame.SLG.UI
             }
             else
             {
-                string temp = "";
+                string enemyNames = "";
                 foreach (SLGEnemy enemy in stage.KeyEnemys)
                 {
-                    temp += enemy.Name + "、";
+                    enemyNames += enemy.Name + "、";
                 }
 
                 // Strips the trailing separator, for example "A、B、" becomes "A、B". The length
                 // check keeps an empty list from calling Remove(-1).
-                if (temp.Length > 0)
-                    temp = temp.Remove(temp.Length - 1);
+                if (enemyNames.Length > 0)
+                    enemyNames = enemyNames.Remove(enemyNames.Length - 1);
 
-                SPGame.GlobalSprite.WriteCentered("击退" + temp, new Vector2(512, exactPosition.Y + 100), alphaColor, 1.0f, 0.4999999f);
+                SPGame.GlobalSprite.WriteCentered("击退" + enemyNames, new Vector2(512, exactPosition.Y + 100), alphaColor, 1.0f, 0.4999999f);
             }
 
             SPGame.GlobalSprite.Write("失败条件", exactPosition + new Vector2(20, 200), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 1.0f, 0.4999999f);
@@ -106,16 +106,16 @@ namespace LORVEVIK.MainGame.SLG.UI
             }
             else
             {
-                string temp = "";
+                string playerNames = "";
                 foreach (SLGPlayer player in stage.KeyPlayers)
                 {
-                    temp += player.Name + "、";
+                    playerNames += player.Name + "、";
                 }
 
-                if (temp.Length > 0)
-                    temp = temp.Remove(temp.Length - 1);
+                if (playerNames.Length > 0)
+                    playerNames = playerNames.Remove(playerNames.Length - 1);
 
-                SPGame.GlobalSprite.WriteCentered(temp + "阵亡", new Vector2(512, exactPosition.Y + 290), alphaColor, 1.0f, 0.4999999f);
+                SPGame.GlobalSprite.WriteCentered(playerNames + "阵亡", new Vector2(512, exactPosition.Y + 290), alphaColor, 1.0f, 0.4999999f);
             }
         }
     }
