@@ -149,18 +149,18 @@ namespace LORVEVIK.MainGame.SLG.UI
                 }
 
 
-                Color tempColor = new Color();
+                Color textColor = new Color();
                 // Available weapons use per-field colours. Unavailable ones draw every field in a
                 // grey tone, except the cold marker.
                 if (weaponList[i].state == WeaponState.Usable) //如果该武器可用
                 {
                     if (currentIndex == i)
                     {
-                        tempColor = Color.LightSteelBlue;
+                        textColor = Color.LightSteelBlue;
                     }
                     else
                     {
-                        tempColor = Color.SaddleBrown;
+                        textColor = Color.SaddleBrown;
                     }
                     // Types other than these three get no type label.
                     switch (weaponList[i].Type)
@@ -211,36 +211,36 @@ namespace LORVEVIK.MainGame.SLG.UI
                 {
                     if (currentIndex == i)
                     {
-                        tempColor = Color.DarkGray;
+                        textColor = Color.DarkGray;
                     }
                     else
                     {
-                        tempColor = Color.Gray;
+                        textColor = Color.Gray;
                     }
                     switch (weaponList[i].Type)
                     {
                         case WeaponType.offense:
                             SPGame.GlobalSprite.Write("进攻专用",
                                             exactPosition + new Vector2(20, contentHeight * i + 50),
-                                            ColorHelper.AlphaColor(tempColor, alpha), 0.5f, 0.499999f);
+                                            ColorHelper.AlphaColor(textColor, alpha), 0.5f, 0.499999f);
                             break;
                         case WeaponType.counter:
                             SPGame.GlobalSprite.Write("防守专用",
                                             exactPosition + new Vector2(20, contentHeight * i + 50),
-                                            ColorHelper.AlphaColor(tempColor, alpha), 0.5f, 0.499999f);
+                                            ColorHelper.AlphaColor(textColor, alpha), 0.5f, 0.499999f);
                             break;
                         case WeaponType.normal:
                             SPGame.GlobalSprite.Write("普通攻击",
                                             exactPosition + new Vector2(20, contentHeight * i + 50),
-                                            ColorHelper.AlphaColor(tempColor, alpha), 0.5f, 0.499999f);
+                                            ColorHelper.AlphaColor(textColor, alpha), 0.5f, 0.499999f);
                             break;
                     }
                     SPGame.GlobalSprite.Write("攻击力 " + weaponList[i].Power,
                                     exactPosition + new Vector2(110, contentHeight * i + 50),
-                                    ColorHelper.AlphaColor(tempColor, alpha), 0.5f, 0.499999f);
+                                    ColorHelper.AlphaColor(textColor, alpha), 0.5f, 0.499999f);
                     SPGame.GlobalSprite.Write("范围 " + weaponList[i].MinRange + "-" + weaponList[i].MaxRange,
                                     exactPosition + new Vector2(220, contentHeight * i + 50),
-                                    ColorHelper.AlphaColor(tempColor, alpha), 0.5f, 0.499999f);
+                                    ColorHelper.AlphaColor(textColor, alpha), 0.5f, 0.499999f);
                     if (weaponList[i].Cold)
                     {
                         SPGame.GlobalSprite.Write("冻结",
@@ -251,26 +251,26 @@ namespace LORVEVIK.MainGame.SLG.UI
                     {
                         SPGame.GlobalSprite.Write("远程",
                                         exactPosition + new Vector2(310, contentHeight * i + 50),
-                                        ColorHelper.AlphaColor(tempColor, alpha), 0.5f, 0.499999f);
+                                        ColorHelper.AlphaColor(textColor, alpha), 0.5f, 0.499999f);
                     }
                     else
                     {
                         SPGame.GlobalSprite.Write("近战",
                                         exactPosition + new Vector2(310, contentHeight * i + 50),
-                                        ColorHelper.AlphaColor(tempColor, alpha), 0.5f, 0.499999f);
+                                        ColorHelper.AlphaColor(textColor, alpha), 0.5f, 0.499999f);
                     }
                 }
                 // Name and MP cost go on the top line of the entry. Type, power and range go on a
                 // second line 50 pixels lower.
                 SPGame.GlobalSprite.Write(weaponList[i].Name,
                                 exactPosition + new Vector2(20, contentHeight * i + 5),
-                                ColorHelper.AlphaColor(tempColor, alpha), 1f, 0.49999f);
+                                ColorHelper.AlphaColor(textColor, alpha), 1f, 0.49999f);
                 SPGame.GlobalSprite.Write("" + weaponList[i].Cost,
                                 exactPosition + new Vector2(270, contentHeight * i + 5),
-                                ColorHelper.AlphaColor(tempColor, alpha), 1f, 0.49999f);
+                                ColorHelper.AlphaColor(textColor, alpha), 1f, 0.49999f);
                 SPGame.GlobalSprite.Write("MP",
                                 exactPosition + new Vector2(320, contentHeight * i + 5),
-                                ColorHelper.AlphaColor(tempColor, alpha), 1f, 0.49999f);
+                                ColorHelper.AlphaColor(textColor, alpha), 1f, 0.49999f);
 
             }
         }
