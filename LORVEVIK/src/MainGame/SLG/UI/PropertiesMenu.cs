@@ -102,18 +102,18 @@ namespace LORVEVIK.MainGame.SLG.UI
             SPGame.GlobalSprite.Write(character.Name, this.exactPosition + new Vector2(220, 5), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 1,0.499999f);
 
             //绘制角色属性
-            float wdt = 220;
+            float labelX = 220;
             // Labels are drawn at x+220 and their values at x+300.
-            float wdt2 = 300;
+            float valueX = 300;
             //攻击力
-            SPGame.GlobalSprite.Write("攻击力", this.exactPosition + new Vector2(wdt, 70), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f,0.499999f);
-            SPGame.GlobalSprite.Write(character.AttackPow.ToString(), this.exactPosition + new Vector2(wdt2, 70), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f, 0.499999f);
+            SPGame.GlobalSprite.Write("攻击力", this.exactPosition + new Vector2(labelX, 70), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f,0.499999f);
+            SPGame.GlobalSprite.Write(character.AttackPow.ToString(), this.exactPosition + new Vector2(valueX, 70), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f, 0.499999f);
             //防御力
-            SPGame.GlobalSprite.Write("防御力", this.exactPosition + new Vector2(wdt, 100), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f,0.499999f);
-            SPGame.GlobalSprite.Write(character.Defence.ToString(), this.exactPosition + new Vector2(wdt2, 100), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f, 0.499999f);
+            SPGame.GlobalSprite.Write("防御力", this.exactPosition + new Vector2(labelX, 100), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f,0.499999f);
+            SPGame.GlobalSprite.Write(character.Defence.ToString(), this.exactPosition + new Vector2(valueX, 100), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f, 0.499999f);
             //机动力
-            SPGame.GlobalSprite.Write("行动力", this.exactPosition + new Vector2(wdt, 130), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f,0.499999f);
-            SPGame.GlobalSprite.Write(character.Mobility.ToString(), this.exactPosition + new Vector2(wdt2, 130), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f, 0.499999f);
+            SPGame.GlobalSprite.Write("行动力", this.exactPosition + new Vector2(labelX, 130), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f,0.499999f);
+            SPGame.GlobalSprite.Write(character.Mobility.ToString(), this.exactPosition + new Vector2(valueX, 130), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f, 0.499999f);
             //气力/100
             int wp = 0;
             // WillPow is shown ×100 on a player cell and ÷100 on an enemy cell. The division is
@@ -126,8 +126,8 @@ namespace LORVEVIK.MainGame.SLG.UI
             {
                 wp = character.WillPow / 100;
             }
-            SPGame.GlobalSprite.Write("耐久度", this.exactPosition + new Vector2(wdt, 160), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f,0.499999f);
-            SPGame.GlobalSprite.Write(wp.ToString(), this.exactPosition + new Vector2(wdt2, 160), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f, 0.499999f);
+            SPGame.GlobalSprite.Write("耐久度", this.exactPosition + new Vector2(labelX, 160), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f,0.499999f);
+            SPGame.GlobalSprite.Write(wp.ToString(), this.exactPosition + new Vector2(valueX, 160), ColorHelper.AlphaColor(Color.SaddleBrown, alpha), 0.5f, 0.499999f);
             //等级
             SPGame.GlobalSprite.Write("等    级", this.exactPosition + new Vector2(15, 220), ColorHelper.AlphaColor(Color.LightYellow, alpha), 0.8f,0.499999f);
             SPGame.GlobalSprite.Write(character.Level.ToString(), this.exactPosition + new Vector2(150, 220), ColorHelper.AlphaColor(Color.LightYellow, alpha), 0.8f, 0.499999f);
