@@ -269,14 +269,14 @@ namespace LORVEVIK.MainGame.SLG.UI
             Vector2 leftRoleOffPos = new Vector2(-600, 0);
             Vector2 rightRoleOffPos = new Vector2(600, 0);
             //750
-            Vector2 startPos = new Vector2(stage.MessageBoxRect.X, 750);
+            Vector2 boxOffPos = new Vector2(stage.MessageBoxRect.X, 750);
 
             // The box slides from Y 750 to MessageBoxRect.Y using the same eased factor. For
             // example, position 0.5 gives factor 0.75, so with a target Y of 0 the box sits at
             // 187.5.
-            Vector2 boxStartPos = new Vector2(stage.MessageBoxRect.X, stage.MessageBoxRect.Y);
+            Vector2 boxShownPos = new Vector2(stage.MessageBoxRect.X, stage.MessageBoxRect.Y);
 
-            Vector2 boxPos = (boxStartPos - startPos) * (1.0f - transitionPosition * transitionPosition) + startPos;
+            Vector2 boxPos = (boxShownPos - boxOffPos) * (1.0f - transitionPosition * transitionPosition) + boxOffPos;
 
             // Player2 uses the Player1 layout. The speaking side's portrait is tinted white and
             // the other gray.
@@ -297,9 +297,9 @@ namespace LORVEVIK.MainGame.SLG.UI
                 #region player2 position
                 if (rightRoleCG != null)
                 {
-                    Vector2 player2Pos = new Vector2((0), 0);
+                    Vector2 rightRolePos = new Vector2((0), 0);
                     
-                    Vector2 playerStartPos = (player2Pos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
+                    Vector2 playerStartPos = (rightRolePos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
                     rightRoleCG.RenderOnScreen((int)playerStartPos.X, (int)playerStartPos.Y,
                         ColorHelper.AlphaColor(Color.Gray, alpha), 0.4990f);
                 }
@@ -336,9 +336,9 @@ namespace LORVEVIK.MainGame.SLG.UI
                 #region player2 position
                 if (rightRoleCG != null)
                 {
-                    Vector2 player2Pos = new Vector2((0), 0);
+                    Vector2 rightRolePos = new Vector2((0), 0);
 
-                    Vector2 playerStartPos = (player2Pos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
+                    Vector2 playerStartPos = (rightRolePos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
                     rightRoleCG.RenderOnScreen((int)playerStartPos.X, (int)playerStartPos.Y,
                         ColorHelper.AlphaColor(Color.White, alpha), 0.4999f);
                 }
