@@ -1,4 +1,4 @@
-#region usingc
+#region using
 
 using LORVEVIK.Graphics;
 using Microsoft.Xna.Framework;
