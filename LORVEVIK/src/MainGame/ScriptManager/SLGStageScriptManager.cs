@@ -140,33 +140,33 @@ namespace LORVEVIK.MainGame.ScriptManager
                 // and a non-integer field throws FormatException.
                 if (args.Count == 20)
                 {
-                    string assetName = args[1];
-                    bool ifFront = int.Parse(args[2]) == 0 ? false : true;
-                    int frame = int.Parse(args[3]);
-                    int x = int.Parse(args[4]);
-                    int y = int.Parse(args[5]);
-                    int width = int.Parse(args[6]);
-                    int height = int.Parse(args[7]);
-                    int HPincrease = int.Parse(args[8]);
-                    int DFincrease = int.Parse(args[9]);
-                    int MPincrease = int.Parse(args[10]);
+                    string name = args[1];
+                    bool isKey = int.Parse(args[2]) == 0 ? false : true;
+                    int health = int.Parse(args[3]);
+                    int mp = int.Parse(args[4]);
+                    int mobility = int.Parse(args[5]);
+                    int attack = int.Parse(args[6]);
+                    int defence = int.Parse(args[7]);
+                    int willPow = int.Parse(args[8]);
+                    int level = int.Parse(args[9]);
+                    int experience = int.Parse(args[10]);
                     AIType AI = (AIType)int.Parse(args[11]);
                     int posX = int.Parse(args[12]);
                     int posY = int.Parse(args[13]);
                     Vector2 mapPosition = new Vector2(posX, posY);
 
-                    int posX12 = int.Parse(args[14]);
-                    int posY12 = int.Parse(args[15]);
-                    Vector2 limitPostion1 = new Vector2(posX12, posY12);
+                    int directionX = int.Parse(args[14]);
+                    int directionY = int.Parse(args[15]);
+                    Vector2 direction = new Vector2(directionX, directionY);
 
-                    int posX21 = int.Parse(args[16]);
-                    int posY21 = int.Parse(args[17]);
-                    Vector2 limitPostion2 = new Vector2(posX21, posY21);
-                    string weapon = args[18];
+                    int originX = int.Parse(args[16]);
+                    int originY = int.Parse(args[17]);
+                    Vector2 origin = new Vector2(originX, originY);
+                    string assetName = args[18];
                     AssistType assist = (AssistType)int.Parse(args[19]);
 
-                    this.currentStage.AddEnemys(assetName, ifFront, frame, x, y, width, height, HPincrease, DFincrease,
-                        MPincrease, AI, mapPosition, limitPostion1, limitPostion2, SPGame.GlobalSprite, weapon, assist);
+                    this.currentStage.AddEnemys(name, isKey, health, mp, mobility, attack, defence, willPow, level,
+                        experience, AI, mapPosition, direction, origin, SPGame.GlobalSprite, assetName, assist);
                     // The map cell is marked as enemy-occupied so later placement and movement see
                     // it.
                     this.currentStage.Map.SetMapState(posX, posY, MapState.enemy);
@@ -182,31 +182,31 @@ namespace LORVEVIK.MainGame.ScriptManager
                 // dropped and every later index moves down by one.
                 if (args.Count == 19)
                 {
-                    string assetName = args[1];
-                    bool ifFront = int.Parse(args[2]) == 0 ? false : true;
-                    int frame = int.Parse(args[3]);
-                    int x = int.Parse(args[4]);
-                    int y = int.Parse(args[5]);
-                    int width = int.Parse(args[6]);
-                    int height = int.Parse(args[7]);
-                    int HPincrease = int.Parse(args[8]);
-                    int DFincrease = int.Parse(args[9]);
-                    int MPincrease = int.Parse(args[10]);
+                    string name = args[1];
+                    bool isKey = int.Parse(args[2]) == 0 ? false : true;
+                    int health = int.Parse(args[3]);
+                    int mp = int.Parse(args[4]);
+                    int mobility = int.Parse(args[5]);
+                    int attack = int.Parse(args[6]);
+                    int defence = int.Parse(args[7]);
+                    int willPow = int.Parse(args[8]);
+                    int level = int.Parse(args[9]);
+                    int experience = int.Parse(args[10]);
                     int posX = int.Parse(args[11]);
                     int posY = int.Parse(args[12]);
                     Vector2 mapPosition = new Vector2(posX, posY);
 
-                    int posX12 = int.Parse(args[13]);
-                    int posY12 = int.Parse(args[14]);
-                    Vector2 limitPostion1 = new Vector2(posX12, posY12);
+                    int directionX = int.Parse(args[13]);
+                    int directionY = int.Parse(args[14]);
+                    Vector2 direction = new Vector2(directionX, directionY);
 
-                    int posX21 = int.Parse(args[15]);
-                    int posY21 = int.Parse(args[16]);
-                    Vector2 limitPostion2 = new Vector2(posX21, posY21);
-                    string weapon = args[17];
+                    int originX = int.Parse(args[15]);
+                    int originY = int.Parse(args[16]);
+                    Vector2 origin = new Vector2(originX, originY);
+                    string assetName = args[17];
                     AssistType assist = (AssistType)int.Parse(args[18]);
-                    this.currentStage.AddPlayers(assetName, ifFront, frame, x, y, width, height, HPincrease, DFincrease,
-                        MPincrease, mapPosition, limitPostion1, limitPostion2, SPGame.GlobalSprite, weapon, assist);
+                    this.currentStage.AddPlayers(name, isKey, health, mp, mobility, attack, defence, willPow, level,
+                        experience, mapPosition, direction, origin, SPGame.GlobalSprite, assetName, assist);
                     this.currentStage.Map.SetMapState(posX, posY, MapState.player);
                 }
             }
@@ -220,15 +220,15 @@ namespace LORVEVIK.MainGame.ScriptManager
                 // the cell as blocked, with nothing drawn.
                 if (args.Count == 6)
                 {
-                    int posX = int.Parse(args[1]);
-                    int posY = int.Parse(args[2]);
+                    int originX = int.Parse(args[1]);
+                    int originY = int.Parse(args[2]);
+                    Vector2 origin = new Vector2(originX, originY);
+
+                    int posX = int.Parse(args[3]);
+                    int posY = int.Parse(args[4]);
                     Vector2 mapPosition = new Vector2(posX, posY);
 
-                    int limitX = int.Parse(args[3]);
-                    int limitY = int.Parse(args[4]);
-                    Vector2 limitPostion = new Vector2(limitX, limitY);
-
-                    this.currentStage.AddBarricades(this.currentStage.Map, mapPosition, limitPostion, SPGame.GlobalSprite, args[5]);
+                    this.currentStage.AddBarricades(this.currentStage.Map, origin, mapPosition, SPGame.GlobalSprite, args[5]);
                 }
 
                 if (args.Count == 3)
@@ -249,27 +249,27 @@ namespace LORVEVIK.MainGame.ScriptManager
                 // none has been added yet, so setplayer or setenemy must come first.
                 if (args.Count == 13)
                 {
-                    string anotherWeapon = args[1];
-                    int frame = int.Parse(args[2]);
-                    int x = int.Parse(args[3]);
-                    int y = int.Parse(args[4]);
-                    int width = int.Parse(args[5]);
-                    int height = int.Parse(args[6]);
-                    int weaponNO = int.Parse(args[7]);
-                    bool ifFront = int.Parse(args[8]) == 0 ? false : true;
+                    string name = args[1];
+                    int power = int.Parse(args[2]);
+                    int cost = int.Parse(args[3]);
+                    int maxRange = int.Parse(args[4]);
+                    int minRange = int.Parse(args[5]);
+                    int duration = int.Parse(args[6]);
+                    int backOff = int.Parse(args[7]);
+                    bool isRemote = int.Parse(args[8]) == 0 ? false : true;
                     WeaponType weaponType = (WeaponType)int.Parse(args[9]);
-                    int addHit = int.Parse(args[10]);
+                    int unlockTime = int.Parse(args[10]);
                     bool ifToPlayer = int.Parse(args[11]) == 0 ? false : true;
-                    string s = args[12];
+                    string assetName = args[12];
                     if (ifToPlayer)
                     {
-                        this.currentStage.Players.Last().AddWeapon(anotherWeapon, frame, x, y, width,
-                            height, weaponNO, ifFront, weaponType, this.currentStage.Map, addHit, s);
+                        this.currentStage.Players.Last().AddWeapon(name, power, cost, maxRange, minRange,
+                            duration, backOff, isRemote, weaponType, this.currentStage.Map, unlockTime, assetName);
                     }
                     else
                     {
-                        this.currentStage.Enemys.Last().AddWeapon(anotherWeapon, frame, x, y, width,
-                            height, weaponNO, ifFront, weaponType, this.currentStage.Map, addHit, s);
+                        this.currentStage.Enemys.Last().AddWeapon(name, power, cost, maxRange, minRange,
+                            duration, backOff, isRemote, weaponType, this.currentStage.Map, unlockTime, assetName);
                     }
                 }
             }
@@ -285,25 +285,25 @@ namespace LORVEVIK.MainGame.ScriptManager
                     int Y = int.Parse(args[2]);
                     int rowCount = int.Parse(args[3]);
                     int columnCount = int.Parse(args[4]);
-                    double mapSpeedX = double.Parse(args[5]);
-                    double mapSpeedY = double.Parse(args[6]);
+                    double gridWidth = double.Parse(args[5]);
+                    double gridHeight = double.Parse(args[6]);
                     // Script angles are in degrees and are converted to radians here. For example,
                     // 60 gives about 1.0472.
-                    double mapDegreeX = 3.1415926 * (double.Parse(args[7]) / 180);
-                    double mapDegreeY = 3.1415926 * (double.Parse(args[8]) / 180);
+                    double angleAlpha = 3.1415926 * (double.Parse(args[7]) / 180);
+                    double angleBeta = 3.1415926 * (double.Parse(args[8]) / 180);
                     string mapAssetName = args[9];
-                    int limitX = int.Parse(args[10]);
-                    int limitY = int.Parse(args[11]);
-                    int cornerX = int.Parse(args[12]);
-                    int cornerY = int.Parse(args[13]);
+                    int boxX = int.Parse(args[10]);
+                    int boxY = int.Parse(args[11]);
+                    int boxOffsetX = int.Parse(args[12]);
+                    int boxOffsetY = int.Parse(args[13]);
                     this.currentStage.Map.LoadMap(new Vector2(X, Y), rowCount,
-                        columnCount, mapSpeedX, mapSpeedY, mapDegreeX, mapDegreeY, 
-                        SPGame.GlobalSprite, mapAssetName, new Vector2(limitX, limitY),
-                        new Vector2(cornerX, cornerY));
+                        columnCount, gridWidth, gridHeight, angleAlpha, angleBeta, 
+                        SPGame.GlobalSprite, mapAssetName, new Vector2(boxX, boxY),
+                        new Vector2(boxOffsetX, boxOffsetY));
                 }
 
-                // The 8-field form uses fixed tile step, angles and corner defaults. Its radian
-                // values match about 68.64° and 34.32°.
+                // The 8-field form uses fixed tile step, angles and box offset defaults. Its
+                // radian values match about 68.64° and 34.32°.
                 if (args.Count == 8)
                 {
                     int X = int.Parse(args[1]);
@@ -311,12 +311,12 @@ namespace LORVEVIK.MainGame.ScriptManager
                     int rowCount = int.Parse(args[3]);
                     int columnCount = int.Parse(args[4]);
                     string mapAssetName = args[5];
-                    int limitX = int.Parse(args[6]);
-                    int limitY = int.Parse(args[7]);
+                    int boxX = int.Parse(args[6]);
+                    int boxY = int.Parse(args[7]);
                     this.currentStage.Map.LoadMap(new Vector2(X, Y), rowCount,
                         columnCount, 62.962290301, 62.962290301, 1.1980307279058642, 0.5990153639520595,
                         SPGame.GlobalSprite, mapAssetName, 
-                        new Vector2(limitX, limitY), new Vector2(460, 384));
+                        new Vector2(boxX, boxY), new Vector2(460, 384));
                 }
             }
         }
@@ -395,28 +395,28 @@ namespace LORVEVIK.MainGame.ScriptManager
                 // args[1] and args[2].
                 if (args.Count > 0)
                 {
-                    TextureSP temp;
+                    TextureSP roleTex;
                     // A stage variable holding a preloaded texture takes priority over loading the
                     // name as an asset.
                     if (currentStage.variables.Contains(args[2]))
                     {
-                        temp = (TextureSP)currentStage.variables[args[2]];
+                        roleTex = (TextureSP)currentStage.variables[args[2]];
                     }
                     else
                     {
-                        temp = new TextureSP(SPGame.GlobalSprite, args[2]);
+                        roleTex = new TextureSP(SPGame.GlobalSprite, args[2]);
                     }
                     if (args[1].ToLower() == "player1")
                     {
-                        this.currentStage.DialogBox.Player1RoleCG = temp;
+                        this.currentStage.DialogBox.Player1RoleCG = roleTex;
                     }
                     else if (args[1].ToLower() == "player2")
                     {
-                        this.currentStage.DialogBox.Player2RoleCG = temp;
+                        this.currentStage.DialogBox.Player2RoleCG = roleTex;
                     }
                     else if (args[1].ToLower() == "boss")
                     {
-                        this.currentStage.DialogBox.RightRoleCG = temp;
+                        this.currentStage.DialogBox.RightRoleCG = roleTex;
                     }
                 }
             }
