@@ -230,13 +230,13 @@ namespace LORVEVIK.MainGame.Ending
             Vector2 leftRoleOffPos = new Vector2(-600, 0);
             Vector2 rightRoleOffPos = new Vector2(600, 0);
             //750
-            Vector2 boxInitPos = new Vector2(ending.MessageBoxRect.X, 750);
+            Vector2 boxOffPos = new Vector2(ending.MessageBoxRect.X, 750);
 
-            Vector2 boxArrivePos = new Vector2(ending.MessageBoxRect.X, ending.MessageBoxRect.Y);
+            Vector2 boxShownPos = new Vector2(ending.MessageBoxRect.X, ending.MessageBoxRect.Y);
 
             // The box slides from Y 750 to MessageBoxRect.Y. For example, position 0.5 puts it
             // three quarters of the way.
-            Vector2 boxPos = (boxArrivePos - boxInitPos) * (1.0f - transitionPosition * transitionPosition) + boxInitPos;
+            Vector2 boxPos = (boxShownPos - boxOffPos) * (1.0f - transitionPosition * transitionPosition) + boxOffPos;
 
             // Player2 shares the Player1 layout. The speaking side is tinted white and the other
             // gray.

@@ -287,8 +287,8 @@ namespace LORVEVIK.MainGame.SLG.UI
                 {
                     Vector2 player1Pos = new Vector2(0, 0);
 
-                    Vector2 playerStartPos = (player1Pos - leftRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + leftRoleOffPos;
-                    player1RoleCG.RenderOnScreen((int)playerStartPos.X, (int)playerStartPos.Y,
+                    Vector2 curRolePos = (player1Pos - leftRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + leftRoleOffPos;
+                    player1RoleCG.RenderOnScreen((int)curRolePos.X, (int)curRolePos.Y,
                         ColorHelper.AlphaColor(Color.White, alpha), 0.4999f);
 
                 }
@@ -299,8 +299,8 @@ namespace LORVEVIK.MainGame.SLG.UI
                 {
                     Vector2 rightRolePos = new Vector2((0), 0);
                     
-                    Vector2 playerStartPos = (rightRolePos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
-                    rightRoleCG.RenderOnScreen((int)playerStartPos.X, (int)playerStartPos.Y,
+                    Vector2 curRolePos = (rightRolePos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
+                    rightRoleCG.RenderOnScreen((int)curRolePos.X, (int)curRolePos.Y,
                         ColorHelper.AlphaColor(Color.Gray, alpha), 0.4990f);
                 }
                 #endregion
@@ -326,8 +326,8 @@ namespace LORVEVIK.MainGame.SLG.UI
                 {
                     Vector2 player1Pos = new Vector2(0, 0);
 
-                    Vector2 playerStartPos = (player1Pos - leftRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + leftRoleOffPos;
-                    player1RoleCG.RenderOnScreen((int)playerStartPos.X, (int)playerStartPos.Y,
+                    Vector2 curRolePos = (player1Pos - leftRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + leftRoleOffPos;
+                    player1RoleCG.RenderOnScreen((int)curRolePos.X, (int)curRolePos.Y,
                         ColorHelper.AlphaColor(Color.Gray, alpha), 0.499f);
 
                 }
@@ -338,8 +338,8 @@ namespace LORVEVIK.MainGame.SLG.UI
                 {
                     Vector2 rightRolePos = new Vector2((0), 0);
 
-                    Vector2 playerStartPos = (rightRolePos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
-                    rightRoleCG.RenderOnScreen((int)playerStartPos.X, (int)playerStartPos.Y,
+                    Vector2 curRolePos = (rightRolePos - rightRoleOffPos) * (1.0f - transitionPosition * transitionPosition) + rightRoleOffPos;
+                    rightRoleCG.RenderOnScreen((int)curRolePos.X, (int)curRolePos.Y,
                         ColorHelper.AlphaColor(Color.White, alpha), 0.4999f);
                 }
                 #endregion
