@@ -52,7 +52,7 @@ namespace LORVEVIK.MainGame.SLG
         }
         private void ResetAbsolutePosition()
         {
-            absltPos = map.GetAbsolutePostion(position);
+            absltPos = map.GetAbsolutePosition(position);
             ResetDesRect();
         }
         public void ResetPositionOffset()

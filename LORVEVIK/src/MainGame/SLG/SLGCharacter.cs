@@ -747,7 +747,7 @@ namespace LORVEVIK.MainGame.SLG
         /// </summary>
         protected void ResetAbsolutePosition()
         {
-            absltPos = map.GetAbsolutePostion(position);
+            absltPos = map.GetAbsolutePosition(position);
             ResetDesRect();
         }
 

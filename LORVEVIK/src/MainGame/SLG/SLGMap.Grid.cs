@@ -180,7 +180,7 @@ namespace LORVEVIK.MainGame.SLG
 
 		#region Methods
 
-		public Vector2 GetAbsolutePostion(Vector2 position)
+		public Vector2 GetAbsolutePosition(Vector2 position)
 		{
 			Vector2 result = new Vector2(0.0f, 0.0f);
 			// position.X steps along angleBeta and position.Y steps along angleAlpha - angleBeta.
@@ -210,7 +210,7 @@ namespace LORVEVIK.MainGame.SLG
         {
             // srcRect is the part of the map image that is visible. It starts at the cell's map
             // position minus boxOffset, and is clipped to the image and to the screen.
-            Microsoft.Xna.Framework.Vector2 trans = GetAbsolutePostion(boxPosition) - boxOffset;
+            Microsoft.Xna.Framework.Vector2 trans = GetAbsolutePosition(boxPosition) - boxOffset;
                 
             srcRect.X = Math.Max(0, (int)trans.X);
             srcRect.Y = Math.Max(0, (int)trans.Y);
@@ -225,7 +225,7 @@ namespace LORVEVIK.MainGame.SLG
         protected void ResetDesRect()
         {
             // desRect uses the opposite shift, so only one of src or des moves off 0 on each axis.
-            Vector2 trans = boxOffset - GetAbsolutePostion(boxPosition);
+            Vector2 trans = boxOffset - GetAbsolutePosition(boxPosition);
             
 
             desRect.X = Math.Max(0, (int)trans.X);

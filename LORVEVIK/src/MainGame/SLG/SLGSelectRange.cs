@@ -73,7 +73,7 @@ namespace LORVEVIK.MainGame.SLG
         {
             // Cached; it must be called again whenever the map projection or this marker's
             // position changes.
-            this.absltPos = this.map.GetAbsolutePostion(this.position);
+            this.absltPos = this.map.GetAbsolutePosition(this.position);
             this.ResetDesRect();
         }
 
