@@ -23,16 +23,16 @@ namespace LORVEVIK.MainGame.SLG
         /// <summary>
         /// 只是为了初始化
         /// </summary>
-        public SLGMap(Vector2 origin, Vector2 tempaltePos, Vector2 gridSize, Vector2 posOffset, int numOfRow, int numOfColumn)
+        public SLGMap(Vector2 origin, Vector2 templatePos, Vector2 gridSize, Vector2 posOffset, int numOfRow, int numOfColumn)
         {
 
             this.origin = origin;
-            templatePos = tempaltePos;
+            this.templatePos = templatePos;
             // The template offsets are scaled by 136. The each and moving offsets are stored here
             // but are not read by any member of this class.
-            templatePos_WholeOffset = new Vector2(templatePos.X / (float)136, templatePos.Y / (float)136);
-            templatePos_EachOffset = new Vector2(156f / (float)136, 64f / (float)136);
-            templatePos_MovingOffset = new Vector2(150f / (float)136, 70f / (float)136);
+            templatePos_WholeOffset = new Vector2(templatePos.X / 136f, templatePos.Y / 136f);
+            templatePos_EachOffset = new Vector2(156f / 136f, 64f / 136f);
+            templatePos_MovingOffset = new Vector2(150f / 136f, 70f / 136f);
             this.gridSize = gridSize;
             this.posOffset = posOffset;
             this.numOfRow = numOfRow;
@@ -60,7 +60,7 @@ namespace LORVEVIK.MainGame.SLG
         {
             get
             {
-                return new Vector2(templatePos.X - origin.X, templatePos.Y - origin.Y + ((float)gridSize.X / (float)2 * 8));
+                return new Vector2(templatePos.X - origin.X, templatePos.Y - origin.Y + (gridSize.X / 2f * 8));
             }
         }
 
