@@ -80,7 +80,7 @@ namespace LORVEVIK.MainGame.SLG
                     reachablePlayer = false;
                     // Recomputes the range from the current position before scanning, since the
                     // enemy may have moved.
-                    weapon.ResetReachalbleRange();
+                    weapon.ResetReachableRange();
                     foreach (SLGSelectRange selctRange in weapon.ReachableRange.Values)
                     {
                         if (map.Map[(int)selctRange.Position.X,(int)selctRange.Position.Y]==MapState.player)

@@ -62,7 +62,7 @@ namespace LORVEVIK.MainGame.SLG
                 if (weapon.state == WeaponState.NotUse)
                 {
                     bool findTarget = false;
-                    weapon.ResetReachalbleRange();//在weapon中给出可能的射程范围
+                    weapon.ResetReachableRange();//在weapon中给出可能的射程范围
                     foreach (SLGSelectRange range in weapon.ReachableRange.Values)
                     {
                         if (map.Map[(int)range.Position.X,(int)range.Position.Y] == MapState.enemy)

@@ -105,13 +105,13 @@ namespace LORVEVIK.MainGame.SLG
             map = currentStage.Map;
             reachableRange = new Hashtable();
             if (isPickedUp)
-                ResetReachalbleRange();
+                ResetReachableRange();
         }
 
         /// <summary>
         /// Rebuilds the ring of reachable cells around the owner's cell.
         /// </summary>
-        public void ResetReachalbleRange()
+        public void ResetReachableRange()
         {
             reachableRange.Clear();
             for (int x = (int)position.X - maxRange; x <= (int)position.X + maxRange; x++)
@@ -137,7 +137,7 @@ namespace LORVEVIK.MainGame.SLG
         public void PickUp()
         {
             isPickedUp = true;
-            ResetReachalbleRange();
+            ResetReachableRange();
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace LORVEVIK.MainGame.SLG
         {
             this.position = position;
             if (isPickedUp)
-                ResetReachalbleRange();
+                ResetReachableRange();
         }
 
         public void ResetPositionOffset()
