@@ -81,9 +81,9 @@ namespace LORVEVIK.MainGame.SLG
                     // Recomputes the range from the current position before scanning, since the
                     // enemy may have moved.
                     weapon.ResetReachableRange();
-                    foreach (SLGSelectRange selctRange in weapon.ReachableRange.Values)
+                    foreach (SLGSelectRange range in weapon.ReachableRange.Values)
                     {
-                        if (map.Map[(int)selctRange.Position.X,(int)selctRange.Position.Y]==MapState.player)
+                        if (map.Map[(int)range.Position.X,(int)range.Position.Y]==MapState.player)
                         {
                             reachablePlayer = true;
                             // One player cell is enough to keep the weapon, so the scan stops at
@@ -183,7 +183,7 @@ namespace LORVEVIK.MainGame.SLG
         //敌人的决策方法
         public WFSNode WFSPlayer()
         {
-            WFSNode nearestTemp = new WFSNode(position, 0);
+            WFSNode nearestPlayer = new WFSNode(position, 0);
             WFSNode node = new WFSNode(position, 0);
             Queue<WFSNode> queue = new Queue<WFSNode>();
             queue.Enqueue(node);
@@ -202,7 +202,7 @@ namespace LORVEVIK.MainGame.SLG
                     {
                         if (map.Map[(int)nextPos.X, (int)nextPos.Y] == MapState.player)
                         {
-                            nearestTemp = new WFSNode(nextPos, node.cost + 1);
+                            nearestPlayer = new WFSNode(nextPos, node.cost + 1);
                             playerBeReached = true;
                             // Stops at the first adjacent player, which by breadth-first order is
                             // one at the smallest step count.
@@ -223,22 +223,22 @@ namespace LORVEVIK.MainGame.SLG
                 { node = queue.Dequeue(); 
                 }
             }
-            return nearestTemp;
+            return nearestPlayer;
         }
         /// <summary>
         /// Searches outward from the nearest player for a cell in moveRange not held by an enemy,
         /// keeping the one farthest from that player; it stops early once the distance reaches the
         /// best weapon's MaxRange, so a ranged enemy halts at range.
         /// </summary>
-        public Vector2 WFSPahtSelect()
+        public Vector2 WFSPathSelect()
         {
             WFSNode nearestPos  = new WFSNode(position, 0);
-            WFSNode nearestTemp = WFSPlayer();
+            WFSNode nearestPlayer = WFSPlayer();
             Queue<WFSNode> queue = new Queue<WFSNode>();
-            WFSNode node = new WFSNode(nearestTemp.position, 0);
+            WFSNode node = new WFSNode(nearestPlayer.position, 0);
             queue.Enqueue(node);
             bool[,] visited = new bool[50, 50];
-            visited[(int)nearestTemp.position.X, (int)nearestTemp.position.Y] = true;
+            visited[(int)nearestPlayer.position.X, (int)nearestPlayer.position.Y] = true;
 
             Vector2[] dirs = { new Vector2(0, -1), new Vector2(0, 1), new Vector2(-1, 0), new Vector2(1, 0) };
             bool selected = false;
@@ -248,7 +248,7 @@ namespace LORVEVIK.MainGame.SLG
                 {
                     // Expands only cells nearer the player than the enemy; with the player 5 steps
                     // away, nodes up to cost 3 expand, giving candidates at up to 4 steps.
-                    if (node.cost < nearestTemp.cost-1)
+                    if (node.cost < nearestPlayer.cost-1)
                     {
                         Vector2 nextPos = node.position + dirs[i];
                         if (nextPos.X >= 0 && nextPos.X < map.NumberOfRow && nextPos.Y >= 0 && nextPos.Y < map.NumberOfColumn)
@@ -289,7 +289,7 @@ namespace LORVEVIK.MainGame.SLG
         public Vector2 TargetLockOn(List<SLGPlayer> players)
         {
             bool targetExist = false;
-            SLGPlayer temp = players[0];
+            SLGPlayer target = players[0];
             
             foreach (SLGPlayer player in players)
             {
@@ -299,18 +299,18 @@ namespace LORVEVIK.MainGame.SLG
                     {
                         if (selectedWeapon.WithinRange(player.Position))
                         {
-                            temp = player;
+                            target = player;
                             targetExist = true;
                         }
                             
                     }
-                    else if (selectedWeapon.WithinRange(player.Position) && player.Health < temp.Health)
+                    else if (selectedWeapon.WithinRange(player.Position) && player.Health < target.Health)
                     {
-                        temp = player;
+                        target = player;
                     }
                 }
             }
-            return temp.Position;
+            return target.Position;
         }
 
         public void Draw()

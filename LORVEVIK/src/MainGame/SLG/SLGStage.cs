@@ -1813,7 +1813,7 @@ namespace LORVEVIK.MainGame.SLG
                                             // With no usable weapon the enemy walks. If the path
                                             // result is its own cell, it re-marks its weapons from
                                             // there and stands by if none fits.
-                                            Vector2 desPos = selectedEnemy.WFSPahtSelect();
+                                            Vector2 desPos = selectedEnemy.WFSPathSelect();
 
                                             // 移動先が現在地の場合には待機する
                                             if (desPos != selectedEnemy.Position)
@@ -1849,7 +1849,7 @@ namespace LORVEVIK.MainGame.SLG
                                                 }
                                                 else
                                                 {
-                                                    Vector2 desPos = selectedEnemy.WFSPahtSelect();
+                                                    Vector2 desPos = selectedEnemy.WFSPathSelect();
 
                                                     // 移動先が現在地の場合には待機する
                                                     if (desPos != selectedEnemy.Position)
