@@ -196,7 +196,7 @@ namespace LORVEVIK.MainGame.SLG
         /// <summary>
         /// 绘制目标矩形
         /// </summary>
-        protected Rectangle desRect; // draw postion
+        protected Rectangle desRect; // draw position
 
         /// <summary>
         /// 标准形象
@@ -638,7 +638,7 @@ namespace LORVEVIK.MainGame.SLG
         {
             bool haveWeapon = false;
             // Placeholder only; it is replaced by the first usable weapon and never picked up.
-            SLGWeapon selectedWeapon=new SLGWeapon();
+            SLGWeapon bestWeapon=new SLGWeapon();
 
             foreach (SLGWeapon weapon in weapons)
             {
@@ -649,16 +649,16 @@ namespace LORVEVIK.MainGame.SLG
 
                         // Picks the usable weapon with the highest Power; on a tie the earlier
                         // weapon in the list wins.
-                        if (weapon.Power > selectedWeapon.Power)
+                        if (weapon.Power > bestWeapon.Power)
                         
-                            selectedWeapon = weapon;                        
+                            bestWeapon = weapon;                        
                     }
                 }
                 else
                 {
                     if (weapon.state == WeaponState.Usable)
                     {
-                        selectedWeapon = weapon;
+                        bestWeapon = weapon;
                         haveWeapon = true;
                     }
                 }
@@ -666,7 +666,7 @@ namespace LORVEVIK.MainGame.SLG
 
             if (haveWeapon)
             {
-                PickUpWeapon(selectedWeapon);
+                PickUpWeapon(bestWeapon);
 
                 return haveWeapon;
             }
@@ -900,18 +900,17 @@ namespace LORVEVIK.MainGame.SLG
             moveRange.Clear();
             Queue<MapNode> queue = new Queue<MapNode>();
 
-            // log代表WFS过程中map的状态
-            bool[,] log = new bool[50, 50];
-            // log is a fixed 50 by 50 grid, so the map must be no larger than 50 in either
+            // visited代表WFS过程中map的状态
+            bool[,] visited = new bool[50, 50];
+            // visited is a fixed 50 by 50 grid, so the map must be no larger than 50 in either
             // dimension or indexing will throw.
-            log[(int)position.X, (int)position.Y] = true;
+            visited[(int)position.X, (int)position.Y] = true;
 
             //优先顺序左右上下
-            Vector2[] dsetOffsets = new Vector2[] { new Vector2(0, -1), new Vector2(0, 1), new Vector2(-1, 0), new Vector2(1, 0) };
-            Queue<Vector2> temppath = new Queue<Vector2>();
-            MapNode node = new MapNode(position, temppath, mobility, map, origin, SPGame.GlobalSprite, "groundsqare_blue");
+            Vector2[] dirs = new Vector2[] { new Vector2(0, -1), new Vector2(0, 1), new Vector2(-1, 0), new Vector2(1, 0) };
+            MapNode node = new MapNode(position, new Queue<Vector2>(), mobility, map, origin, SPGame.GlobalSprite, "groundsqare_blue");
             Queue<Vector2> currentPath = node.path;
-            Vector2 currentNode = node.position;
+            Vector2 currentPos = node.position;
             int MPFromHere = node.MPFromHere;
 
             do
@@ -920,32 +919,32 @@ namespace LORVEVIK.MainGame.SLG
                 // as reachable.
                 for (int i = 0; i < 4 && MPFromHere > 0; ++i)
                 {
-                    Vector2 temppos = currentNode + dsetOffsets[i];
-                    if (temppos.X < 0 || temppos.X >= map.NumberOfRow || temppos.Y < 0 || temppos.Y >= map.NumberOfColumn)
+                    Vector2 nextPos = currentPos + dirs[i];
+                    if (nextPos.X < 0 || nextPos.X >= map.NumberOfRow || nextPos.Y < 0 || nextPos.Y >= map.NumberOfColumn)
                         continue;
                     // Barricades and enemies block the way; allied cells can be crossed and are
                     // also added as targets.
-                    if (map.Map[(int)temppos.X, (int)temppos.Y] == MapState.barricade || map.Map[(int)temppos.X, (int)temppos.Y] == MapState.enemy)
+                    if (map.Map[(int)nextPos.X, (int)nextPos.Y] == MapState.barricade || map.Map[(int)nextPos.X, (int)nextPos.Y] == MapState.enemy)
                         continue;
-                    if (log[(int)temppos.X, (int)temppos.Y] == true)
+                    if (visited[(int)nextPos.X, (int)nextPos.Y] == true)
                         continue;
                     Queue<Vector2> nextPath = new Queue<Vector2>(currentPath);
-                    nextPath.Enqueue(temppos);
-                    queue.Enqueue(new MapNode(temppos, nextPath, MPFromHere - 1, map, origin, SPGame.GlobalSprite, "groundsqare_blue"));
+                    nextPath.Enqueue(nextPos);
+                    queue.Enqueue(new MapNode(nextPos, nextPath, MPFromHere - 1, map, origin, SPGame.GlobalSprite, "groundsqare_blue"));
                     // Cells are marked when they are queued, so no cell is enqueued twice, and the
                     // first path found, which is the shortest, is kept.
-                    log[(int)temppos.X, (int)temppos.Y] = true;
+                    visited[(int)nextPos.X, (int)nextPos.Y] = true;
                 }
 
                 if (queue.Count <= 0)
                     break;
                 node = queue.Dequeue();
                 currentPath = node.path;
-                currentNode = node.position;
+                currentPos = node.position;
                 MPFromHere = node.MPFromHere;
                 // The unit's own starting cell is never added, so it cannot be chosen as a move
                 // target.
-                moveRange.Add(currentNode, node);
+                moveRange.Add(currentPos, node);
             }
             while (queue.Count >= 0);
         }
@@ -997,10 +996,10 @@ namespace LORVEVIK.MainGame.SLG
             {
                 timePassed += TimeHelper.ElapsedGameTimeMs;
 
-                // Capped at 1000 (exeuntTimeMs) so the blink timing in Draw stays in range.
-                if (timePassed > 1000)
+                // Capped at exeuntTimeMs so the blink timing in Draw stays in range.
+                if (timePassed > exeuntTimeMs)
                 {
-                    timePassed = 1000;
+                    timePassed = exeuntTimeMs;
                     state = ActState.dead;
                 }
             }
