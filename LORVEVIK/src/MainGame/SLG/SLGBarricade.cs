@@ -99,8 +99,8 @@ namespace LORVEVIK.MainGame.SLG
             float z;
             // Depth values stay in a band of about 0.05 above 0.43. For example, with 10 rows each
             // row step is 0.005.
-            float newZ = 0.05f / map.NumberOfRow;
-            float newX = 0.05f / map.NumberOfColumn;
+            float rowDepthStep = 0.05f / map.NumberOfRow;
+            float columnDepthStep = 0.05f / map.NumberOfColumn;
             int x = (int)position.X;
             int y = (int)position.Y;
             if (x + y < map.NumberOfColumn)     //当位置小于对角线，0.05间距之间均匀划分
@@ -109,25 +109,25 @@ namespace LORVEVIK.MainGame.SLG
                 // Before the diagonal, the depth is split evenly by row and then by column within
                 // that row. This divides by (columns - x), which is never zero here because x + y
                 // < columns and y >= 0.
-                z = 0.43f + (map.NumberOfRow - x - 1) * newZ + (y + 1) * newZ / (map.NumberOfColumn - x);
+                z = 0.43f + (map.NumberOfRow - x - 1) * rowDepthStep + (y + 1) * rowDepthStep / (map.NumberOfColumn - x);
             }
             else                    //当位置越过对角线时,当前x与“列数-当前x-1”的总和为“列数-1”，0.05间距之间划分采用非均匀划分
             {
                 // After the diagonal, the divisor is rows - (columns - y - 1). When there are
                 // fewer rows than columns this can reach zero, so row and column counts need to
                 // fit the diamond.
-                z = 0.43f + (y) * newX + (map.NumberOfRow - x) * newX / (map.NumberOfRow - (map.NumberOfColumn - y - 1));
+                z = 0.43f + (y) * columnDepthStep + (map.NumberOfRow - x) * columnDepthStep / (map.NumberOfRow - (map.NumberOfColumn - y - 1));
             }
             //Z轴的深度值保证绘制的前后关系 
 
             //当处于禁止移动的状态时，半透明
-            Color tempColor = Color.White;
+            Color drawColor = Color.White;
             // Barricades are drawn half transparent while the map is in the barricade state.
             if (stage.CurrentMapState == MapState.barricade)
             {
-                tempColor = new Color(255f, 255f, 255f, 0.5f);
+                drawColor = new Color(255f, 255f, 255f, 0.5f);
             }
-            image.RenderOnScreen(desRect.X, desRect.Y, tempColor, z);
+            image.RenderOnScreen(desRect.X, desRect.Y, drawColor, z);
         }
     }
 }

@@ -1038,16 +1038,16 @@ namespace LORVEVIK.MainGame.SLG
                         // Sorting depth falls between 0.43 and about 0.48 and is set by the row
                         // and column on the diagonal map, so units nearer the viewer draw over
                         // those behind; they stay above the range tiles at 0.41 and 0.42.
-                        float width = 0.05f / map.NumberOfRow;
-                        float height = 0.05f / map.NumberOfColumn;
+                        float rowDepthStep = 0.05f / map.NumberOfRow;
+                        float columnDepthStep = 0.05f / map.NumberOfColumn;
                         int row = (int)position.X;
                         int col = (int)position.Y;
 
                         float depth;
                         if (row + col < map.NumberOfColumn)
-                            depth = 0.43f + (map.NumberOfRow - row - 1) * width + (col + 1) * width / (map.NumberOfColumn - row);
+                            depth = 0.43f + (map.NumberOfRow - row - 1) * rowDepthStep + (col + 1) * rowDepthStep / (map.NumberOfColumn - row);
                         else
-                            depth = 0.43f + (col) * height + (map.NumberOfRow - row) * height / (map.NumberOfRow - (map.NumberOfColumn - col-1));
+                            depth = 0.43f + (col) * columnDepthStep + (map.NumberOfRow - row) * columnDepthStep / (map.NumberOfRow - (map.NumberOfColumn - col-1));
 
                         // Only the four unit grid directions pick a sprite; any other direction,
                         // such as a zero vector, draws nothing.
