@@ -155,7 +155,7 @@ namespace LORVEVIK.Tests.Game
             {
                 SLGStage s = g.S;
                 Assert.Same(g.U("walpurgis"), g.H.Get(() => s.CurrentCharacter));
-                Assert.True(g.F<SLGUI>("charaterState").isDisplay);
+                Assert.True(g.F<SLGUI>("characterState").isDisplay);
                 double start = g.H.Get(() => TimeHelper.TotalGameTimeMs);
                 g.H.Hold(Keys.Down);
                 g.H.Until(() => s.Map.BoxPosition == new Vector2(2, 5));
@@ -163,7 +163,7 @@ namespace LORVEVIK.Tests.Game
                 double slow = g.H.Get(() => TimeHelper.TotalGameTimeMs) - start;
                 g.H.Frames(20);
                 Assert.Equal(new Vector2(2, 5), s.Map.BoxPosition);
-                Assert.False(g.F<SLGUI>("charaterState").isDisplay);
+                Assert.False(g.F<SLGUI>("characterState").isDisplay);
                 start = g.H.Get(() => TimeHelper.TotalGameTimeMs);
                 g.H.Hold(Keys.LeftShift);
                 g.H.Hold(Keys.Up);

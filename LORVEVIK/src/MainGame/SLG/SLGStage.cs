@@ -106,7 +106,7 @@ namespace LORVEVIK.MainGame.SLG
 
         // 詳細ステータス画面
         [NonSerialized]
-        private CharacterState charaterState;
+        private CharacterState characterState;
 
         // 現在のマップの状況
         private MapState currentMapState;
@@ -392,7 +392,7 @@ namespace LORVEVIK.MainGame.SLG
             this.commandQueue = new Queue<List<string>>();
 			this.MessageBoxRect = new Rectangle(0, 0, 1024, 768);
             this.dialogBox = new SLGDialog();
-            this.charaterState = new CharacterState(0.2f, 0.2f);
+            this.characterState = new CharacterState(0.2f, 0.2f);
 
             // SLGUIのメンバ変数(トランジション)初期化
             this.transitionOnTime = TimeSpan.FromSeconds(1.5f);
@@ -421,7 +421,7 @@ namespace LORVEVIK.MainGame.SLG
             this.variables = new Hashtable();
             this.MessageBoxRect = new Rectangle(0, 0, 1024, 768);
             this.dialogBox = new SLGDialog();
-            this.charaterState = new CharacterState(0.2f, 0.2f);
+            this.characterState = new CharacterState(0.2f, 0.2f);
 
             ReloadContent();
         }
@@ -502,7 +502,7 @@ namespace LORVEVIK.MainGame.SLG
 
             // UI読み込み
             dialogBox.LoadContent();
-            charaterState.LoadContent();
+            characterState.LoadContent();
             normalMenu.LoadContent();
             movedMenu.LoadContent();
             mainMenu.LoadContent();
@@ -543,7 +543,7 @@ namespace LORVEVIK.MainGame.SLG
 
             // UI読み込み
             dialogBox.LoadContent();
-            charaterState.LoadContent();
+            characterState.LoadContent();
             normalMenu.LoadContent();
             movedMenu.LoadContent();
             mainMenu.LoadContent();
@@ -1595,14 +1595,14 @@ namespace LORVEVIK.MainGame.SLG
             {
                 if (currentMapState == MapState.enemy || currentMapState == MapState.player)
                 {
-                    this.charaterState.isDisplay = true;
+                    this.characterState.isDisplay = true;
                 }
-                else this.charaterState.isDisplay = false;
+                else this.characterState.isDisplay = false;
             }
             else if (this.frontObject == FrontObject.AtkConfirmWin || this.frontObject == FrontObject.DefConfirmWin
                 || this.frontObject == FrontObject.DefWeaponList || this.frontObject == FrontObject.AtkWeaponList)
             {
-                this.charaterState.isDisplay = false;
+                this.characterState.isDisplay = false;
             }
         }
 
@@ -1977,7 +1977,7 @@ namespace LORVEVIK.MainGame.SLG
 
             // 現在のマップの状況を更新する
             UpdateMapState();
-            charaterState.Update(this);
+            characterState.Update(this);
 
             // フェイズナンバー(表示のみ)
             if (frontObject == FrontObject.PlayerPhaseNum || frontObject == FrontObject.EnemyPhaseNum)
@@ -2125,7 +2125,7 @@ namespace LORVEVIK.MainGame.SLG
                 gameoverMenu.Draw(this);
                 phaseNumMenu.Draw(this);
                 phaseNumUI.Draw(this);
-                charaterState.Draw(this);
+                characterState.Draw(this);
                 itemMenu.Draw(this);
             }
         }
