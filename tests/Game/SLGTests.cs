@@ -25,7 +25,7 @@ namespace LORVEVIK.Tests.Game
         public SLGStage S { get { return GameHost.Field<SLGStage>(H.Top<SLGScreen>(), "stage"); } }
         public T F<T>(string name) { return H.Get(() => GameHost.Field<T>(S, name)); }
         public FrontObject Front { get { return H.Get(() => S.Front); } }
-        public SLGCharacter U(string asset) { return H.Get(() => S.Players.Concat<SLGCharacter>(S.Enemys).First(u => u.AssetName == asset)); }
+        public SLGCharacter U(string asset) { return H.Get(() => S.Players.Concat<SLGCharacter>(S.Enemies).First(u => u.AssetName == asset)); }
 
         /// <summary>
         /// Opens stage 1 as the difficulty menu does and plays the opening to the map.
@@ -128,9 +128,9 @@ namespace LORVEVIK.Tests.Game
                 g.H.Until(() => s.Front == FrontObject.Dialog);
                 Assert.Equal(Difficulty.Normal, s.Difficulty);
                 Assert.Equal(new[] { "walpurgis", "charlotte", "holger" }, s.Players.Select(p => p.AssetName));
-                Assert.Equal(new[] { "madoka", "homura" }, s.Enemys.Select(p => p.AssetName));
+                Assert.Equal(new[] { "madoka", "homura" }, s.Enemies.Select(p => p.AssetName));
                 Assert.Equal(new[] { "walpurgis" }, s.KeyPlayers.Select(p => p.AssetName));
-                Assert.Equal(new[] { 2, 2, 2, 2, 2 }, s.Players.Concat<SLGCharacter>(s.Enemys).Select(u => u.Weapons.Count));
+                Assert.Equal(new[] { 2, 2, 2, 2, 2 }, s.Players.Concat<SLGCharacter>(s.Enemies).Select(u => u.Weapons.Count));
                 Assert.Equal(MapState.barricade, s.Map.Map[4, 3]);
                 Assert.Single(g.F<List<SLGBarricade>>("barricades"));
                 Assert.Equal("魔法少女们闯进我们的结界了。", s.DialogBox.Message);

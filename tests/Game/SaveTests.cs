@@ -56,7 +56,7 @@ namespace LORVEVIK.Tests.Game
                 Assert.Equal(Difficulty.Hard, r.Difficulty);
                 Assert.Equal(1, r.StageNum);
                 Assert.Equal(s.PhaseNum, r.PhaseNum);
-                SLGCharacter[] before = s.Players.Concat<SLGCharacter>(s.Enemys).ToArray(), after = r.Players.Concat<SLGCharacter>(r.Enemys).ToArray();
+                SLGCharacter[] before = s.Players.Concat<SLGCharacter>(s.Enemies).ToArray(), after = r.Players.Concat<SLGCharacter>(r.Enemies).ToArray();
                 Assert.Equal(before.Select(u => (u.Position, u.Health, u.MP, u.State)), after.Select(u => (u.Position, u.Health, u.MP, u.State)));
                 Assert.Equal(ActState.standby, after[0].State);
                 Assert.Equal(new Vector2(3, 3), after[0].Position);

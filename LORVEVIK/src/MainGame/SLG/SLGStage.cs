@@ -264,13 +264,13 @@ namespace LORVEVIK.MainGame.SLG
         public List<SLGPlayer> Players { get { return this.players; } }
 
         // 敵ユニットを格納するリストのプロパティ
-        public List<SLGEnemy> Enemys { get { return this.enemys; } }
+        public List<SLGEnemy> Enemies { get { return this.enemys; } }
 
         // プレイヤー・キーキャラのリストプロパティ
         public List<SLGPlayer> KeyPlayers { get { return this.keyPlayers; } }
 
         // 敵・キーキャラのリストプロパティ
-        public List<SLGEnemy> KeyEnemys { get { return this.keyEnemys; } }
+        public List<SLGEnemy> KeyEnemies { get { return this.keyEnemys; } }
 
         // バトル状態フラグのプロパティ
         public bool InBattle { get { return this.inBattle; } }
@@ -596,7 +596,7 @@ namespace LORVEVIK.MainGame.SLG
         // 敵ユニットをリストへ登録
         // 敵ユニットの情報入力後は必ずこの関数を使って対象をリストへ登録すること
         // isKeyフラグでキーキャラクタかどうかの属性を持つ ステージ終了の判定用
-        public void AddEnemys(string name, bool isKey, int health, int mp, int mobility, int attack, int defence,
+        public void AddEnemies(string name, bool isKey, int health, int mp, int mobility, int attack, int defence,
             int celerity, int level, int experience, AIType type, Vector2 position, Vector2 direction, Vector2 origin, SpriteManager setManager,
             string assetName, AssistType assistType)
         {

@@ -165,7 +165,7 @@ namespace LORVEVIK.MainGame.ScriptManager
                     string weapon = args[18];
                     AssistType assist = (AssistType)int.Parse(args[19]);
 
-                    this.currentStage.AddEnemys(assetName, ifFront, frame, x, y, width, height, HPincrease, DFincrease,
+                    this.currentStage.AddEnemies(assetName, ifFront, frame, x, y, width, height, HPincrease, DFincrease,
                         MPincrease, AI, mapPosition, limitPostion1, limitPostion2, SPGame.GlobalSprite, weapon, assist);
                     // The map cell is marked as enemy-occupied so later placement and movement see
                     // it.
@@ -268,7 +268,7 @@ namespace LORVEVIK.MainGame.ScriptManager
                     }
                     else
                     {
-                        this.currentStage.Enemys.Last().AddWeapon(anotherWeapon, frame, x, y, width,
+                        this.currentStage.Enemies.Last().AddWeapon(anotherWeapon, frame, x, y, width,
                             height, weaponNO, ifFront, weaponType, this.currentStage.Map, addHit, s);
                     }
                 }

@@ -68,19 +68,19 @@ namespace LORVEVIK.MainGame.SLG.UI
 
             // Branch order matters. A single key enemy is always named on its own. Otherwise, if
             // every enemy is key, a total wipe is shown instead of a list.
-            if (stage.KeyEnemys.Count == 1)
+            if (stage.KeyEnemies.Count == 1)
             {
-                SPGame.GlobalSprite.WriteCentered("击退" + stage.KeyEnemys[0].Name, new Vector2(512, exactPosition.Y + 100), alphaColor, 1.0f, 0.4999999f);
+                SPGame.GlobalSprite.WriteCentered("击退" + stage.KeyEnemies[0].Name, new Vector2(512, exactPosition.Y + 100), alphaColor, 1.0f, 0.4999999f);
                
             }
-            else if (stage.KeyEnemys.Count == stage.Enemys.Count)
+            else if (stage.KeyEnemies.Count == stage.Enemies.Count)
             {
                 SPGame.GlobalSprite.WriteCentered("敌方全灭", new Vector2(512, exactPosition.Y + 100), alphaColor, 1.0f, 0.4999999f);
             }
             else
             {
                 string temp = "";
-                foreach (SLGEnemy enemy in stage.KeyEnemys)
+                foreach (SLGEnemy enemy in stage.KeyEnemies)
                 {
                     temp += enemy.Name + "、";
                 }

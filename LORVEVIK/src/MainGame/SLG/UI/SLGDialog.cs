@@ -162,7 +162,7 @@ namespace LORVEVIK.MainGame.SLG.UI
 
                 if (getPos == false)
                 {
-                    foreach (SLGEnemy enemy in stage.Enemys)
+                    foreach (SLGEnemy enemy in stage.Enemies)
                     {
                         if (enemy.Name == name)
                         {
