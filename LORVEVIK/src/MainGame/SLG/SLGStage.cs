@@ -844,17 +844,17 @@ namespace LORVEVIK.MainGame.SLG
                     attackingCharacter.SetActState(ActState.attacking);
                     this.inBattle = true;
 
-                    string EffectName = defendingCharacter.SelectedWeapon.AssetName;
+                    string effectName = defendingCharacter.SelectedWeapon.AssetName;
                     int attackNum = 2;
                     // Damage is integer math: AttackPow times weapon Power, divided by 200, minus
                     // the target's Defence. For example, AttackPow 120 and Power 50 gives 6000 /
                     // 200 = 30, and Defence 10 then leaves 20. The division truncates, so 6199 /
                     // 200 gives 30 as well.
-                    int atkHP = selectedPlayer.AttackPow * selectedPlayer.SelectedWeapon.Power / 200 - defendingCharacter.Defence;
+                    int damageByPlayer = selectedPlayer.AttackPow * selectedPlayer.SelectedWeapon.Power / 200 - defendingCharacter.Defence;
                     // Counter-damage uses the same formula with the roles reversed. The defender
                     // must already hold a selected weapon, which PlayerAttack sets up through
                     // Counter.
-                    int defHP = defendingCharacter.AttackPow * defendingCharacter.SelectedWeapon.Power / 200 - attackingCharacter.Defence;
+                    int damageByEnemy = defendingCharacter.AttackPow * defendingCharacter.SelectedWeapon.Power / 200 - attackingCharacter.Defence;
 
                     // 従者の名前をセット
                     ChangeCompanionsNames();
@@ -863,15 +863,15 @@ namespace LORVEVIK.MainGame.SLG
                     // 意志力を表示するようにバトル時の文字表示を調整
                     currentScreen.ScreenManager.AddScreen(new LORVEVIK.Screen.STGScreen(difficulty,
                         defendingCharacter.Name,
-                        EffectName,
+                        effectName,
                         attackingCharacter.Name,
                         attackNum,
                         defendingCharacter.WillPow,
                         attackingCharacter.WillPow,
                         defendingCharacter.Health,
                         attackingCharacter.Health,
-                        defHP,
-                        atkHP,
+                        damageByEnemy,
+                        damageByPlayer,
                         defCompanionNames,
                         atkCompanionNames,
                         defendingCharacter.MP,
@@ -898,11 +898,10 @@ namespace LORVEVIK.MainGame.SLG
                     attackingCharacter.SetActState(ActState.attacking);
                     this.inBattle = true;
 
-                    // On the enemy-attack path defHP is computed from the attacker's power. The
-                    // names are swapped relative to AtkConfirmWin to fit the argument order of the
-                    // call below.
-                    defHP = attackingCharacter.AttackPow * attackingCharacter.SelectedWeapon.Power / 200 - defendingCharacter.Defence;
-                    atkHP = defendingCharacter.AttackPow * defendingCharacter.SelectedWeapon.Power / 200 - attackingCharacter.Defence;
+                    // On the enemy-attack path the enemy is the attacker, so damageByEnemy comes
+                    // from the attacker's power and damageByPlayer from the defender's.
+                    damageByEnemy = attackingCharacter.AttackPow * attackingCharacter.SelectedWeapon.Power / 200 - defendingCharacter.Defence;
+                    damageByPlayer = defendingCharacter.AttackPow * defendingCharacter.SelectedWeapon.Power / 200 - attackingCharacter.Defence;
 
                     // 従者の名前をセット
                     ChangeCompanionsNames();
@@ -918,8 +917,8 @@ namespace LORVEVIK.MainGame.SLG
                         defendingCharacter.WillPow,
                         attackingCharacter.Health,
                         defendingCharacter.Health,
-                        defHP,
-                        atkHP,
+                        damageByEnemy,
+                        damageByPlayer,
                         atkCompanionNames,
                         defCompanionNames,
                         attackingCharacter.MP,
