@@ -629,9 +629,9 @@ namespace LORVEVIK.MainGame.SLG
         }
 
         // 座標を入力して直接カーソル位置を移動させる
-        public void SetBoxPosition(Vector2 despos)
+        public void SetBoxPosition(Vector2 desPos)
         {
-            this.map.SetBoxPosition(despos);
+            this.map.SetBoxPosition(desPos);
             ResetPositionOffset();
         }
 
@@ -1078,9 +1078,9 @@ namespace LORVEVIK.MainGame.SLG
         //　登録されてきたポインタに対応するキャラを呼び出す
         private void AddCompanions(SLGCharacter atkCharacter)
         {
-            List<Vector2> com = atkCharacter.CompanionPositions;
+            List<Vector2> companionPositions = atkCharacter.CompanionPositions;
             atkCharacter.ClearCompanions();
-            foreach (Vector2 vec in com)
+            foreach (Vector2 vec in companionPositions)
             {
                 if (this.phase == StagePhase.PlayerPhase)
                 {
@@ -1261,16 +1261,15 @@ namespace LORVEVIK.MainGame.SLG
         private void SelectPlayer(Vector2 position)
         {
             // 味方ユニットが存在するか確認
-            int plRegister = playerRegister[(int)position.X, (int)position.Y] - 1;
+            int playerIndex = playerRegister[(int)position.X, (int)position.Y] - 1;
 
             // 対象の動作が終了しているか確認
-            if (players[plRegister].State != ActState.standby)
+            if (players[playerIndex].State != ActState.standby)
             {
                 this.isPlayerSelected = true;
                 // The index computed above is reused here. A cell holding 0 gives -1, so callers
                 // must only pass a cell the map reports as holding a player.
-                int num = plRegister;               // 渡すないよう
-                this.selectedPlayer = players[num]; // 味方ユニットを選択状態にする
+                this.selectedPlayer = players[playerIndex]; // 味方ユニットを選択状態にする
                 selectedPlayer.select();
                 this.frontObject = FrontObject.NormalMenu;
             }
@@ -1387,7 +1386,7 @@ namespace LORVEVIK.MainGame.SLG
 
                 // The target cell must be registered as an enemy. This only runs once Attack
                 // reports attackConfirm.
-                int targetNum = (int)enemyRegister[(int)targetPos.X, (int)targetPos.Y] - 1;
+                int targetNum = enemyRegister[(int)targetPos.X, (int)targetPos.Y] - 1;
 
                 // 攻撃対象をセットする
                 this.defendingCharacter = enemys[targetNum];
@@ -1405,7 +1404,7 @@ namespace LORVEVIK.MainGame.SLG
             this.attackingCharacter = selectedEnemy;
             AddCompanions(attackingCharacter);
 
-            int targetNum = (int)playerRegister[(int)targetPos.X, (int)targetPos.Y] - 1;
+            int targetNum = playerRegister[(int)targetPos.X, (int)targetPos.Y] - 1;
 
             // 攻撃対象をセットする
             this.defendingCharacter = players[targetNum];
