@@ -1742,9 +1742,6 @@ namespace LORVEVIK.MainGame.SLG
         // 敵AI制御
         private void AIControl()
         {
-            // 効果音鳴らしたか
-            bool IsSound = true;
-
             // 戦闘中またはステージ終了時出力をしない
             // While the enemy phase banner holds the shared delay timer, the enemies wait for it.
             if (endingBattle || endOfStage || frontObject == FrontObject.EnemyPhaseNum) return;
@@ -1831,10 +1828,10 @@ namespace LORVEVIK.MainGame.SLG
                                         {
                                             // Reached only when the best weapon could not be used
                                             // right now but some weapon is usable.
-                                            bool ok = selectedEnemy.IsBestWeaponRemote;
+                                            bool isBestWeaponRemote = selectedEnemy.IsBestWeaponRemote;
 
                                             // 最大距離攻撃で無い場合
-                                            if (!ok)
+                                            if (!isBestWeaponRemote)
                                             {
                                                 Random rand = new Random();
                                                 // Next(6) returns 0 to 5, so only 5 passes. The
@@ -1865,7 +1862,7 @@ namespace LORVEVIK.MainGame.SLG
                                                 }
                                             }
                                             // 最大距離攻撃で有った場合
-                                            else if (ok == IsSound)
+                                            else if (isBestWeaponRemote)
                                             {
                                                 selectedEnemy.WeaponSelect();
                                             }
