@@ -26,7 +26,7 @@ namespace LORVEVIK.MainGame.SLG
 
         /// <summary>
         /// Gets the current position of the menu screen transition,
-        /// 1 is fully off and 0 is fullly on.
+        /// 1 is fully off and 0 is fully on.
         /// </summary>
         /// <value>The transition position.</value>
         public float TransitionPosition
