@@ -106,7 +106,7 @@ namespace LORVEVIK.MainGame.SLG
 
         // 詳細ステータス画面
         [NonSerialized]
-        private CharacterState charaterState;
+        private CharacterState characterState;
 
         // 現在のマップの状況
         private MapState currentMapState;
@@ -264,13 +264,13 @@ namespace LORVEVIK.MainGame.SLG
         public List<SLGPlayer> Players { get { return this.players; } }
 
         // 敵ユニットを格納するリストのプロパティ
-        public List<SLGEnemy> Enemys { get { return this.enemys; } }
+        public List<SLGEnemy> Enemies { get { return this.enemys; } }
 
         // プレイヤー・キーキャラのリストプロパティ
         public List<SLGPlayer> KeyPlayers { get { return this.keyPlayers; } }
 
         // 敵・キーキャラのリストプロパティ
-        public List<SLGEnemy> KeyEnemys { get { return this.keyEnemys; } }
+        public List<SLGEnemy> KeyEnemies { get { return this.keyEnemys; } }
 
         // バトル状態フラグのプロパティ
         public bool InBattle { get { return this.inBattle; } }
@@ -392,7 +392,7 @@ namespace LORVEVIK.MainGame.SLG
             this.commandQueue = new Queue<List<string>>();
 			this.MessageBoxRect = new Rectangle(0, 0, 1024, 768);
             this.dialogBox = new SLGDialog();
-            this.charaterState = new CharacterState(0.2f, 0.2f);
+            this.characterState = new CharacterState(0.2f, 0.2f);
 
             // SLGUIのメンバ変数(トランジション)初期化
             this.transitionOnTime = TimeSpan.FromSeconds(1.5f);
@@ -421,7 +421,7 @@ namespace LORVEVIK.MainGame.SLG
             this.variables = new Hashtable();
             this.MessageBoxRect = new Rectangle(0, 0, 1024, 768);
             this.dialogBox = new SLGDialog();
-            this.charaterState = new CharacterState(0.2f, 0.2f);
+            this.characterState = new CharacterState(0.2f, 0.2f);
 
             ReloadContent();
         }
@@ -502,7 +502,7 @@ namespace LORVEVIK.MainGame.SLG
 
             // UI読み込み
             dialogBox.LoadContent();
-            charaterState.LoadContent();
+            characterState.LoadContent();
             normalMenu.LoadContent();
             movedMenu.LoadContent();
             mainMenu.LoadContent();
@@ -543,7 +543,7 @@ namespace LORVEVIK.MainGame.SLG
 
             // UI読み込み
             dialogBox.LoadContent();
-            charaterState.LoadContent();
+            characterState.LoadContent();
             normalMenu.LoadContent();
             movedMenu.LoadContent();
             mainMenu.LoadContent();
@@ -596,7 +596,7 @@ namespace LORVEVIK.MainGame.SLG
         // 敵ユニットをリストへ登録
         // 敵ユニットの情報入力後は必ずこの関数を使って対象をリストへ登録すること
         // isKeyフラグでキーキャラクタかどうかの属性を持つ ステージ終了の判定用
-        public void AddEnemys(string name, bool isKey, int health, int mp, int mobility, int attack, int defence,
+        public void AddEnemies(string name, bool isKey, int health, int mp, int mobility, int attack, int defence,
             int celerity, int level, int experience, AIType type, Vector2 position, Vector2 direction, Vector2 origin, SpriteManager setManager,
             string assetName, AssistType assistType)
         {
@@ -629,9 +629,9 @@ namespace LORVEVIK.MainGame.SLG
         }
 
         // 座標を入力して直接カーソル位置を移動させる
-        public void SetBoxPosition(Vector2 despos)
+        public void SetBoxPosition(Vector2 desPos)
         {
-            this.map.SetBoxPosition(despos);
+            this.map.SetBoxPosition(desPos);
             ResetPositionOffset();
         }
 
@@ -844,17 +844,17 @@ namespace LORVEVIK.MainGame.SLG
                     attackingCharacter.SetActState(ActState.attacking);
                     this.inBattle = true;
 
-                    string EffectName = defendingCharacter.SelectedWeapon.AssetName;
+                    string effectName = defendingCharacter.SelectedWeapon.AssetName;
                     int attackNum = 2;
                     // Damage is integer math: AttackPow times weapon Power, divided by 200, minus
                     // the target's Defence. For example, AttackPow 120 and Power 50 gives 6000 /
                     // 200 = 30, and Defence 10 then leaves 20. The division truncates, so 6199 /
                     // 200 gives 30 as well.
-                    int atkHP = selectedPlayer.AttackPow * selectedPlayer.SelectedWeapon.Power / 200 - defendingCharacter.Defence;
+                    int damageByPlayer = selectedPlayer.AttackPow * selectedPlayer.SelectedWeapon.Power / 200 - defendingCharacter.Defence;
                     // Counter-damage uses the same formula with the roles reversed. The defender
                     // must already hold a selected weapon, which PlayerAttack sets up through
                     // Counter.
-                    int defHP = defendingCharacter.AttackPow * defendingCharacter.SelectedWeapon.Power / 200 - attackingCharacter.Defence;
+                    int damageByEnemy = defendingCharacter.AttackPow * defendingCharacter.SelectedWeapon.Power / 200 - attackingCharacter.Defence;
 
                     // 従者の名前をセット
                     ChangeCompanionsNames();
@@ -863,15 +863,15 @@ namespace LORVEVIK.MainGame.SLG
                     // 意志力を表示するようにバトル時の文字表示を調整
                     currentScreen.ScreenManager.AddScreen(new LORVEVIK.Screen.STGScreen(difficulty,
                         defendingCharacter.Name,
-                        EffectName,
+                        effectName,
                         attackingCharacter.Name,
                         attackNum,
                         defendingCharacter.WillPow,
                         attackingCharacter.WillPow,
                         defendingCharacter.Health,
                         attackingCharacter.Health,
-                        defHP,
-                        atkHP,
+                        damageByEnemy,
+                        damageByPlayer,
                         defCompanionNames,
                         atkCompanionNames,
                         defendingCharacter.MP,
@@ -898,11 +898,10 @@ namespace LORVEVIK.MainGame.SLG
                     attackingCharacter.SetActState(ActState.attacking);
                     this.inBattle = true;
 
-                    // On the enemy-attack path defHP is computed from the attacker's power. The
-                    // names are swapped relative to AtkConfirmWin to fit the argument order of the
-                    // call below.
-                    defHP = attackingCharacter.AttackPow * attackingCharacter.SelectedWeapon.Power / 200 - defendingCharacter.Defence;
-                    atkHP = defendingCharacter.AttackPow * defendingCharacter.SelectedWeapon.Power / 200 - attackingCharacter.Defence;
+                    // On the enemy-attack path the enemy is the attacker, so damageByEnemy comes
+                    // from the attacker's power and damageByPlayer from the defender's.
+                    damageByEnemy = attackingCharacter.AttackPow * attackingCharacter.SelectedWeapon.Power / 200 - defendingCharacter.Defence;
+                    damageByPlayer = defendingCharacter.AttackPow * defendingCharacter.SelectedWeapon.Power / 200 - attackingCharacter.Defence;
 
                     // 従者の名前をセット
                     ChangeCompanionsNames();
@@ -918,8 +917,8 @@ namespace LORVEVIK.MainGame.SLG
                         defendingCharacter.WillPow,
                         attackingCharacter.Health,
                         defendingCharacter.Health,
-                        defHP,
-                        atkHP,
+                        damageByEnemy,
+                        damageByPlayer,
                         atkCompanionNames,
                         defCompanionNames,
                         attackingCharacter.MP,
@@ -1079,9 +1078,9 @@ namespace LORVEVIK.MainGame.SLG
         //　登録されてきたポインタに対応するキャラを呼び出す
         private void AddCompanions(SLGCharacter atkCharacter)
         {
-            List<Vector2> com = atkCharacter.CompanionPositions;
+            List<Vector2> companionPositions = atkCharacter.CompanionPositions;
             atkCharacter.ClearCompanions();
-            foreach (Vector2 vec in com)
+            foreach (Vector2 vec in companionPositions)
             {
                 if (this.phase == StagePhase.PlayerPhase)
                 {
@@ -1262,16 +1261,15 @@ namespace LORVEVIK.MainGame.SLG
         private void SelectPlayer(Vector2 position)
         {
             // 味方ユニットが存在するか確認
-            int plRegister = playerRegister[(int)position.X, (int)position.Y] - 1;
+            int playerIndex = playerRegister[(int)position.X, (int)position.Y] - 1;
 
             // 対象の動作が終了しているか確認
-            if (players[plRegister].State != ActState.standby)
+            if (players[playerIndex].State != ActState.standby)
             {
                 this.isPlayerSelected = true;
                 // The index computed above is reused here. A cell holding 0 gives -1, so callers
                 // must only pass a cell the map reports as holding a player.
-                int num = plRegister;               // 渡すないよう
-                this.selectedPlayer = players[num]; // 味方ユニットを選択状態にする
+                this.selectedPlayer = players[playerIndex]; // 味方ユニットを選択状態にする
                 selectedPlayer.select();
                 this.frontObject = FrontObject.NormalMenu;
             }
@@ -1388,7 +1386,7 @@ namespace LORVEVIK.MainGame.SLG
 
                 // The target cell must be registered as an enemy. This only runs once Attack
                 // reports attackConfirm.
-                int targetNum = (int)enemyRegister[(int)targetPos.X, (int)targetPos.Y] - 1;
+                int targetNum = enemyRegister[(int)targetPos.X, (int)targetPos.Y] - 1;
 
                 // 攻撃対象をセットする
                 this.defendingCharacter = enemys[targetNum];
@@ -1406,7 +1404,7 @@ namespace LORVEVIK.MainGame.SLG
             this.attackingCharacter = selectedEnemy;
             AddCompanions(attackingCharacter);
 
-            int targetNum = (int)playerRegister[(int)targetPos.X, (int)targetPos.Y] - 1;
+            int targetNum = playerRegister[(int)targetPos.X, (int)targetPos.Y] - 1;
 
             // 攻撃対象をセットする
             this.defendingCharacter = players[targetNum];
@@ -1595,14 +1593,14 @@ namespace LORVEVIK.MainGame.SLG
             {
                 if (currentMapState == MapState.enemy || currentMapState == MapState.player)
                 {
-                    this.charaterState.isDisplay = true;
+                    this.characterState.isDisplay = true;
                 }
-                else this.charaterState.isDisplay = false;
+                else this.characterState.isDisplay = false;
             }
             else if (this.frontObject == FrontObject.AtkConfirmWin || this.frontObject == FrontObject.DefConfirmWin
                 || this.frontObject == FrontObject.DefWeaponList || this.frontObject == FrontObject.AtkWeaponList)
             {
-                this.charaterState.isDisplay = false;
+                this.characterState.isDisplay = false;
             }
         }
 
@@ -1744,9 +1742,6 @@ namespace LORVEVIK.MainGame.SLG
         // 敵AI制御
         private void AIControl()
         {
-            // 効果音鳴らしたか
-            bool IsSound = true;
-
             // 戦闘中またはステージ終了時出力をしない
             // While the enemy phase banner holds the shared delay timer, the enemies wait for it.
             if (endingBattle || endOfStage || frontObject == FrontObject.EnemyPhaseNum) return;
@@ -1813,7 +1808,7 @@ namespace LORVEVIK.MainGame.SLG
                                             // With no usable weapon the enemy walks. If the path
                                             // result is its own cell, it re-marks its weapons from
                                             // there and stands by if none fits.
-                                            Vector2 desPos = selectedEnemy.WFSPahtSelect();
+                                            Vector2 desPos = selectedEnemy.WFSPathSelect();
 
                                             // 移動先が現在地の場合には待機する
                                             if (desPos != selectedEnemy.Position)
@@ -1833,10 +1828,10 @@ namespace LORVEVIK.MainGame.SLG
                                         {
                                             // Reached only when the best weapon could not be used
                                             // right now but some weapon is usable.
-                                            bool ok = selectedEnemy.IsBestWeaponRemote;
+                                            bool isBestWeaponRemote = selectedEnemy.IsBestWeaponRemote;
 
                                             // 最大距離攻撃で無い場合
-                                            if (!ok)
+                                            if (!isBestWeaponRemote)
                                             {
                                                 Random rand = new Random();
                                                 // Next(6) returns 0 to 5, so only 5 passes. The
@@ -1849,7 +1844,7 @@ namespace LORVEVIK.MainGame.SLG
                                                 }
                                                 else
                                                 {
-                                                    Vector2 desPos = selectedEnemy.WFSPahtSelect();
+                                                    Vector2 desPos = selectedEnemy.WFSPathSelect();
 
                                                     // 移動先が現在地の場合には待機する
                                                     if (desPos != selectedEnemy.Position)
@@ -1867,7 +1862,7 @@ namespace LORVEVIK.MainGame.SLG
                                                 }
                                             }
                                             // 最大距離攻撃で有った場合
-                                            else if (ok == IsSound)
+                                            else if (isBestWeaponRemote)
                                             {
                                                 selectedEnemy.WeaponSelect();
                                             }
@@ -1977,7 +1972,7 @@ namespace LORVEVIK.MainGame.SLG
 
             // 現在のマップの状況を更新する
             UpdateMapState();
-            charaterState.Update(this);
+            characterState.Update(this);
 
             // フェイズナンバー(表示のみ)
             if (frontObject == FrontObject.PlayerPhaseNum || frontObject == FrontObject.EnemyPhaseNum)
@@ -2125,7 +2120,7 @@ namespace LORVEVIK.MainGame.SLG
                 gameoverMenu.Draw(this);
                 phaseNumMenu.Draw(this);
                 phaseNumUI.Draw(this);
-                charaterState.Draw(this);
+                characterState.Draw(this);
                 itemMenu.Draw(this);
             }
         }

@@ -165,7 +165,7 @@ namespace LORVEVIK.MainGame.ScriptManager
                     string assetName = args[18];
                     AssistType assist = (AssistType)int.Parse(args[19]);
 
-                    this.currentStage.AddEnemys(name, isKey, health, mp, mobility, attack, defence, willPow, level,
+                    this.currentStage.AddEnemies(name, isKey, health, mp, mobility, attack, defence, willPow, level,
                         experience, AI, mapPosition, direction, origin, SPGame.GlobalSprite, assetName, assist);
                     // The map cell is marked as enemy-occupied so later placement and movement see
                     // it.
@@ -268,7 +268,7 @@ namespace LORVEVIK.MainGame.ScriptManager
                     }
                     else
                     {
-                        this.currentStage.Enemys.Last().AddWeapon(name, power, cost, maxRange, minRange,
+                        this.currentStage.Enemies.Last().AddWeapon(name, power, cost, maxRange, minRange,
                             duration, backOff, isRemote, weaponType, this.currentStage.Map, unlockTime, assetName);
                     }
                 }
