@@ -576,11 +576,11 @@ namespace LORVEVIK.MainGame.SLG
         // 味方ユニットの情報入力後は必ずこの関数を使って対象をリストへ登録すること
         // isKeyフラグでキーキャラクタかどうかの属性を持つ ステージ終了の判定用
         public void AddPlayers(string name, bool isKey, int health, int mp, int mobility, int attack, int defence,
-            int celerity, int level, int experience, Vector2 position, Vector2 direction, Vector2 origin, SpriteManager setManager, string assetName, AssistType assistType)
+            int willPow, int level, int experience, Vector2 position, Vector2 direction, Vector2 origin, SpriteManager setManager, string assetName, AssistType assistType)
         {
             // リストに登録
             players.Add(new SLGPlayer(this, name, isKey, health, mp, mobility, attack, defence,
-                celerity, level, experience, map, position, direction, origin, setManager, assetName, assistType));
+                willPow, level, experience, map, position, direction, origin, setManager, assetName, assistType));
             // Stores Count after the Add, which is the new unit's index plus one. This keeps 0
             // free to mean an empty cell. Two units added on the same cell leave only the later
             // one registered.
@@ -597,11 +597,11 @@ namespace LORVEVIK.MainGame.SLG
         // 敵ユニットの情報入力後は必ずこの関数を使って対象をリストへ登録すること
         // isKeyフラグでキーキャラクタかどうかの属性を持つ ステージ終了の判定用
         public void AddEnemies(string name, bool isKey, int health, int mp, int mobility, int attack, int defence,
-            int celerity, int level, int experience, AIType type, Vector2 position, Vector2 direction, Vector2 origin, SpriteManager setManager,
+            int willPow, int level, int experience, AIType type, Vector2 position, Vector2 direction, Vector2 origin, SpriteManager setManager,
             string assetName, AssistType assistType)
         {
             // リストに登録
-            enemys.Add(new SLGEnemy(this, name, isKey, health, mp, mobility, attack, defence, celerity,
+            enemys.Add(new SLGEnemy(this, name, isKey, health, mp, mobility, attack, defence, willPow,
                 level, experience, type, map, position, direction, origin, setManager, assetName, assistType));
             // Same index-plus-one registration as for players. The stored value is tied to list
             // order, so enemies must never be removed from or reordered in the list.
